@@ -575,6 +575,11 @@ public class ClientApp : SingleMono<ClientApp>
     protected override void OnStart()
     {
         base.OnStart();
+        ResetABTestData(RemoteConfig.GetInt("TruckShop", ABTestData_TruckShop), RemoteConfig.GetInt("Interstitial_delay", ABTestData_Interstitial_delay),
+            RemoteConfig.GetInt("Interstitial_StartLevel", ABTestData_Interstitial_StartLevel), RemoteConfig.GetInt("Interstitial_NewPlacement", ABTestData_Interstitial_NewPlacement),
+            RemoteConfig.GetInt("Confversion", ABTestData_Confversion));
+        isABTestDataFinish = true;
+        FindObjectOfType<FirstLoadingPage>().SetData(EnterMainPage);
         StartCoroutine(EnterGameToMainScene());
     }
 

@@ -271,7 +271,7 @@ public class EspecialCustomFinish : MonoBehaviour
         if (ClientApp.IsCanPlayAds() && currentOpenBoxCount < 2 && ClientApp.ABTestData_Confversion == 1041)
         { 
             bool isShow = AdsManager.ShowInterstitialAds(isCustomA ? AdsManager.EInserType.
-                SpecialCustomStartA : AdsManager.EInserType.SpecialCustomEndB, () =>
+                SkipEspecialCustomA : AdsManager.EInserType.SkipEspecialCustomB, () =>
             {
                 Debug.Log("播放插屏广告完成");
                 AdsFinish();

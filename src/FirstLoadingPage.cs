@@ -30,6 +30,8 @@ public class FirstLoadingPage : MonoBehaviour
     private bool isLoadGameScene;
     private void Awake()
     {
+        // Kept over its own load of GameScene until the finish below destroys it.
+        DontDestroyOnLoad(gameObject);
         UT_Helper.LoadStaticText(this.gameObject);
     }
 

@@ -136,7 +136,7 @@ public partial class GameController : SingleMono<GameController>
             // LinePathCake keeps the empty base path, so its insert names are loaded as bare
             // resource paths.
             string insertBasePath = string.Empty;
-            switch (saveLevel.levelType)
+            switch ((LevelType)saveLevel.levelType)
             {
                 case LevelType.IceCream:
                     insertBasePath = "Ting/Prefabs/wujian/";
@@ -178,7 +178,7 @@ public partial class GameController : SingleMono<GameController>
 
         mainPage.HideBackAndRestartBtn();
 
-        switch (saveLevel.levelType)
+        switch ((LevelType)saveLevel.levelType)
         {
             case LevelType.IceCream:
             case LevelType.Cupcake:

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using System;
 using DG.Tweening;
 using UnityEngine.EventSystems;
-using UnityEngine.Networking;
 
 public partial class GameController : SingleMono<GameController> {
 

@@ -64,6 +64,7 @@ public class GameInitialization : SingleMono<GameInitialization>
         SceneConstant.SceneCamera = sceneCamera;
         SceneConstant.SceneLight = sceneLight;
         SceneConstant.LoadingPage = loadingPage;
+        SceneConstant.changeLoading = loadingPage;
         
         //主场景适配
         if (WJUtils.IsIphoneXSeries() || WJUtils.IsAndroidNotchSupport())

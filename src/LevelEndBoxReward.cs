@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GameToolkit.Localization;
 /// <summary>
 /// Read-only table of level-end chest rewards, filled in code on first use and shared through
 /// static fields. Every field is a string, including the numeric skin ids.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GameToolkit.Localization;
 /// <summary>
 /// Read-only table of level-finish messages, filled in code on first use and shared through static
 /// fields.

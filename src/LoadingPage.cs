@@ -8,7 +8,7 @@ public class LoadingPage : MonoBehaviour {
 
     public Image maskImage;
 
-    public void Show(bool isShow)
+    public Tweener Show(bool isShow)
     {
         if (isShow)
         {
@@ -17,7 +17,7 @@ public class LoadingPage : MonoBehaviour {
             UT_Helper.SetActive(gameObject, isShow);
             maskImage.color = new Color(0f, 0f, 0f, 0);
             //黑色渐显
-            DOTween.To((value) =>
+            return DOTween.To((value) =>
             {
                 // The green value is passed in the blue slot. This keeps black as black, but gives
                 // another colour if the mask is set to one.
@@ -27,7 +27,7 @@ public class LoadingPage : MonoBehaviour {
         else
         {
             //黑色渐隐
-            DOTween.To((value) =>
+            return DOTween.To((value) =>
             {
                 maskImage.color = new Color(maskImage.color.r, maskImage.color.g, maskImage.color.g, value);
             }, 1, 0, 0.15f).OnComplete(() =>
@@ -36,6 +36,19 @@ public class LoadingPage : MonoBehaviour {
                 UT_Helper.SetActive(gameObject, isShow);
             });
         }
+    }
+
+    /// <summary>
+    /// Screen-change cover (SceneConstant.changeLoading): fades in, then runs onComplete.
+    /// </summary>
+    public void Show(DelegateConstant.OnCompleteHandler onComplete)
+    {
+        Show(true).OnComplete(() => onComplete());
+    }
+
+    public void Close()
+    {
+        Show(false);
     }
 
     public void WhiteEffect()

@@ -15,7 +15,7 @@ public class SceneConstant
     public static Camera SceneCamera;
     public static GameObject SceneLight = null;
 
-    public static ChangeLoading changeLoading = null;
+    public static LoadingPage changeLoading = null;
     public static LoadingPage LoadingPage=null;
     
 }

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

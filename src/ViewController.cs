@@ -91,10 +91,10 @@ public class ViewController : AbsSingleBase<ViewController>
 	{
 		ViewStackController.GetInstance().Pop();
 		GameUIView gameUIView = ViewStackController.GetInstance().Peek();
-		// Every screen above the one whose name contains "MainPagePanel" is popped and despawned
+		// Every screen above the one whose name contains "MainPage" is popped and despawned
 		// at once, with no tween. Such a screen must be on the stack. Only the closing screen
 		// plays a move-out, and the main page moves back in.
-		while (!gameUIView.name.Contains("MainPagePanel"))
+		while (!gameUIView.name.Contains("MainPage"))
 		{
 			this.OnMoveOutCompleteHandler(ViewStackController.GetInstance().Pop());
 			gameUIView = ViewStackController.GetInstance().Peek();
@@ -115,7 +115,7 @@ public class ViewController : AbsSingleBase<ViewController>
 	{
 		ViewStackController.GetInstance().Pop();
 		GameUIView gameUIView = ViewStackController.GetInstance().Peek();
-		while (!gameUIView.name.Contains("MainPagePanel"))
+		while (!gameUIView.name.Contains("MainPage"))
 		{
 			this.OnMoveOutCompleteHandler(ViewStackController.GetInstance().Pop());
 			gameUIView = ViewStackController.GetInstance().Peek();
@@ -228,12 +228,16 @@ public class ViewController : AbsSingleBase<ViewController>
 	}
 
 	/// <summary>
-	/// The back key goes to the top child panel if there is one, otherwise to the top screen. The
-	/// stack must not be empty.
+	/// The back key goes to the top child panel if there is one, otherwise to the top screen. With
+	/// no screen on the stack it does nothing.
 	/// </summary>
 	public void OnBackKey()
 	{
 		GameUIView gameUIView = this.Peek();
+		if (gameUIView == null)
+		{
+			return;
+		}
 		if (gameUIView.childViewStack.Count > 0)
 		{
 			gameUIView = gameUIView.childViewStack.Peek();

@@ -1,0 +1,8 @@
+/// <summary>
+/// Anchor layout of a UI RectTransform.
+/// </summary>
+public enum EStretch
+{
+    AlignCenter,
+    FullParent
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A singleton that SingleClassManager can destroy.
+/// </summary>
+public interface ISingleClass
+{
+    void Destroy();
+}
