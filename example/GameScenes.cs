@@ -13,6 +13,7 @@ public static class GameScenes
     {
         Host.SceneLoaded -= Build;
         Host.SceneLoaded += Build;
+        PrefabParts();
         FirstLoadingPage page = Placeholder("FirstLoadingPage").GetComponent<FirstLoadingPage>();
         page.logoKey = "@1054";
         return page;
@@ -72,6 +73,39 @@ public static class GameScenes
         {
             yield return skin.skinpath;
         }
+    }
+
+    /// <summary>
+    /// The prefabs are not in the repository either: their blank placeholders get the parts that the
+    /// game's code counts on finding in them (the finish panels' stars, items and boxes, first children).
+    /// </summary>
+    static void PrefabParts()
+    {
+        GameFinishPanel finish = Resources.Load<GameFinishPanel>("Prefab/UI/GameFinishPanel");
+        finish.starGos = System.Array.ConvertAll(Parts<Transform>(finish, 3), t => t.gameObject);
+        finish.useSkinGetItems = Parts<GameFinishGetItem>(finish, 3);
+        LevelFinish stage = Resources.Load<LevelFinish>("Prefab/UI/LevelFinish");
+        stage.smallLevelItems = Parts<SmallLevelItem>(stage, 5);
+        EspecialCustomFinish especial = Resources.Load<EspecialCustomFinish>("Prefab/UI/EspecialCustomFinish");
+        especial.rewardBoxs = Parts<CustomRewardBox>(especial, 3);
+        foreach (CustomRewardBox box in especial.rewardBoxs)
+        {
+            Parts<Transform>(box.imageGetIcon, 1);
+        }
+        Parts<Transform>(especial.imageBastPrize, 1);
+    }
+
+    static int parts;
+
+    static T[] Parts<T>(Component prefab, int count) where T : Component
+    {
+        T[] items = new T[count];
+        for (int i = 0; i < count; i++)
+        {
+            items[i] = Resources.Load<T>("Parts/" + parts++);
+            items[i].transform.SetParent(prefab.transform, false);
+        }
+        return items;
     }
 
     static GameObject Placeholder(string name)

@@ -146,7 +146,8 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            string[] parts = name.Split('/');
+            // A trailing '/' is ignored: "Root/Child/" finds Child.
+            string[] parts = name.TrimEnd('/').Split('/');
             bool rooted = name.StartsWith("/");
             foreach (GameObject go in Runtime.objects)
             {

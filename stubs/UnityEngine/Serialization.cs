@@ -53,7 +53,7 @@ namespace UnityEngine
                 && t.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(t);
         }
 
-        static bool IsList(Type t)
+        internal static bool IsList(Type t)
         {
             return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
         }
@@ -241,7 +241,17 @@ namespace UnityEngine
                 foreach (FieldInfo f in Serialization.Fields(c.GetType()))
                 {
                     Type ft = f.FieldType;
-                    if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), false))
+                    if (f.GetValue(c) != null)
+                    {
+                        continue;
+                    }
+                    if (ft.IsArray || Serialization.IsList(ft))
+                    {
+                        // Unity gives a serialized array or list that has no items an empty one.
+                        f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+                        continue;
+                    }
+                    if (f.IsDefined(typeof(HideInInspector), false))
                     {
                         continue;
                     }

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Levels: start, play, stars, finish, restart, continue and the first-run guide, on Level1's layout.
+/// </summary>
+public class LevelTests : GameTest, IDisposable
+{
+    string layouts;
+
+    public void Dispose()
+    {
+        if (layouts != null)
+        {
+            Environment.SetEnvironmentVariable("UNITY_RESOURCES", null);
+            Directory.Delete(layouts, true);
+        }
+    }
+
+    /// <summary>Boots a player past the first level and the shop guide, at level 1 (the one layout shipped).</summary>
+    static MainPage BootReturning()
+    {
+        GameData.SetGuideLevelFinish(true);
+        GameData.SetGuideSkinShopFinish(true);
+        GameData.SetGuideStageFinish(true);
+        return Boot();
+    }
+
+    static T Pick<T>(Func<T, bool> match, params T[] items)
+    {
+        return Array.Find(items, x => match(x));
+    }
+
+    /// <summary>Presses a handle until done, one frame more, then releases it.</summary>
+    static void Hold(GameObject handle, Func<bool> done)
+    {
+        Host.MouseDown(handle);
+        Assert.True(Host.RunUntil(done, 10f));
+        Host.Frame();
+        Host.MouseUp(handle);
+    }
+
+    /// <summary>Waits for a page to open and pop in, as a player waits before tapping it.</summary>
+    static T Opened<T>() where T : Component
+    {
+        Assert.True(Host.RunUntil(() => Find<T>() != null, 5f));
+        Host.Run(0.5f);
+        return Find<T>();
+    }
+
+    static int Poured(int drink)
+    {
+        return Game.currentCreateDrinkCupTexture.TryGetValue(drink, out int rows) ? rows : 0;
+    }
+
+    /// <summary>
+    /// Plays the started level to the finish panel as a player does: taps a cup (when the cups are
+    /// offered), pours the asked drink for a share of the cup and another drink for the rest, pipes
+    /// the asked cream and taps a topping.
+    /// </summary>
+    static GameFinishPanel Play(bool rightCup = true, float rightDrink = 1f, bool rightTopping = true)
+    {
+        GameController g = Game;
+        MainPage page = g.mainPage;
+        if (GameData.GetGuideStageFinish())
+        {
+            Assert.True(Host.RunUntil(() => page.selectCupPage.activeSelf, 5f));
+            Button[] cups = { page.cupSelectBtn01, page.cupSelectBtn02, page.cupSelectBtn03 };
+            Tap(cups[rightCup ? g.rightCupIndex : (g.rightCupIndex + 1) % 3]);
+        }
+        int drink = g.saveLevel.drinkCupColorInfoList[0].colorID;
+        DrinkColorHandle asked = Pick(h => h.drinkColorID == drink, g.drinkColorHandle01, g.drinkColorHandle02, g.drinkColorHandle03);
+        DrinkColorHandle other = Pick(h => h.drinkColorID != drink, g.drinkColorHandle01, g.drinkColorHandle02, g.drinkColorHandle03);
+        Assert.True(Host.RunUntil(() => asked.gameObject.activeInHierarchy, 5f));
+        if (rightDrink > 0f)
+        {
+            Hold(asked.gameObject, () => rightDrink < 1f ? Poured(drink) >= rightDrink * 1024 : page.textSmallLevel.text == "3");
+        }
+        if (page.textSmallLevel.text != "3")
+        {
+            Hold(other.gameObject, () => page.textSmallLevel.text == "3");
+        }
+        int cream = g.saveLevel.iceCreamColorInfoList[0].materialColorID;
+        CreateIceCreamHandle nozzle = Pick(h => h.iceCreamID == cream, g.createIceCreamHandle01, g.createIceCreamHandle02, g.createIceCreamHandle03);
+        Assert.True(Host.RunUntil(() => nozzle.gameObject.activeInHierarchy, 5f));
+        Hold(nozzle.gameObject, () => g.currentCreateIndex >= g.currentLevelAllPointInfo.Count);
+        int sugar = g.saveLevel.tangLiList[0];
+        TangLiHandle topping = Pick(h => (h.tangLiID == sugar) == rightTopping, g.tangLiHandle01, g.tangLiHandle02, g.tangLiHandle03);
+        Assert.True(Host.RunUntil(() => topping.gameObject.activeInHierarchy, 5f));
+        Host.MouseDown(topping.gameObject);
+        Host.MouseUp(topping.gameObject);
+        Assert.True(Host.RunUntil(() => Find<GameFinishPanel>() != null, 10f));
+        GameFinishPanel panel = Find<GameFinishPanel>();
+        // Start hides the buttons; they come back once the stars are shown.
+        Host.Frame();
+        Assert.True(Host.RunUntil(() => panel.continueBtn.gameObject.activeSelf, 10f));
+        return panel;
+    }
+
+    [Fact]
+    public void TapToStartLoadsTheGuideLevelWithUnlockedPicks()
+    {
+        MainPage page = Boot();
+        Tap(page.buttonTapToStart);
+        GameController g = Game;
+        Assert.True(Host.RunUntil(() => g.drinkColorHandle01.gameObject.activeInHierarchy, 5f));
+        Assert.Equal(1, g.currentLevelID);
+        Assert.Equal((int)LevelType.CreamCoffee, g.saveLevel.levelType);
+        Assert.True(page.gamePanel.activeSelf);
+        // The guide picks the level's cup itself; the cup page is not offered.
+        Assert.False(page.selectCupPage.activeSelf);
+        Assert.Equal("2", page.textSmallLevel.text);
+        // The level's cup is slot 0; its 0 slots get distinct picks from the unlocked lists.
+        int[] cups = { g.danTongHandle01.danTongID, g.danTongHandle02.danTongID, g.danTongHandle03.danTongID };
+        int[] creams = { g.createIceCreamHandle01.iceCreamID, g.createIceCreamHandle02.iceCreamID, g.createIceCreamHandle03.iceCreamID };
+        int[] sugars = { g.tangLiHandle01.tangLiID, g.tangLiHandle02.tangLiID, g.tangLiHandle03.tangLiID };
+        Assert.Equal(401, cups[g.rightCupIndex]);
+        Assert.Subset(new HashSet<int> { 401, 402, 403 }, new HashSet<int>(cups));
+        Assert.Subset(new HashSet<int>(GameData.GetUnlockCreamColor()), new HashSet<int>(creams));
+        Assert.Subset(new HashSet<int>(GameData.GetUnlockSugar()), new HashSet<int>(sugars));
+        Assert.All(new[] { cups, creams, sugars }, ids => Assert.Equal(3, new HashSet<int>(ids).Count));
+        NoErrors();
+    }
+
+    [Fact]
+    public void PlayerMakesTheAskedDessert()
+    {
+        MainPage page = BootReturning();
+        Tap(page.buttonTapToStart);
+        Play();
+        GameController g = Game;
+        // The cup is full of the asked drink, every cream point is piped, cup, cream and topping match.
+        Assert.Equal(1024, Poured(401));
+        Assert.Equal(g.currentLevelAllPointInfo.Count, g.currentCreateIndex);
+        Assert.Equal(100, g.CaculateDECORATIONscore());
+        Assert.Equal("5", page.textSmallLevel.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void StarsAndGoldFollowTheScores()
+    {
+        MainPage page = BootReturning();
+        Tap(page.buttonTapToStart);
+        // Wrong cup and wrong drink: no score reaches 100, still one star and 30 gold.
+        GameFinishPanel panel = Play(rightCup: false, rightDrink: 0f);
+        Assert.Equal(0, Game.CaculateFALVORscore());
+        Assert.Equal(70, Game.CaculateDECORATIONscore());
+        Assert.Equal(1, Game.CurrentLevelGetStarCount());
+        Assert.Contains(panel.levelFinishText.text, Game.LevelFinishShowTextsByGetStarDic[1]);
+        Assert.Equal(30, GameData.GetGoldCoin());
+        // 85% of the asked drink is full skill; a wrong topping costs the decoration star: 40 gold.
+        Tap(panel.restartBtn);
+        panel = Play(rightDrink: 0.85f, rightTopping: false);
+        Assert.Equal(100, Game.CaculateSKILLscore());
+        Assert.Equal(65, Game.CaculateDECORATIONscore());
+        Assert.Equal(2, Game.CurrentLevelGetStarCount());
+        Assert.Equal(70, GameData.GetGoldCoin());
+        NoErrors();
+    }
+
+    [Fact]
+    public void FinishingTheGuideLevelSavesGoldUnlockAndProgress()
+    {
+        MainPage page = Boot();
+        Tap(page.buttonTapToStart);
+        Play();
+        Assert.Equal(3, Game.CurrentLevelGetStarCount());
+        Assert.Equal(50, GameData.GetGoldCoin());
+        // The progress getters read the saved values.
+        Assert.Equal(2, ClientApp.UnlockedMaxLevel);
+        Assert.Equal(2, ClientApp.CurrentLevelID);
+        Assert.Equal(1, ClientApp.CurrentMainLevelID);
+        Assert.Equal(1, ClientApp.CurrentSmallLevelIndex);
+        Assert.True(ClientApp.GetInstance().m_kUnLockedIcecreamDic[1]);
+        NoErrors();
+    }
+
+    [Fact]
+    public void RestartUndoesTheAdvanceAndReplays()
+    {
+        MainPage page = Boot();
+        Tap(page.buttonTapToStart);
+        GameFinishPanel panel = Play();
+        Tap(panel.restartBtn);
+        Assert.Equal(1, ClientApp.CurrentLevelID);
+        Assert.Equal(1, ClientApp.CurrentMainLevelID);
+        Assert.Equal(0, ClientApp.CurrentSmallLevelIndex);
+        Assert.False(GameData.GetGuideLevelFinish());
+        Assert.Equal(2, ClientApp.UnlockedMaxLevel);
+        Assert.True(page.gamePanel.activeSelf);
+        Play();
+        Assert.Equal(2, ClientApp.CurrentLevelID);
+        Assert.Equal(100, GameData.GetGoldCoin());
+        NoErrors();
+    }
+
+    [Fact]
+    public void ContinueShowsTheStageThenTheNextLevel()
+    {
+        MainPage page = BootReturning();
+        Tap(page.buttonTapToStart);
+        Tap(Play().continueBtn);
+        // Level 1 completes its flavour icon: the collect page shows, then the stage summary.
+        Assert.NotNull(Find<IceCreamCollect>());
+        LevelFinish stage = Opened<LevelFinish>();
+        Assert.True(stage.smallLevelItems[1].gameObject.activeSelf);
+        Assert.False(stage.smallLevelItems[2].gameObject.activeSelf);
+        Tap(stage.buttonNextStep);
+        // Level 1 is not the last of its stage: the tap-to-start page serves level 2.
+        Assert.True(Host.RunUntil(() => Game.currentLevelID == 2, 5f));
+        Assert.True(page.tapToStartPanel.activeSelf);
+        Assert.Null(Find<LevelFinish>());
+        NoErrors();
+    }
+
+    [Fact]
+    public void GuidePlaysTheFirstLevelThenOpensTheShop()
+    {
+        MainPage page = Boot();
+        Tap(page.buttonTapToStart);
+        Tap(Play().continueBtn);
+        Assert.True(GameData.GetGuideLevelFinish());
+        // The stage guide ends only with level 2.
+        Assert.False(GameData.GetGuideStageFinish());
+        Tap(Opened<LevelFinish>().buttonNextStep);
+        Assert.True(Host.RunUntil(() => Find<SkinShopPanel>() != null, 5f));
+        Assert.False(page.firstPageBottom.activeSelf);
+        Assert.False(page.isEnableCameraHandle);
+        NoErrors();
+    }
+
+    [Fact]
+    public void LastSmallLevelMovesToTheNextMainLevelAndEndsTheStageGuide()
+    {
+        // Level 2's layout is not in the repository: play Level1's layout in its place.
+        layouts = Path.Combine(Path.GetTempPath(), "layouts-" + Guid.NewGuid().ToString("N"));
+        string shipped = Path.Combine(AppContext.BaseDirectory, "Resources");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(layouts, Path.GetRelativePath(shipped, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        string dir = Path.Combine(layouts, "LevelData", "CreamCoffee_type6");
+        File.Copy(Path.Combine(dir, "Level1.json"), Path.Combine(dir, "Level2.json"));
+        Environment.SetEnvironmentVariable("UNITY_RESOURCES", layouts);
+        GameData.SetGuideLevelFinish(true);
+        GameData.SetGuideSkinShopFinish(true);
+        ClientApp.UnlockedMaxLevel = 2;
+        ClientApp.CurrentLevelID = 2;
+        ClientApp.CurrentSmallLevelIndex = 1;
+        MainPage page = Boot();
+        Tap(page.buttonTapToStart);
+        GameFinishPanel panel = Play();
+        Assert.True(GameData.GetGuideStageFinish());
+        Assert.Equal(3, ClientApp.CurrentLevelID);
+        Assert.Equal(2, ClientApp.CurrentMainLevelID);
+        Assert.Equal(0, ClientApp.CurrentSmallLevelIndex);
+        Tap(panel.restartBtn);
+        Assert.False(GameData.GetGuideStageFinish());
+        Assert.Equal(2, ClientApp.CurrentLevelID);
+        Assert.Equal(1, ClientApp.CurrentMainLevelID);
+        Assert.Equal(1, ClientApp.CurrentSmallLevelIndex);
+        NoErrors();
+    }
+
+    [Fact]
+    public void GoldNeverGoesBelowZero()
+    {
+        GameData.SetGoldCoin(20);
+        GameData.SetGoldCoin(GameData.GetGoldCoin() - 50);
+        Assert.Equal(0, GameData.GetGoldCoin());
+    }
+}
