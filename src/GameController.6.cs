@@ -254,13 +254,12 @@ public partial class GameController : SingleMono<GameController> {
     }
 
     /// <summary>
-    /// Creates a point after a delay without counting it. This calls CreateKeyPoint, not
-    /// CreateCreamCoffeeKeyPoint.
+    /// Creates a point after a delay without counting it.
     /// </summary>
     private IEnumerator CreamCoffeeCreateKeyPointByPointWaitTime(int pointIndex, float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        CreateKeyPoint(pointIndex, false);
+        CreateCreamCoffeeKeyPoint(pointIndex, false);
     }
 
     /// <summary>

@@ -476,8 +476,8 @@ public class GameFinishPanel : MonoBehaviour
         {
             // Each star animates a 10-coin slice, counted back from the balance already saved in
             // Start, so the display ends on the stored total without changing it.
-            startShowMoney = GameData.GetGoldCoin() - (starCount - currentGetStars - 1) * 10;
-            endShowMoney = GameData.GetGoldCoin() - (starCount - currentGetStars - 2) * 10;
+            startShowMoney = GameData.GetGoldCoin() - (starCount - currentGetStars) * 10;
+            endShowMoney = GameData.GetGoldCoin() - (starCount - currentGetStars - 1) * 10;
         }
 
         DOTween.To(value =>

@@ -64,9 +64,17 @@ public class MainPage : MonoBehaviour
         UT_Helper.SetActive(tapToStartPanel, isShow);
     }
 
+    /// <summary>
+    /// The back and restart buttons, hidden while a dessert is finished, come back with the panel.
+    /// </summary>
     public void ShowGamePanel(bool isShow)
     {
         UT_Helper.SetActive(gamePanel, isShow);
+        if (isShow)
+        {
+            UT_Helper.SetActive(buttonBack.gameObject, true);
+            UT_Helper.SetActive(buttonRestart.gameObject, true);
+        }
     }
 
     public void ShowHeadContentPanel(bool isShow)

@@ -62,6 +62,9 @@ public class LevelTests : GameTest, IDisposable
     /// offered), pours the asked drink for a share of the cup and another drink for the rest, pipes
     /// the asked cream and taps a topping.
     /// </summary>
+    /// <summary>The most gold the finish panel showed while its stars ran.</summary>
+    static int shownGold;
+
     static GameFinishPanel Play(bool rightCup = true, float rightDrink = 1f, bool rightTopping = true)
     {
         GameController g = Game;
@@ -97,7 +100,12 @@ public class LevelTests : GameTest, IDisposable
         GameFinishPanel panel = Find<GameFinishPanel>();
         // Start hides the buttons; they come back once the stars are shown.
         Host.Frame();
-        Assert.True(Host.RunUntil(() => panel.continueBtn.gameObject.activeSelf, 10f));
+        shownGold = 0;
+        Assert.True(Host.RunUntil(() =>
+        {
+            shownGold = Math.Max(shownGold, int.Parse(panel.currentGoldCoin.text));
+            return panel.continueBtn.gameObject.activeSelf;
+        }, 10f));
         return panel;
     }
 
@@ -171,6 +179,8 @@ public class LevelTests : GameTest, IDisposable
         Play();
         Assert.Equal(3, Game.CurrentLevelGetStarCount());
         Assert.Equal(50, GameData.GetGoldCoin());
+        // The counter runs up star by star to the saved total, never past it.
+        Assert.Equal(50, shownGold);
         // The progress getters read the saved values.
         Assert.Equal(2, ClientApp.UnlockedMaxLevel);
         Assert.Equal(2, ClientApp.CurrentLevelID);
@@ -193,6 +203,8 @@ public class LevelTests : GameTest, IDisposable
         Assert.False(GameData.GetGuideLevelFinish());
         Assert.Equal(2, ClientApp.UnlockedMaxLevel);
         Assert.True(page.gamePanel.activeSelf);
+        // The finished dessert hid the restart button; the replay brings it back.
+        Assert.True(page.buttonRestart.gameObject.activeSelf);
         Play();
         Assert.Equal(2, ClientApp.CurrentLevelID);
         Assert.Equal(100, GameData.GetGoldCoin());
