@@ -30,6 +30,7 @@ public class CollectTasteItem : MonoBehaviour
 
     void Start()
     {
+        buttonItem.onClick.AddListener(ItemClickCallback);
         // The flag is read in Start, so SetIcecreamIcon has to run right after the prefab loads,
         // in the same frame, for the reveal to play.
         if(isDelayedShowCollect)

@@ -242,6 +242,17 @@ public class ShopTests : GameTest
         Tap(collect.closeBtn);
         Host.Run(1f);
         Assert.Null(Find<AllIngiedientCollect>());
+
+        // A starting flavour with no level of its own ignores the tap; one tied to a level closes the collection.
+        Tap(page.buttonCollect);
+        Host.Run(1f);
+        collect = Find<AllIngiedientCollect>();
+        Tap(collect.tranTasteCollectGrid.GetChild(0).GetComponent<CollectTasteItem>().buttonItem);
+        Host.Run(1f);
+        Assert.NotNull(Find<AllIngiedientCollect>());
+        Tap(collect.tranTasteCollectGrid.GetChild(2).GetComponent<CollectTasteItem>().buttonItem);
+        Host.Run(1f);
+        Assert.Null(Find<AllIngiedientCollect>());
         NoErrors();
     }
 
