@@ -18,15 +18,6 @@ public class BootTests : GameTest
         }
     }
 
-    // A new world over the given PlayerPrefs file, as the harness makes one.
-    static void NewWorld(string prefsFile)
-    {
-        SingleClassManager.DestroyAll();
-        Host.Reset(prefsFile);
-        ClientApp.isABTestDataFinish = false;
-        ClientApp.isEnterGameToMainScene = false;
-    }
-
     static int[] Sorted(System.Collections.Generic.List<int> list)
     {
         return list.OrderBy(i => i).ToArray();

@@ -13,8 +13,16 @@ public abstract class GameTest
 {
     protected GameTest()
     {
+        NewWorld(null);
+    }
+
+    /// <summary>
+    /// A new world over the given PlayerPrefs file (null: a fresh one).
+    /// </summary>
+    protected static void NewWorld(string prefsFile)
+    {
         SingleClassManager.DestroyAll();
-        Host.Reset();
+        Host.Reset(prefsFile);
         WJUtils.InterstitialReady = false;
         WJUtils.RewardVideoReady = false;
         WJUtils.RewardVideoCompletes = false;
