@@ -26,14 +26,11 @@ public class AdsTests : GameTest
         return Boot();
     }
 
-    /// <summary>Serves the saved level; as only Level1 has a layout, its end is taken as reached: progress advances, then continue.</summary>
-    static void ServeAndContinue(MainPage page)
+    /// <summary>Plays the saved level as a player does and taps continue on its finish panel.</summary>
+    static void PlayAndContinue(MainPage page)
     {
         Tap(page.buttonTapToStart);
-        Host.Run(1f);
-        SaveProgress(Game.currentLevelID + 1);
-        Game.ClickContinueHandle();
-        Host.Frame();
+        Tap(Play().continueBtn);
     }
 
     static int OwnedCarSkins()
@@ -85,19 +82,18 @@ public class AdsTests : GameTest
     public void TipsAdGivesTwoHundredAndANewCup()
     {
         MainPage page = BootAt(2);
-        ServeAndContinue(page);
-        LevelFinish finish = Find<LevelFinish>();
-        Tap(finish.buttonNextStep);
-        Host.Run(2f);
-        GetTipsMoney tips = Find<GetTipsMoney>();
+        PlayAndContinue(page);
+        Tap(Opened<LevelFinish>().buttonNextStep);
+        GetTipsMoney tips = Opened<GetTipsMoney>();
         Assert.Equal("200", tips.textGetMoneyCount.text);
         int cups = GameData.GetUnlockDrinkCup().Count;
+        int gold = GameData.GetGoldCoin();
 
         WJUtils.RewardVideoReady = true;
         WJUtils.RewardVideoCompletes = true;
         Tap(tips.buttonWatchAds);
         Host.Frame();
-        Assert.Equal(200, GameData.GetGoldCoin());
+        Assert.Equal(gold + 200, GameData.GetGoldCoin());
         Assert.Equal(cups + 1, GameData.GetUnlockDrinkCup().Count);
         Assert.NotNull(Find<IceCreamCollect>());
         NoErrors();
@@ -107,8 +103,8 @@ public class AdsTests : GameTest
     public void VipLevelFirstFreeThenFinishGivesTwoHundredAndASkin()
     {
         MainPage page = BootAt(4);
-        ServeAndContinue(page);
-        VipLevelStart start = Find<VipLevelStart>();
+        PlayAndContinue(page);
+        VipLevelStart start = Opened<VipLevelStart>();
         Assert.False(start.gameObjWatchAdsIcon.activeSelf);
         Tap(start.buttonWatchAdsToStart);
         Host.Run(0.5f);
@@ -117,12 +113,11 @@ public class AdsTests : GameTest
         Assert.Equal(GameController.LevelHandleType.VIPLevel, Game.currentLevelHandleType);
         Assert.True(GameData.GetIsOpenedVipLevel());
 
-        // No layout for the VIP level: its end opens the finish panel as CreateDessertFinish does.
-        VipLevelFinish finish = ResourcesManage.LoadPrefab<VipLevelFinish>("Prefab/UI/VipLevelFinish",
-            SceneConstant.UIContainer.transform, new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
+        int gold = GameData.GetGoldCoin();
         int skins = OwnedCarSkins();
-        finish.SetDate();
-        Assert.Equal(200, GameData.GetGoldCoin());
+        MakeDessert();
+        VipLevelFinish finish = Opened<VipLevelFinish>();
+        Assert.Equal(gold + 200, GameData.GetGoldCoin());
         Assert.Equal(skins + 1, OwnedCarSkins());
         Assert.True(finish.gameObjSkinReward.activeSelf);
         Host.Run(3f);
@@ -130,7 +125,7 @@ public class AdsTests : GameTest
         Host.Run(4f);
         Assert.Null(Find<VipLevelFinish>());
         Assert.NotNull(Find<LevelFinish>());
-        Assert.Equal(200, GameData.GetGoldCoin());
+        Assert.Equal(gold + 200, GameData.GetGoldCoin());
         NoErrors();
     }
 
@@ -139,8 +134,9 @@ public class AdsTests : GameTest
     {
         MainPage page = BootAt(7);
         int sugars = GameData.GetUnlockSugar().Count;
-        ServeAndContinue(page);
-        EspecialCustomFinish finish = Find<EspecialCustomFinish>();
+        PlayAndContinue(page);
+        EspecialCustomFinish finish = Opened<EspecialCustomFinish>();
+        int gold = GameData.GetGoldCoin();
         CustomRewardBox[] boxes = finish.rewardBoxs;
 
         // Level 7's best reward (a topping) comes out of the first box opened, which is free.
@@ -156,7 +152,7 @@ public class AdsTests : GameTest
         WJUtils.RewardVideoCompletes = true;
         Tap(boxes[0].buttonOpenAds);
         Tap(boxes[2].buttonOpenAds);
-        Assert.Equal(100, GameData.GetGoldCoin());
+        Assert.Equal(gold + 100, GameData.GetGoldCoin());
         Assert.Equal(3, finish.currentOpenBoxCount);
 
         Host.Run(2.5f);
@@ -171,18 +167,18 @@ public class AdsTests : GameTest
     public void SkippingTipsGivesNothingAndGoesOn()
     {
         MainPage page = BootAt(2);
-        ServeAndContinue(page);
-        Tap(Find<LevelFinish>().buttonNextStep);
-        Host.Run(2f);
-        GetTipsMoney tips = Find<GetTipsMoney>();
+        PlayAndContinue(page);
+        Tap(Opened<LevelFinish>().buttonNextStep);
+        GetTipsMoney tips = Opened<GetTipsMoney>();
         Assert.False(tips.buttonSkipTips.gameObject.activeSelf);
         Host.Run(3f);
         Assert.True(tips.buttonSkipTips.gameObject.activeSelf);
         int cups = GameData.GetUnlockDrinkCup().Count;
+        int gold = GameData.GetGoldCoin();
         Tap(tips.buttonSkipTips);
         Host.Run(1f);
         Assert.Null(Find<GetTipsMoney>());
-        Assert.Equal(0, GameData.GetGoldCoin());
+        Assert.Equal(gold, GameData.GetGoldCoin());
         Assert.Equal(cups, GameData.GetUnlockDrinkCup().Count);
         Assert.True(page.firstPanel.activeSelf && !page.tapToStartPanel.activeSelf);
         NoErrors();
@@ -193,8 +189,8 @@ public class AdsTests : GameTest
     {
         GameData.SetIsOpenedVipLevel(true);
         MainPage page = BootAt(4);
-        ServeAndContinue(page);
-        VipLevelStart start = Find<VipLevelStart>();
+        PlayAndContinue(page);
+        VipLevelStart start = Opened<VipLevelStart>();
         Assert.True(start.gameObjWatchAdsIcon.activeSelf);
 
         Application.internetReachability = NetworkReachability.NotReachable;
