@@ -175,11 +175,14 @@ public class CreateTextureController : MonoBehaviour
         //1. 检查切换色料状态
         if (lastSelectColorType != currentColorType)
         {
-            colorChangeStateDic.Add(currentHeightIndex, new ColorChangeInfo
+            // A second switch at the same row keeps the colour painted below and takes the new one.
+            ColorChangeInfo changeInfo;
+            if (!colorChangeStateDic.TryGetValue(currentHeightIndex, out changeInfo))
             {
-                beforeColorType = lastSelectColorType,
-                afterColorType = currentColorType,
-            });
+                changeInfo = new ColorChangeInfo { beforeColorType = lastSelectColorType };
+                colorChangeStateDic.Add(currentHeightIndex, changeInfo);
+            }
+            changeInfo.afterColorType = currentColorType;
             lastSelectColorType = currentColorType;
 
             // Every colour switch restarts the one-second wait, so the new colour starts a second
@@ -205,6 +208,7 @@ public class CreateTextureController : MonoBehaviour
     {
         // Dropping the texture makes the next stripe start a fresh one, and the material shows no
         // texture until then.
+        Destroy(proceduralTexture);
         proceduralTexture = null;
         currentMaterial.SetTexture("_MainTex", proceduralTexture);
 
@@ -230,12 +234,18 @@ public class CreateTextureController : MonoBehaviour
 
     /// <summary>
     /// For each recorded switch, paints a 45-row band across the full width that blends linearly
-    /// from the old colour to the new one.
+    /// from the old colour to the new one, cut at the top row.
     /// </summary>
     private void AddTransitionColor()
     {
         if (colorChangeStateDic == null || colorChangeStateDic.Count <= 0)
         {
+            return;
+        }
+        // A switch before the first stripe has nothing below it to blend from.
+        if (proceduralTexture == null)
+        {
+            colorChangeStateDic.Clear();
             return;
         }
         int _pointCount = Random.Range(100,900);
@@ -254,7 +264,7 @@ public class CreateTextureController : MonoBehaviour
                 float deltaColorR = (curColor.r - lastColor.r) / lineWidth;//单步颜色变化值x
                 float deltaColorG = (curColor.g - lastColor.g) / lineWidth;//单步颜色变化值y
                 float deltaColorB = (curColor.b - lastColor.b) / lineWidth;//单步颜色变化值z
-                for (int h = 0; h < lineWidth; h++)
+                for (int h = 0; h < lineWidth && t.Key + h < widthHeight; h++)
                 {
                     // Row h takes (45-h)/45 of the old colour plus h/45 of the new; at h=0 it is
                     // all old, at h=44 about 98% new.
@@ -298,29 +308,21 @@ public class CreateTextureController : MonoBehaviour
             proceduralTexture = new Texture2D(widthHeight, widthHeight);
         }
 
-        // Writes a 13-row stripe from currentHeightIndex upward.
+        // Writes a 13-row stripe from currentHeightIndex upward; the last one stops at the top row.
+        int stripeRows = Mathf.Min(13, widthHeight - currentHeightIndex);
         for (var x = 0; x < widthHeight; x++)
         {
-            proceduralTexture.SetPixel(x, currentHeightIndex, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 1, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 2, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 3, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 4, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 5, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 6, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 7, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 8, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 9, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 10, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 11, useColor[currentColorType - 1]);
-            proceduralTexture.SetPixel(x, currentHeightIndex + 12, useColor[currentColorType - 1]);
+            for (var y = currentHeightIndex; y < currentHeightIndex + stripeRows; y++)
+            {
+                proceduralTexture.SetPixel(x, y, useColor[currentColorType - 1]);
+            }
         }
-        // The row and the lid move by the same 13 rows so the lid keeps level with the painted
+        // The row and the lid move by the same rows so the lid keeps level with the painted
         // height.
-        currentHeightIndex += 13;
+        currentHeightIndex += stripeRows;
 
-        currentAddCount += 13;
-        tranGaiZi.localPosition = new Vector3(tranGaiZi.localPosition.x, tranGaiZi.localPosition.y + gaiZiOneStepAddY * 13, tranGaiZi.localPosition.z);
+        currentAddCount += stripeRows;
+        tranGaiZi.localPosition = new Vector3(tranGaiZi.localPosition.x, tranGaiZi.localPosition.y + gaiZiOneStepAddY * stripeRows, tranGaiZi.localPosition.z);
         proceduralTexture.Apply();
         currentMaterial.SetTexture("_MainTex", proceduralTexture);
 

@@ -11,6 +11,16 @@ using Random = UnityEngine.Random;
 public partial class GameController : SingleMono<GameController>
 {
     /// <summary>
+    /// Counts a cream segment's points under its colour; segments of one colour add up.
+    /// </summary>
+    void AddIceCreamShowColorCount(int colorID, int count)
+    {
+        int shownCount;
+        iceCreamShowColorInfo.TryGetValue(colorID, out shownCount);
+        iceCreamShowColorInfo[colorID] = shownCount + count;
+    }
+
+    /// <summary>
     /// 加载关卡
     /// </summary>
     IEnumerator LoadLevel(bool isMainPageEnter, bool isShopEnter,bool isGuideLevel=false)
@@ -629,7 +639,7 @@ public partial class GameController : SingleMono<GameController>
                 for (int i = 0; i < saveLevel.iceCreamColorInfoList.Count; i++)
                 {
                     //统计图片显示需要的数量
-                    iceCreamShowColorInfo.Add(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
+                    AddIceCreamShowColorCount(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
                     GameObject ropeRenderTemp = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderResources);
                     objShowIceCreamRope = Instantiate(ropeRenderTemp);
                     objShowIceCreamRope.transform.SetParent(tranLevelShowContent, false);
@@ -688,7 +698,7 @@ public partial class GameController : SingleMono<GameController>
                 for (int i = 0; i < saveLevel.iceCreamColorInfoList.Count; i++)
                 {
                     //统计图片显示需要的数量
-                    iceCreamShowColorInfo.Add(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
+                    AddIceCreamShowColorCount(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
                     GameObject ropeRenderTemp = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderResources);
                     objShowIceCreamRope = Instantiate(ropeRenderTemp);
                     objShowIceCreamRope.transform.SetParent(tranLevelShowContent, false);
@@ -716,7 +726,7 @@ public partial class GameController : SingleMono<GameController>
                 for (int i = 0; i < saveLevel.iceCreamColorInfoList.Count; i++)
                 {
                     //统计图片显示需要的数量
-                    iceCreamShowColorInfo.Add(saveLevel.iceCreamColorInfoList[i].materialColorID, (saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1)* saveLevel.allPointList.Count);
+                    AddIceCreamShowColorCount(saveLevel.iceCreamColorInfoList[i].materialColorID, (saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1)* saveLevel.allPointList.Count);
                     for (int j = saveLevel.iceCreamColorInfoList[i].startID; j <= saveLevel.iceCreamColorInfoList[i].endID; j++)
                     {
                         GameObject ropeRenderTemp = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderResources);
@@ -751,7 +761,7 @@ public partial class GameController : SingleMono<GameController>
                 for (int i = 0; i < saveLevel.iceCreamColorInfoList.Count; i++)
                 {
                     //统计图片显示需要的数量
-                    iceCreamShowColorInfo.Add(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
+                    AddIceCreamShowColorCount(saveLevel.iceCreamColorInfoList[i].materialColorID, saveLevel.iceCreamColorInfoList[i].endID - saveLevel.iceCreamColorInfoList[i].startID + 1);
                     GameObject ropeRenderTemp = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderResources);
                     objShowIceCreamRope = Instantiate(ropeRenderTemp);
                     objShowIceCreamRope.transform.SetParent(tranLevelShowContent, false);

@@ -159,9 +159,13 @@ public partial class GameController : SingleMono<GameController>
 
     IEnumerator ShowCupGuideEffect(Vector3 showPos)
     {
-        // Delay lets the cup buttons settle before the hint appears; ShowNewTips(false) during the
-        // wait does not cancel this, so the hint can still be shown afterwards.
+        // Delay lets the cup buttons settle before the hint appears; a cup picked during the wait
+        // cancels it.
         yield return new WaitForSeconds(0.8f);
+        if (currentSelectDantongID != 0)
+        {
+            yield break;
+        }
         if (newTipsGo == null)
         {
             Transform tran = PrefabController.GetInstance().GetPrefab("Prefab/UI/NewTips");

@@ -63,9 +63,7 @@ public partial class GameController : SingleMono<GameController>
 
                     Vector3 endPos = UT_Helper.ParseStringToVector3(tangLiListInfo[i].position);
 
-                    // The prefab comes from the entry's own tangLiName, not the randomly picked
-                    // tangLiName above, so the random pick does not choose the prefab here.
-                    Transform tranTangLi = PrefabController.GetInstance().GetPrefab("Ting/Prefabs/tangli/" + tangLiListInfo[i].tangLiName);
+                    Transform tranTangLi = PrefabController.GetInstance().GetPrefab("Ting/Prefabs/tangli/" + tangLiName);
                     tranTangLi.SetParent(tranAllIceCreamContent);
                     // Each topping spawns at local height 20 above its target and then drops to
                     // endPos with a 0.5 second move.

@@ -588,7 +588,7 @@ item.picture = "natie";
 item.titlebg = string.Empty;
 item.titletext = string.Empty;
 item.percentage = "100";
-item.relationlevel = "46";
+item.relationlevel = "47";
 msData.Add(item.key, item);
 item = new IconTemplate();
 item.key = "47";

@@ -450,9 +450,7 @@ public class InsertItemTemplate
 			data.key = "140";
 			data.resourcesname = "Zb_wujian44";
 			data.rotation = "-4.685|0|29.427";
-			// This scale string has a zero in its first two components and a negative third
-			// component. It is still three "|"-separated numbers, like every other entry.
-			data.scale = "0|0|-23.752";
+			data.scale = "0.8|0.8|0.8";
 			data.startpos = "1.1|1.053|-0.437";
 			data.endpos = "0.89|0.577|-0.437";
 			data.movespeed = 0.4f;

@@ -62,6 +62,11 @@ public class PrefabController : AbsSingleBase<PrefabController>
 		if (!PrefabController.spawnPool.prefabs.ContainsKey(text))
 		{
 			Transform prefab = ResourcesManage.Load<Transform>(path);
+			if (prefab == null)
+			{
+				Debug.Log("资源找不到！！！！");
+				return null;
+			}
 			PrefabPool prefabPool = new PrefabPool(prefab);
 			prefabPool.preloadAmount = 0;
 			prefabPool.limitInstances = true;

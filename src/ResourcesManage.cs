@@ -48,7 +48,7 @@ public class ResourcesManage
     public static T LoadPrefab<T>(string prefabPath, Transform parent, Vector3 localPosition, Vector3 rotation, Vector3 localScale) where T : Object
     {
         GameObject goKnife = LoadPrefab(prefabPath, parent, localPosition, rotation, localScale);
-        return goKnife.GetComponent<T>();
+        return goKnife == null ? null : goKnife.GetComponent<T>();
     }
 
     //同步加载Audio

@@ -104,7 +104,8 @@ public abstract class GameTest
         MainPage page = g.mainPage;
         if (GameData.GetGuideStageFinish())
         {
-            Assert.True(Host.RunUntil(() => page.selectCupPage.activeSelf, 5f));
+            // The cups are offered once the customer has walked up and left the view.
+            Assert.True(Host.RunUntil(() => !g.tranCustomerContent.gameObject.activeSelf && page.selectCupPage.activeSelf, 5f));
             Button[] cups = { page.cupSelectBtn01, page.cupSelectBtn02, page.cupSelectBtn03 };
             Tap(cups[rightCup ? g.rightCupIndex : (g.rightCupIndex + 1) % 3]);
         }

@@ -58,6 +58,20 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void LevelOneHintLeavesTheCupOnceOneIsPicked()
+    {
+        MainPage page = BootReturning();
+        Tap(page.buttonTapToStart);
+        GameController g = Game;
+        Assert.True(Host.RunUntil(() => !g.tranCustomerContent.gameObject.activeSelf && page.selectCupPage.activeSelf, 5f));
+        // The cup is picked before its hint shows: no hint comes back over the hidden cups.
+        Tap(new[] { page.cupSelectBtn01, page.cupSelectBtn02, page.cupSelectBtn03 }[g.rightCupIndex]);
+        Host.Run(1f);
+        Assert.Null(GameObject.Find("NewTips(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
     public void StarsAndGoldFollowTheScores()
     {
         MainPage page = BootReturning();
