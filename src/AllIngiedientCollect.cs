@@ -190,11 +190,10 @@ public class AllIngiedientCollect: MonoBehaviour
             itemScript.SetDate(System.Convert.ToInt32(ColorTemplate.Lis()[j].key),false,false);
             unLockCreamNum +=1;
         }
-        // The displayed total is unlocked plus the shown locked ones, but the bar below divides by
-        // the whole template list, so the text and the bar can differ when some templates are
-        // filtered out.
+        // The displayed total is unlocked plus the shown locked ones, and the bar below divides by
+        // the same total.
         textCreamProgressValue.text = creamUnlockList.Count + "/" + (creamUnlockList.Count + unLockCreamNum);
-        tranCreamProgressIcon.localScale = new Vector3(creamUnlockList.Count / (float)ColorTemplate.Lis().Count,1,1);
+        tranCreamProgressIcon.localScale = new Vector3(creamUnlockList.Count / (float)(creamUnlockList.Count + unLockCreamNum),1,1);
 
         int unLockOrnamentNum = 0;
         // 根据进度初始化装饰物界面
@@ -220,10 +219,9 @@ public class AllIngiedientCollect: MonoBehaviour
             itemScript.SetDate(System.Convert.ToInt32(SugarTemplate.Lis()[j].key),false,false);
             unLockOrnamentNum +=1;
         }
-        // Same split as creams: the text total skips filtered templates while the bar divides by
-        // every SugarTemplate entry.
+        // Same as creams: the text and the bar share the total of shown entries.
         textOrnamentProgressValue.text = ornamentUnlockList.Count + "/" + (ornamentUnlockList.Count + unLockOrnamentNum);
-        tranOrnamentProgressIcon.localScale = new Vector3(ornamentUnlockList.Count / (float)SugarTemplate.Lis().Count,1,1);
+        tranOrnamentProgressIcon.localScale = new Vector3(ornamentUnlockList.Count / (float)(ornamentUnlockList.Count + unLockOrnamentNum),1,1);
 
         int unLockCupNum = 0;
         // 根据进度初始化杯子界面
@@ -249,10 +247,9 @@ public class AllIngiedientCollect: MonoBehaviour
             itemScript.SetDate(System.Convert.ToInt32(TubeTemplate.Lis()[j].key),false,false);
             unLockCupNum +=1;
         }
-        // Same split as creams: the text total skips filtered templates while the bar divides by
-        // every TubeTemplate entry.
+        // Same as creams: the text and the bar share the total of shown entries.
         textCupProgressValue.text = cupUnlockList.Count + "/" + (cupUnlockList.Count + unLockCupNum);
-        tranCupProgressIcon.localScale = new Vector3(cupUnlockList.Count / (float)TubeTemplate.Lis().Count,1,1);
+        tranCupProgressIcon.localScale = new Vector3(cupUnlockList.Count / (float)(cupUnlockList.Count + unLockCupNum),1,1);
     }
 
     /// <summary>

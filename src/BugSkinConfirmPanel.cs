@@ -115,9 +115,9 @@ public class BugSkinConfirmPanel : MonoBehaviour
             watchAds.transform.DOScale(1,0.25f).SetEase(Ease.Linear);
 
             Destroy(gameObject);
+            return;
         }
-        // Both branches fall through to here, so the button is disabled and ClosePanel runs even
-        // after the short-coin branch has already called Destroy.
+        // Only the purchase reaches here: the button is disabled and the panel closes.
         this.buttonConfirm.enabled = false;
 
         ClosePanel();

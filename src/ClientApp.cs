@@ -385,9 +385,10 @@ public class ClientApp : SingleMono<ClientApp>
 
                 break;
         }
-        // Stops pending transform tweens, such as the 0.8 s moves from ChangeToGameHandleScene, so
-        // they cannot move the camera after it is placed below.
+        // Stops pending camera tweens, such as the 0.8 s moves and field-of-view change from
+        // ChangeToGameHandleScene, so they cannot change the camera after it is placed below.
         SceneConstant.SceneCamera.transform.DOKill();
+        SceneConstant.SceneCamera.DOKill();
         SceneConstant.SceneCamera.fieldOfView = SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraFieldOfView;
         // Car view is 0.48 high and room view is 0.8 high; both sit 4.28 behind the origin. Any
         // other skin value also gets the room placement.

@@ -74,10 +74,10 @@ public class CommonCategory : MonoBehaviour
         this.isUnlocked = isUnlocked;
         this.isDelayedShowCollect = isDelayedShowCollect;
         // The child icon gets the same delayed flag, so it plays its own burst and sound as well
-        // as this card's.
+        // as this card's; a delayed one starts dark until LightIcon.
         icecreamIcon = ResourcesManage.LoadPrefab<CommonIcecreamIcon>(
             "Prefab/UI/CommonIcecreamIcon", tranItemContent, Vector3.zero, Vector3.zero, new Vector3(0.65f, 0.65f, 0.65f));
-        icecreamIcon.SetIcecreamIcon(iconInfo.picture, isUnlocked, isDelayedShowCollect);
+        icecreamIcon.SetIcecreamIcon(iconInfo.picture, isUnlocked && !isDelayedShowCollect, isDelayedShowCollect);
         switch (iconInfo.titlebg)
         {
             case "1":

@@ -25,7 +25,10 @@ public class GameFinishGetItem : MonoBehaviour
         //说明没得到得分
         if (getScore <= 0)
         {
-            progressEndCallback(false);
+            if (progressEndCallback != null)
+            {
+                progressEndCallback(false);
+            }
             imageFinishProgress.fillAmount = 0;
             return;
         }

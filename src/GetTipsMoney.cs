@@ -192,8 +192,12 @@ public class GetTipsMoney : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The skip button is hidden first so a second tap cannot continue the level twice.
+    /// </summary>
     private void AdsFinish()
     {
+        UT_Helper.SetActive(buttonSkipTips.gameObject, false);
         SingleMono<ClientApp>.GetInstance().m_kGameControler.FinishNormalLevelToContinue();
         this.transform.DOScale(0f, 0.25f).OnComplete(delegate
         {

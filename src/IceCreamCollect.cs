@@ -93,6 +93,8 @@ public class IceCreamCollect : MonoBehaviour
         }
         this.transform.DOScale(0f, 0.25f).OnComplete(delegate
         {
+            // The shine loops forever, so it is stopped with the page.
+            tranShanGuangBg.DOKill();
             Destroy(this.gameObject);
         });
     }

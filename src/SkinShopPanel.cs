@@ -189,10 +189,11 @@ public class SkinShopPanel : MonoBehaviour
                         skinInfoItem = roomSkinInfoItem;
                     }
                 }
-                // Unlike the car branch, the room branch does not re-enable the target button
-                // here, and scrolling is set in the else branch instead of inside CreateNewTips.
+                // As in the car branch, only the target button is re-enabled; scrolling is set in
+                // the else branch instead of inside CreateNewTips.
                 if (!GameData.GetGuideSkinShopFinish() && skinInfoItem != null)
                 {
+                    skinInfoItem.transform.GetComponent<Button>().enabled = true;
                     Invoke("CreateNewTips", 0.5f);
                 }
                 else

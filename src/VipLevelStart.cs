@@ -133,6 +133,7 @@ public class VipLevelStart : MonoBehaviour
             // open.
             if (isFinish)
             {
+                DeltaDNAEventHelper.TrackRewardedVideoEvent(RenveVanHelper.Level, "unlock_VIPlevel", "VIPlevel", 1);
                 ShowAdsFinish();
             }
         });
@@ -140,8 +141,6 @@ public class VipLevelStart : MonoBehaviour
 
     void ShowAdsFinish()
     {
-        DeltaDNAEventHelper.TrackRewardedVideoEvent(RenveVanHelper.Level, "unlock_VIPlevel", "VIPlevel", 1);
-
         // Sets the ID that VipLevelFinish reads later in SetDate and then clears.
         ClientApp.GetInstance().m_kGameControler.currentVipLevelID = System.Convert.ToInt32(vipLevelInfo.key);
         // Runs on a shared coroutine host because this object is destroyed on the next line.

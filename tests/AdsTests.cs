@@ -175,8 +175,16 @@ public class AdsTests : GameTest
         Assert.True(tips.buttonSkipTips.gameObject.activeSelf);
         int cups = GameData.GetUnlockDrinkCup().Count;
         int gold = GameData.GetGoldCoin();
+        // A second tap while the panel shrinks does not go on twice.
+        int mainScenes = 0;
+        Action<string> loaded = scene => mainScenes += scene == "ShowSceneCar" ? 1 : 0;
+        Host.SceneLoaded += loaded;
+        Tap(tips.buttonSkipTips);
+        Host.Frame();
         Tap(tips.buttonSkipTips);
         Host.Run(1f);
+        Host.SceneLoaded -= loaded;
+        Assert.Equal(1, mainScenes);
         Assert.Null(Find<GetTipsMoney>());
         Assert.Equal(gold, GameData.GetGoldCoin());
         Assert.Equal(cups, GameData.GetUnlockDrinkCup().Count);

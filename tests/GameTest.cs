@@ -53,9 +53,13 @@ public abstract class GameTest
         Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
     }
 
+    /// <summary>Taps a button as a player does: a hidden or disabled one takes no tap.</summary>
     protected static void Tap(UnityEngine.UI.Button button)
     {
-        button.onClick.Invoke();
+        if (button.enabled && button.gameObject.activeInHierarchy)
+        {
+            button.onClick.Invoke();
+        }
     }
 
     protected static T Find<T>() where T : Component
