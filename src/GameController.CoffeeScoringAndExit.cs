@@ -301,50 +301,50 @@ public partial class GameController : SingleMono<GameController> {
     {
         // Starts at 100 and deducts: wrong cup 15, drink fill up to 55, wrong topping 15 and cream
         // up to 15. A result of 95 or more is rounded up to 100.
-        int tempScore = 100;
+        int score = Constant.HUNDRED;
 
         bool isRightCup = saveLevel.danTongList[0] == currentSelectDantongID;
 
         if (!isRightCup)
         {
-            tempScore -= 15;
+            score -= 15;
         }
 
         int drinkCupRightNumber = 0;
 
-        foreach (KeyValuePair<int, int> a in drinkCupShowTextureInfo)
+        foreach (KeyValuePair<int, int> target in drinkCupShowTextureInfo)
         {
-            if (currentCreateDrinkCupTexture.ContainsKey(a.Key))
+            if (currentCreateDrinkCupTexture.ContainsKey(target.Key))
             {
                 // Each texture counts at most its target amount, so overfilling one texture cannot
                 // make up for another. The full total is 1024.
-                drinkCupRightNumber += (currentCreateDrinkCupTexture[a.Key] > drinkCupShowTextureInfo[a.Key] ? drinkCupShowTextureInfo[a.Key] : currentCreateDrinkCupTexture[a.Key]);
+                drinkCupRightNumber += (currentCreateDrinkCupTexture[target.Key] > drinkCupShowTextureInfo[target.Key] ? drinkCupShowTextureInfo[target.Key] : currentCreateDrinkCupTexture[target.Key]);
             }
         }
 
         if (drinkCupRightNumber != 1024)
         {
-            float result = (float)drinkCupRightNumber / (float)1024;
+            float matchedRatio = drinkCupRightNumber / 1024f;
 
             // The deduction scales with the fill that is missing. E.g. 512/1024 matched gives 55 -
             // 27 = 28 points off.
-            tempScore -= 55 - (int)(55 * result);
+            score -= 55 - (int)(55 * matchedRatio);
         }
 
         bool isRightTangLi = saveLevel.tangLiList[0] == currentSelectTangLiID;
 
         if (!isRightTangLi)
         {
-            tempScore -= 15;
+            score -= 15;
         }
 
         int creamRightNumber = 0;
 
-        foreach (KeyValuePair<int, int> a in iceCreamShowColorInfo)
+        foreach (KeyValuePair<int, int> target in iceCreamShowColorInfo)
         {
-            if (currentCreateIceCreamColorInfo.ContainsKey(a.Key))
+            if (currentCreateIceCreamColorInfo.ContainsKey(target.Key))
             {
-                creamRightNumber += (currentCreateIceCreamColorInfo[a.Key] > iceCreamShowColorInfo[a.Key] ? iceCreamShowColorInfo[a.Key] : currentCreateIceCreamColorInfo[a.Key]);
+                creamRightNumber += (currentCreateIceCreamColorInfo[target.Key] > iceCreamShowColorInfo[target.Key] ? iceCreamShowColorInfo[target.Key] : currentCreateIceCreamColorInfo[target.Key]);
             }
         }
 
@@ -358,21 +358,21 @@ public partial class GameController : SingleMono<GameController> {
                 // Normal level types expect one full set of points.
                 if (currentLevelAllPointInfo.Count != creamRightNumber)
                 {
-                    float result = (float)creamRightNumber / (float)currentLevelAllPointInfo.Count;
+                    float matchedRatio = (float)creamRightNumber / currentLevelAllPointInfo.Count;
 
-                    tempScore -= 15 - (int)(15 * result);
+                    score -= 15 - (int)(15 * matchedRatio);
                 }
                 break;
             case 3:
             case 4:
                 //根据神秘数据表中，level对应的keypointlist的数量乘以制作数
-                int thisTeimMysticLevelAllCream = saveLevel.allKeyPointList.Count * currentLevelAllPointInfo.Count;
+                int mysticLevelAllCream = saveLevel.allKeyPointList.Count * currentLevelAllPointInfo.Count;
 
-                if (thisTeimMysticLevelAllCream != creamRightNumber)
+                if (mysticLevelAllCream != creamRightNumber)
                 {
-                    float result = (float)creamRightNumber / (float)thisTeimMysticLevelAllCream;
+                    float matchedRatio = (float)creamRightNumber / mysticLevelAllCream;
 
-                    tempScore -= 15 - (int)(15 * result);
+                    score -= 15 - (int)(15 * matchedRatio);
                 }
                 break;
             // Type 5 is never marked on cream. Unlisted types are not marked either.
@@ -382,9 +382,9 @@ public partial class GameController : SingleMono<GameController> {
 
 
 
-        tempScore = tempScore >= 95 ? 100 : tempScore;
+        score = score >= 95 ? Constant.HUNDRED : score;
 
-        return tempScore;
+        return score;
     }
 
     //返回结果，判定几颗星
@@ -392,15 +392,15 @@ public partial class GameController : SingleMono<GameController> {
     {
         int star = 0;
 
-        if (CaculateFALVORscore() >= 100)
+        if (CalculateFlavorScore() >= Constant.HUNDRED)
         {
             star += 1;
         }
-        if (CaculateSKILLscore() >= 100)
+        if (CalculateSkillScore() >= Constant.HUNDRED)
         {
             star += 1;
         }
-        if (CaculateDECORATIONscore() >= 100)
+        if (CalculateDecorationScore() >= Constant.HUNDRED)
         {
             star += 1;
         }
@@ -412,34 +412,34 @@ public partial class GameController : SingleMono<GameController> {
     /// Counts which target drink textures were used at all, ignoring amounts. It only scores
     /// targets of 1 to 3 textures, and any other count scores 0.
     /// </summary>
-    public int CaculateFALVORscore()
+    public int CalculateFlavorScore()
     {
-        int scroe = 0;
+        int score = 0;
 
-        int tempCount = 0;
+        int usedTextureCount = 0;
 
-        foreach (KeyValuePair<int, int> a in drinkCupShowTextureInfo)
+        foreach (KeyValuePair<int, int> target in drinkCupShowTextureInfo)
         {
-            if (currentCreateDrinkCupTexture.ContainsKey(a.Key))
+            if (currentCreateDrinkCupTexture.ContainsKey(target.Key))
             {
-                tempCount += 1;
+                usedTextureCount += 1;
             }
         }
 
         if (drinkCupShowTextureInfo.Count == 1)
         {
-            if (tempCount >= 1)
+            if (usedTextureCount >= 1)
             {
-                scroe = Constant.HUNDRED;
+                score = Constant.HUNDRED;
             }
         }
         else if (drinkCupShowTextureInfo.Count == 2)
         {
-            if (tempCount < 1)
+            if (usedTextureCount < 1)
             {
-                scroe = Constant.ZERO;
+                score = Constant.ZERO;
             }
-            else if (tempCount == 1)
+            else if (usedTextureCount == 1)
             {
                 return 50;
             }
@@ -450,78 +450,78 @@ public partial class GameController : SingleMono<GameController> {
         }
         else if (drinkCupShowTextureInfo.Count == 3)
         {
-            switch (tempCount)
+            switch (usedTextureCount)
             {
                 case 1:
-                    scroe = 30;
+                    score = 30;
                     break;
                 case 2:
-                    scroe = 70;
+                    score = 70;
                     break;
                 case 3:
-                    scroe = 100;
+                    score = Constant.HUNDRED;
                     break;
                 default:
-                    scroe = Constant.ZERO;
+                    score = Constant.ZERO;
                     break;
             }
         }
 
-        return scroe;
+        return score;
     }
 
-    public int CaculateSKILLscore()
+    public int CalculateSkillScore()
     {
-        int scroe = 0;
+        int score = 0;
 
         int drinkCupRightNumber = 0;
 
-        foreach (KeyValuePair<int, int> a in drinkCupShowTextureInfo)
+        foreach (KeyValuePair<int, int> target in drinkCupShowTextureInfo)
         {
-            if (currentCreateDrinkCupTexture.ContainsKey(a.Key))
+            if (currentCreateDrinkCupTexture.ContainsKey(target.Key))
             {
-                drinkCupRightNumber += (currentCreateDrinkCupTexture[a.Key] > drinkCupShowTextureInfo[a.Key] ? drinkCupShowTextureInfo[a.Key] : currentCreateDrinkCupTexture[a.Key]);
+                drinkCupRightNumber += (currentCreateDrinkCupTexture[target.Key] > drinkCupShowTextureInfo[target.Key] ? drinkCupShowTextureInfo[target.Key] : currentCreateDrinkCupTexture[target.Key]);
             }
         }
 
         // 80% of the 1024 total, about 820 matched, already counts as full marks.
-        float TempResult = drinkCupRightNumber / 1024f;
+        float matchedRatio = drinkCupRightNumber / 1024f;
 
-        if (TempResult >= 0.80f)
+        if (matchedRatio >= 0.80f)
         {
-            scroe = Constant.HUNDRED;
+            score = Constant.HUNDRED;
         }
         else
         {
-            scroe = (int)(Constant.HUNDRED * TempResult);
+            score = (int)(Constant.HUNDRED * matchedRatio);
         }
 
-        return scroe;
+        return score;
     }
 
     /// <summary>
     /// Cup 30 + cream colours 35 + topping 35 = 100. Only all three earn the decoration star.
     /// </summary>
-    public int CaculateDECORATIONscore()
+    public int CalculateDecorationScore()
     {
-        int scroe = 0;
+        int score = 0;
 
         if (saveLevel.danTongList[0] == currentSelectDantongID)
         {
-            scroe += 30;
+            score += 30;
         }
 
         if (CheckCreamSelectRight())
         {
-            scroe += 35;
+            score += 35;
         }
 
         if (CheckTangLiSelectRight())
         {
-            scroe += 35;
+            score += 35;
         }
 
-        return scroe;
+        return score;
     }
 
     #region 计算科技
@@ -536,9 +536,9 @@ public partial class GameController : SingleMono<GameController> {
             return false;
         }
 
-        foreach (KeyValuePair<int, int> a in drinkCupShowTextureInfo)
+        foreach (KeyValuePair<int, int> target in drinkCupShowTextureInfo)
         {
-            if (!currentCreateDrinkCupTexture.ContainsKey(a.Key))
+            if (!currentCreateDrinkCupTexture.ContainsKey(target.Key))
             {
                 return false;
             }
@@ -555,9 +555,9 @@ public partial class GameController : SingleMono<GameController> {
             return false;
         }
 
-        foreach (KeyValuePair<int, int> a in iceCreamShowColorInfo)
+        foreach (KeyValuePair<int, int> target in iceCreamShowColorInfo)
         {
-            if (!currentCreateIceCreamColorInfo.ContainsKey(a.Key))
+            if (!currentCreateIceCreamColorInfo.ContainsKey(target.Key))
             {
                 return false;
             }

@@ -395,19 +395,19 @@ public class GameFinishPanel : MonoBehaviour
         yield return new WaitForSeconds(0.8f);
         // Each score shows its row only when positive, with a 0.4 s gap before the next. Rows call
         // back to OneGetItem to award stars.
-        int getFalvorScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CaculateFALVORscore();
+        int getFalvorScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateFlavorScore();
         if (getFalvorScore > 0)
         {
             useSkinGetItems[0].SetData(getFalvorScore, OneGetItem);
             yield return new WaitForSeconds(0.4f);
         }
-        int getSkillScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CaculateSKILLscore();
+        int getSkillScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateSkillScore();
         if (getSkillScore > 0)
         {
             useSkinGetItems[1].SetData(getSkillScore, OneGetItem);
             yield return new WaitForSeconds(0.4f);
         }
-        int getDecorationScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CaculateDECORATIONscore();
+        int getDecorationScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateDecorationScore();
         if (getDecorationScore > 0)
         {
             useSkinGetItems[2].SetData(getDecorationScore, OneGetItem);

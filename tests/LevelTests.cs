@@ -52,7 +52,7 @@ public class LevelTests : GameTest
         // The cup is full of the asked drink, every cream point is piped, cup, cream and topping match.
         Assert.Equal(1024, Poured(401));
         Assert.Equal(g.currentLevelAllPointInfo.Count, g.currentCreateIndex);
-        Assert.Equal(100, g.CaculateDECORATIONscore());
+        Assert.Equal(100, g.CalculateDecorationScore());
         Assert.Equal("5", page.textSmallLevel.text);
         NoErrors();
     }
@@ -78,16 +78,16 @@ public class LevelTests : GameTest
         Tap(page.buttonTapToStart);
         // Wrong cup and wrong drink: no score reaches 100, still one star and 30 gold.
         GameFinishPanel panel = Play(rightCup: false, rightDrink: 0f);
-        Assert.Equal(0, Game.CaculateFALVORscore());
-        Assert.Equal(70, Game.CaculateDECORATIONscore());
+        Assert.Equal(0, Game.CalculateFlavorScore());
+        Assert.Equal(70, Game.CalculateDecorationScore());
         Assert.Equal(1, Game.CurrentLevelGetStarCount());
         Assert.Contains(panel.levelFinishText.text, Game.LevelFinishShowTextsByGetStarDic[1]);
         Assert.Equal(30, GameData.GetGoldCoin());
         // 85% of the asked drink is full skill; a wrong topping costs the decoration star: 40 gold.
         Tap(panel.restartBtn);
         panel = Play(rightDrink: 0.85f, rightTopping: false);
-        Assert.Equal(100, Game.CaculateSKILLscore());
-        Assert.Equal(65, Game.CaculateDECORATIONscore());
+        Assert.Equal(100, Game.CalculateSkillScore());
+        Assert.Equal(65, Game.CalculateDecorationScore());
         Assert.Equal(2, Game.CurrentLevelGetStarCount());
         Assert.Equal(70, GameData.GetGoldCoin());
         NoErrors();
