@@ -52,11 +52,11 @@ public partial class GameController : SingleMono<GameController> {
                 // stroke reuses the last point of the previous one and the ropes join.
                 if (!isSameIcecream)
                 {
-                    GameObject a = Instantiate(useRopeRender[materialIndex]);
-                    a.transform.SetParent(tranAllIceCreamContent, false);
-                    a.layer = 8;
-                    tranRenderContent = a.transform;
-                    ropeRenderCreamCoffeeCurrent = a.GetComponent<RopeRendererZhiBei>();
+                    GameObject ropeGo = Instantiate(useRopeRender[materialIndex]);
+                    ropeGo.transform.SetParent(tranAllIceCreamContent, false);
+                    ropeGo.layer = 8;
+                    tranRenderContent = ropeGo.transform;
+                    ropeRenderCreamCoffeeCurrent = ropeGo.GetComponent<RopeRendererZhiBei>();
 
                     ropeRenderCreamCoffeeCurrent.currentAllPointCount = currentLevelAllPointInfo.Count;
                     // With currentCreateIndex at 0 this becomes -1, meaning no point has been
@@ -111,9 +111,9 @@ public partial class GameController : SingleMono<GameController> {
             }
         }
 
-        GameObject a = Instantiate(pointGo);
-        a.transform.SetParent(tranRenderContent, false);
-        a.layer = 8;
+        GameObject keyPoint = Instantiate(pointGo);
+        keyPoint.transform.SetParent(tranRenderContent, false);
+        keyPoint.layer = 8;
 
         Vector3 targetPoint = SingleMono<GameController>.GetInstance().currentLevelAllPointInfo[pointIndex].targetPos;
         Vector3 startPosition = new Vector3(targetPoint.x, 3.3f, targetPoint.z);
@@ -122,14 +122,14 @@ public partial class GameController : SingleMono<GameController> {
         tranIcecreamEmitterContent.DOLocalMove(new Vector3(targetPoint.x, emitterWorkPosY, targetPoint.z - 0.25f), SingleMono<ClientApp>.GetInstance().m_kGameControler.createKeyPointWaitTime);
         Vector3 targetRotate = SingleMono<GameController>.GetInstance().currentLevelAllPointInfo[pointIndex].rotate;
 
-        a.transform.localPosition = startPosition;
-        a.transform.localEulerAngles = targetRotate;
-        a.name = pointIndex.ToString();
+        keyPoint.transform.localPosition = startPosition;
+        keyPoint.transform.localEulerAngles = targetRotate;
+        keyPoint.name = pointIndex.ToString();
 
         // Fall time is proportional to height, e.g. a target at y 1.3 with speed 4 gives 2 / 4 =
         // 0.5 s.
-        float waitTime = Mathf.Abs(startPosition.y - targetPoint.y) / keyPointDropDownSpeed;
-        a.transform.DOLocalMove(targetPoint, waitTime).SetEase(Ease.OutCubic);
+        float dropDownTime = Mathf.Abs(startPosition.y - targetPoint.y) / keyPointDropDownSpeed;
+        keyPoint.transform.DOLocalMove(targetPoint, dropDownTime).SetEase(Ease.OutCubic);
     }
 
     #endregion
@@ -146,12 +146,12 @@ public partial class GameController : SingleMono<GameController> {
         {
             if (!isSameIcecream)
             {
-                GameObject a = Instantiate(useRopeRender[materialIndex]);
-                a.transform.SetParent(tranAllIceCreamContent, false);
-                a.layer = 8;
-                a.transform.localPosition = new Vector3(0, 0, 0);
-                tranRenderContent = a.transform;
-                ropeRenderCreamCoffeeCurrent = a.GetComponent<RopeRendererZhiBei>();
+                GameObject ropeGo = Instantiate(useRopeRender[materialIndex]);
+                ropeGo.transform.SetParent(tranAllIceCreamContent, false);
+                ropeGo.layer = 8;
+                ropeGo.transform.localPosition = new Vector3(0, 0, 0);
+                tranRenderContent = ropeGo.transform;
+                ropeRenderCreamCoffeeCurrent = ropeGo.GetComponent<RopeRendererZhiBei>();
 
                 ropeRenderCreamCoffeeCurrent.currentAllPointCount = currentLevelAllPointInfo.Count;
                 ropeRenderCreamCoffeeCurrent.currentCreatedPointCount = currentCreateIndex - 1;
@@ -177,9 +177,9 @@ public partial class GameController : SingleMono<GameController> {
             // 1 - 0.1 * 3 = 0.7. Past the last step the scale is left unchanged.
             if (currentCreateIndex <= drinkRongHeAllSteps)
             {
-                float tempXandY = drinkRongHeXandYEnd - drinkRongHeDeltaStep * (drinkRongHeAllSteps - currentCreateIndex);
+                float rongHeXandY = drinkRongHeXandYEnd - drinkRongHeDeltaStep * (drinkRongHeAllSteps - currentCreateIndex);
 
-                gameObjDrinkRongHe.transform.localScale = new Vector3(tempXandY, tempXandY, tempXandY);
+                gameObjDrinkRongHe.transform.localScale = new Vector3(rongHeXandY, rongHeXandY, rongHeXandY);
             }
             if (Voice.GetVibrator())
             {
@@ -228,15 +228,15 @@ public partial class GameController : SingleMono<GameController> {
                             break;
                     }
 
-                    Material m = Resources.Load(tempColorResourceFirstPath + ColorTemplate.Tem(currentSelectIceCreamID).resources) as Material;
-                    gameObjDrinkRongHe.GetComponent<MeshRenderer>().material = m;
+                    Material rongHeMaterial = Resources.Load(tempColorResourceFirstPath + ColorTemplate.Tem(currentSelectIceCreamID).resources) as Material;
+                    gameObjDrinkRongHe.GetComponent<MeshRenderer>().material = rongHeMaterial;
                 }
             }
         }
 
-        GameObject a = Instantiate(pointGo);
-        a.transform.SetParent(tranRenderContent, false);
-        a.layer = 8;
+        GameObject keyPoint = Instantiate(pointGo);
+        keyPoint.transform.SetParent(tranRenderContent, false);
+        keyPoint.layer = 8;
 
         Vector3 targetPoint = SingleMono<GameController>.GetInstance().currentLevelAllPointInfo[pointIndex].targetPos;
         // Liquid points drop only 0.3 at a fixed speed of 4, which always takes 0.075 s.
@@ -245,12 +245,12 @@ public partial class GameController : SingleMono<GameController> {
         tranIcecreamEmitterContent.DOLocalMove(new Vector3(targetPoint.x, targetPoint.y + 2.96f, targetPoint.z), SingleMono<ClientApp>.GetInstance().m_kGameControler.createKeyPointWaitTime);
         Vector3 targetRotate = SingleMono<GameController>.GetInstance().currentLevelAllPointInfo[pointIndex].rotate;
 
-        a.transform.localPosition = startPosition;
-        a.transform.localEulerAngles = targetRotate;
-        a.name = pointIndex.ToString();
+        keyPoint.transform.localPosition = startPosition;
+        keyPoint.transform.localEulerAngles = targetRotate;
+        keyPoint.name = pointIndex.ToString();
 
-        float waitTime = Mathf.Abs(startPosition.y - targetPoint.y) / 4f;
-        a.transform.DOLocalMove(targetPoint, waitTime).SetEase(Ease.OutCubic);
+        float dropDownTime = Mathf.Abs(startPosition.y - targetPoint.y) / 4f;
+        keyPoint.transform.DOLocalMove(targetPoint, dropDownTime).SetEase(Ease.OutCubic);
     }
 
     /// <summary>
@@ -619,17 +619,17 @@ public partial class GameController : SingleMono<GameController> {
     //处理继续按钮点击 打开结算界面 2018/7/30
     public void ClickContinueHandle()
     {
-        LevelTemplate tempLevel = LevelTemplate.Tem(currentLevelID);
+        LevelTemplate levelTemplate = LevelTemplate.Tem(currentLevelID);
 
-        if (!tempLevel.isshowviplevel.Equals("0"))
+        if (!levelTemplate.isshowviplevel.Equals("0"))
         {
             UT_Helper.SetActive(SingleMono<ClientApp>.GetInstance().m_kGameControler.tranCustomerContent.gameObject, false);
 
-            VipLevelStart g = ResourcesManage.LoadPrefab<VipLevelStart>("Prefab/UI/VipLevelStart", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
-            g.SetDate();
-            g.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
+            VipLevelStart vipLevelStart = ResourcesManage.LoadPrefab<VipLevelStart>("Prefab/UI/VipLevelStart", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
+            vipLevelStart.SetDate();
+            vipLevelStart.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
-        else if (!tempLevel.isespeciallevel.Equals("0"))
+        else if (!levelTemplate.isespeciallevel.Equals("0"))
         {
             EspecialCustomFinish finish = ResourcesManage.LoadPrefab<EspecialCustomFinish>("Prefab/UI/EspecialCustomFinish", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
             finish.SetDate();
@@ -752,7 +752,7 @@ public partial class GameController : SingleMono<GameController> {
     }
 
     //进入vip关卡
-    public IEnumerator EnterVipLvel()
+    public IEnumerator EnterVipLevel()
     {
         StartLevel(currentVipLevelID, LevelHandleType.VIPLevel, false, false, false);
         // The frame yield after StartLevel lets the level set up before the panels and scene

@@ -144,7 +144,7 @@ public class VipLevelStart : MonoBehaviour
         // Sets the ID that VipLevelFinish reads later in SetDate and then clears.
         ClientApp.GetInstance().m_kGameControler.currentVipLevelID = System.Convert.ToInt32(vipLevelInfo.key);
         // Runs on a shared coroutine host because this object is destroyed on the next line.
-        SceneConstant.Coroutine.StartCoroutine(ClientApp.GetInstance().m_kGameControler.EnterVipLvel());
+        SceneConstant.Coroutine.StartCoroutine(ClientApp.GetInstance().m_kGameControler.EnterVipLevel());
         GameObject.Destroy(this.gameObject);
     }
 
