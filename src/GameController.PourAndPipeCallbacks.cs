@@ -475,6 +475,6 @@ public partial class GameController : SingleMono<GameController>
         }
 
 
-        StartCoroutine(CreateTangLiPice());
+        StartCoroutine(CreateTangLiPieces());
     }
 }

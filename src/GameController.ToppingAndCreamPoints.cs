@@ -11,8 +11,8 @@ public partial class GameController : SingleMono<GameController>
     /// <summary>
     /// Ting关卡创建甜味
     /// </summary>
-    /// <returns>The tang lipice.</returns>
-    IEnumerator CreateTangLiPice()
+    /// <returns>The tang li pieces.</returns>
+    IEnumerator CreateTangLiPieces()
     {
         //新甜味路径有资源 || 随机
         if (sugarRandomState.ContainsKey(currentSelectTangLiID) && sugarRandomState[currentSelectTangLiID])
@@ -89,17 +89,17 @@ public partial class GameController : SingleMono<GameController>
             {
                 // Each insert ID separated by '|' is looked up in InsertItemTemplate; the prefab
                 // starts at startpos and moves to endpos over movespeed seconds.
-                string[] temp = sugarInfo.insertresources.Split('|');
-                for (int i = 0; i < temp.Length; i++)
+                string[] insertIDs = sugarInfo.insertresources.Split('|');
+                for (int i = 0; i < insertIDs.Length; i++)
                 {
-                    InsertItemTemplate insertTemp = InsertItemTemplate.Tem(temp[i]);
-                    GameObject obj = ResourcesManage.LoadPrefab("Ting/Prefabs/wujian/" + insertTemp.resourcesname,
+                    InsertItemTemplate insertInfo = InsertItemTemplate.Tem(insertIDs[i]);
+                    GameObject obj = ResourcesManage.LoadPrefab("Ting/Prefabs/wujian/" + insertInfo.resourcesname,
                         tranAllIceCreamContent,
-                        UT_Helper.ParseStringToVector3(insertTemp.startpos),
-                        UT_Helper.ParseStringToVector3(insertTemp.rotation),
-                        UT_Helper.ParseStringToVector3(insertTemp.scale));
+                        UT_Helper.ParseStringToVector3(insertInfo.startpos),
+                        UT_Helper.ParseStringToVector3(insertInfo.rotation),
+                        UT_Helper.ParseStringToVector3(insertInfo.scale));
                     obj.layer = 8;
-                    obj.transform.DOLocalMove(UT_Helper.ParseStringToVector3(insertTemp.endpos), insertTemp.movespeed);
+                    obj.transform.DOLocalMove(UT_Helper.ParseStringToVector3(insertInfo.endpos), insertInfo.movespeed);
                 }
             }
         }
@@ -292,11 +292,11 @@ public partial class GameController : SingleMono<GameController>
         {
             UT_Helper.SetActive(tranLevelShowContent.gameObject, false);
 
-            VipLevelFinish viplevelFinsh = ResourcesManage.LoadPrefab<VipLevelFinish>("Prefab/UI/VipLevelFinish",
+            VipLevelFinish vipLevelFinish = ResourcesManage.LoadPrefab<VipLevelFinish>("Prefab/UI/VipLevelFinish",
                SceneConstant.UIContainer.transform,
                  new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
-            viplevelFinsh.SetDate();
-            viplevelFinsh.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
+            vipLevelFinish.SetDate();
+            vipLevelFinish.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
         else
         {
@@ -317,7 +317,7 @@ public partial class GameController : SingleMono<GameController>
     /// Called while the button is held. A step is allowed only after half of createKeyPointWaitTime
     /// has passed since the last point, which throttles extrusion to the hold rate.
     /// </summary>
-    void LongPressCreateIcecream(int materialIndel)
+    void LongPressCreateIcecream(int materialIndex)
     {
         if (Time.realtimeSinceStartup - lastCreateTime >= ClientApp.GetInstance().m_kGameControler.createKeyPointWaitTime / 2)
         {
@@ -328,13 +328,13 @@ public partial class GameController : SingleMono<GameController>
                 if (!isSameIcecream)
                 {
                     //生成冰琪淋
-                    GameObject obj = GameObject.Instantiate(useRopeRender[materialIndel]);
+                    GameObject obj = GameObject.Instantiate(useRopeRender[materialIndex]);
 
                     obj.transform.SetParent(tranAllIceCreamContent, false);
                     obj.layer = 8;
                     tranRenderContent = obj.transform;
                     obj.GetComponent<RopeRenderer>().Radius = ColorTemplate.Tem(currentSelectIceCreamID).renderRadius;
-                    obj.GetComponent<RopeRenderer>().Material = useMaterial[materialIndel];
+                    obj.GetComponent<RopeRenderer>().Material = useMaterial[materialIndex];
                     isSameIcecream = true;
                     currentIcecreamLength = 0;
 
@@ -363,19 +363,19 @@ public partial class GameController : SingleMono<GameController>
                 shouWeiGo.transform.SetParent(tranAllIceCreamContent, false);
                 shouWeiGo.layer = 8;
                 shouWeiGo.transform.localPosition = new Vector3(0.1f, 0.1f, 0.1f);
-                RopeRenderer ropecreate = shouWeiGo.GetComponent<RopeRenderer>();
+                RopeRenderer shouWeiRope = shouWeiGo.GetComponent<RopeRenderer>();
 
                 // Copies the shape settings from the current rope so the tail matches it;
                 // tranRenderContent must already be set by an earlier press.
-                RopeRenderer ropetemp = tranRenderContent.GetComponent<RopeRenderer>();
-                ropecreate.EdgeCount = ropetemp.EdgeCount;
-                ropecreate.EdgeDetail = ropetemp.EdgeDetail;
-                ropecreate.EdgeIndent = ropetemp.EdgeIndent;
-                ropecreate.StrandCount = ropetemp.StrandCount;
-                ropecreate.StrandOffset = ropetemp.StrandOffset;
-                ropecreate.StrandTwist = ropetemp.StrandTwist;
-                ropecreate.Radius = ColorTemplate.Tem(currentSelectIceCreamID).renderRadius;
-                ropecreate.Material = useMaterial[materialIndel];
+                RopeRenderer lastRope = tranRenderContent.GetComponent<RopeRenderer>();
+                shouWeiRope.EdgeCount = lastRope.EdgeCount;
+                shouWeiRope.EdgeDetail = lastRope.EdgeDetail;
+                shouWeiRope.EdgeIndent = lastRope.EdgeIndent;
+                shouWeiRope.StrandCount = lastRope.StrandCount;
+                shouWeiRope.StrandOffset = lastRope.StrandOffset;
+                shouWeiRope.StrandTwist = lastRope.StrandTwist;
+                shouWeiRope.Radius = ColorTemplate.Tem(currentSelectIceCreamID).renderRadius;
+                shouWeiRope.Material = useMaterial[materialIndex];
                 tranRenderContent = shouWeiGo.transform;
 
                 //一个点
@@ -506,14 +506,14 @@ public partial class GameController : SingleMono<GameController>
     /// <summary>
     /// Unlike the ice cream path, this has no time throttle, so a point is added on every call.
     /// </summary>
-    void LongPressCreateCupCake(int materialIndel)
+    void LongPressCreateCupCake(int materialIndex)
     {
         if (GameController.GetInstance().currentLevelAllPointInfo.Count > GameController.GetInstance().currentCreateIndex)
         {
             if (!isSameIcecream)
             {
                 //生成冰琪淋
-                GameObject obj = GameObject.Instantiate(useRopeRender[materialIndel]);
+                GameObject obj = GameObject.Instantiate(useRopeRender[materialIndex]);
 
                 obj.transform.SetParent(tranAllIceCreamContent, false);
                 obj.layer = 8;
@@ -525,7 +525,7 @@ public partial class GameController : SingleMono<GameController>
                 // at the time of the press.
                 ropeRenderCupCakeCurrent.currentCreatedPointCount = GameController.GetInstance().currentCreateIndex - 1;
                 ropeRenderCupCakeCurrent.Radius = ColorTemplate.Tem(currentSelectIceCreamID).renderRadius;
-                ropeRenderCupCakeCurrent.Material = useMaterial[materialIndel];
+                ropeRenderCupCakeCurrent.Material = useMaterial[materialIndex];
                 isSameIcecream = true;
                 currentIcecreamLength = 0;
 
