@@ -7,7 +7,7 @@ public partial class GameController : SingleMono<GameController>
 {
     void ShowLevelModel()
     {
-        GameObject tempGo = null;
+        GameObject previewGo = null;
         // Kill any scale tween still running from an earlier call before the children are rebuilt.
         tranTapToStartPageShowModel.DOKill();
         while (tranTapToStartPageShowModel.childCount > 0)
@@ -16,18 +16,18 @@ public partial class GameController : SingleMono<GameController>
             // leave the child in place and loop forever.
             GameObject.DestroyImmediate(tranTapToStartPageShowModel.GetChild(0).gameObject);
         }
-        tempGo = GameObject.Instantiate(tranLevelShowContent.gameObject, tranTapToStartPageShowModel);
-        UT_Helper.SetActive(tempGo, true);
-        Transform[] tempArr = tempGo.GetComponentsInChildren<Transform>();
-        for(int i=0;i< tempArr.Length;i++)
+        previewGo = GameObject.Instantiate(tranLevelShowContent.gameObject, tranTapToStartPageShowModel);
+        UT_Helper.SetActive(previewGo, true);
+        Transform[] previewChildren = previewGo.GetComponentsInChildren<Transform>();
+        for(int i=0;i< previewChildren.Length;i++)
         {
             // Every child goes on layer 8 so the preview is drawn by the camera that renders that
             // layer.
-            tempArr[i].gameObject.layer = 8;
+            previewChildren[i].gameObject.layer = 8;
         }
-        tempGo.transform.localPosition = new Vector3(-0.48f, -0.13f, 0);
-        tempGo.transform.localRotation = Quaternion.Euler(new Vector3(0, -180, 0));
-        tempGo.transform.localScale = new Vector3(0.175f, 0.175f, 0.175f);
+        previewGo.transform.localPosition = new Vector3(-0.48f, -0.13f, 0);
+        previewGo.transform.localRotation = Quaternion.Euler(new Vector3(0, -180, 0));
+        previewGo.transform.localScale = new Vector3(0.175f, 0.175f, 0.175f);
         // Start at zero scale so the 0.5 s delayed OutBack tween pops the preview up to 1.8.
         tranTapToStartPageShowModel.localScale = Vector3.zero;
         UT_Helper.SetActive(tranTapToStartPageShowModel.gameObject, true);
@@ -36,11 +36,11 @@ public partial class GameController : SingleMono<GameController>
 
     void CreateKeyPointByPoint(Transform iceCreamParent, Vector3 position, Vector3 rotation)
     {
-        GameObject tempGo = GameObject.Instantiate(pointGo);
-        tempGo.transform.SetParent(iceCreamParent, false);
-        tempGo.layer = 8;
-        tempGo.transform.localPosition = position;
-        tempGo.transform.localEulerAngles = rotation;
+        GameObject keyPoint = GameObject.Instantiate(pointGo);
+        keyPoint.transform.SetParent(iceCreamParent, false);
+        keyPoint.layer = 8;
+        keyPoint.transform.localPosition = position;
+        keyPoint.transform.localEulerAngles = rotation;
     }
 
     #region  关卡提示
@@ -59,9 +59,9 @@ public partial class GameController : SingleMono<GameController>
         {
             // The world point is projected with SceneCamera, then mapped into the UI container
             // with MainCamera, the UI camera.
-            Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
+            Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
             Vector2 localPoint = Vector2.zero;
-            RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
             // Only the first call places the hint; while one exists, a new position is ignored.
             if(newTipsGo==null)
             {
@@ -132,25 +132,25 @@ public partial class GameController : SingleMono<GameController>
             {
                 // The button position is projected with MainCamera here, while the other hint
                 // paths project world points with SceneCamera.
-                Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn01.transform.position);
+                Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn01.transform.position);
                 Vector2 localPoint = Vector2.zero;
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
                 StartCoroutine(ShowCupGuideEffect(new Vector3(localPoint.x, localPoint.y, 0)));
             }
 
             if (IsShowNewTips() && saveLevel.danTongList[0] == danTongHandle02.danTongID)
             {
-                Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn02.transform.position);
+                Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn02.transform.position);
                 Vector2 localPoint = Vector2.zero;
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
                 StartCoroutine(ShowCupGuideEffect(new Vector3(localPoint.x, localPoint.y, 0)));
             }
 
             if (IsShowNewTips() && saveLevel.danTongList[0] == danTongHandle03.danTongID)
             {
-                Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn03.transform.position);
+                Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, mainPage.cupSelectBtn03.transform.position);
                 Vector2 localPoint = Vector2.zero;
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
                 StartCoroutine(ShowCupGuideEffect(new Vector3(localPoint.x, localPoint.y, 0)));
             }
 
@@ -303,30 +303,30 @@ public partial class GameController : SingleMono<GameController>
             {
                 gameObjDrinkRongHe = ResourcesManage.LoadPrefab("Cf_Ting/Prefabs/naiyou/foam_dummy_geo", tranAllIceCreamContent
                 , new Vector3(0, -3.4f, 0), new Vector3(0, 180, 0), new Vector3(drinkRongHeXandYStart, drinkRongHeXandYStart, drinkRongHeXandYStart));
-                Transform[] tempArr = gameObjDrinkRongHe.transform.GetComponentsInChildren<Transform>();
-                for (int i = 0; i < tempArr.Length; i++)
+                Transform[] rongHeChildren = gameObjDrinkRongHe.transform.GetComponentsInChildren<Transform>();
+                for (int i = 0; i < rongHeChildren.Length; i++)
                 {
-                    tempArr[i].gameObject.layer = 8;
+                    rongHeChildren[i].gameObject.layer = 8;
                 }
                 // Foam is created hidden; it is shown later while pouring.
                 UT_Helper.SetActive(gameObjDrinkRongHe, false);
                 drinkRongHeDeltaStep = (drinkRongHeXandYEnd - drinkRongHeXandYStart) / drinkRongHeAllSteps;
                 gameObjDrinkEmitter.transform.DOLocalMoveY(-0.3f, 0.8f);
             }
-            // Layer end IDs are on a 0..1024 scale of the lid travel. With tempLen 2 and endID
+            // Layer end IDs are on a 0..1024 scale of the lid travel. With gaiZiTravel 2 and endID
             // 511, the marker sits (512/1024)*2 = 1.0 above the lid's local y.
-            float tempLen = currentCoffeeCup.gaiZiEndPosY - currentCoffeeCup.gaiZiStartPosY;
+            float gaiZiTravel = currentCoffeeCup.gaiZiEndPosY - currentCoffeeCup.gaiZiStartPosY;
             for (int i = 0; i < saveLevel.drinkCupColorInfoList.Count; i++)
             {
-                DrinkCupColorInfo tempInfo = saveLevel.drinkCupColorInfoList[i];
+                DrinkCupColorInfo cupColorInfo = saveLevel.drinkCupColorInfoList[i];
                 // Temporary anchor used only to turn the cup-local height into a world point for
                 // the marker icon; it stays in the scene under the lid's parent.
-                GameObject tempGo = new GameObject();
-                tempGo.transform.SetParent(currentCoffeeCup.tranGaiZi.parent);
-                tempGo.transform.localScale = Vector3.one;
-                float startHeight = (tempInfo.endID + 1) / 1024.0f * tempLen + currentCoffeeCup.tranGaiZi.localPosition.y;
-                tempGo.transform.localPosition = new Vector3(2.3f, startHeight, 0);
-                ShowDrinkTipsIcon(tempInfo.colorID, tempGo.transform.position);
+                GameObject markerAnchor = new GameObject();
+                markerAnchor.transform.SetParent(currentCoffeeCup.tranGaiZi.parent);
+                markerAnchor.transform.localScale = Vector3.one;
+                float startHeight = (cupColorInfo.endID + 1) / 1024.0f * gaiZiTravel + currentCoffeeCup.tranGaiZi.localPosition.y;
+                markerAnchor.transform.localPosition = new Vector3(2.3f, startHeight, 0);
+                ShowDrinkTipsIcon(cupColorInfo.colorID, markerAnchor.transform.position);
             }
 
             // Dispenser layout follows the same equal/partly-equal/distinct rule as the cups;
@@ -489,20 +489,20 @@ public partial class GameController : SingleMono<GameController>
 
     void ShowDrinkIcon(int drinkColorID, Vector3 position)
     {
-        Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
+        Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
         Vector2 localPoint = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(mainPage.tranIceIconContent.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
-        CommonIcecreamIcon tempIcon = ResourcesManage.LoadPrefab<CommonIcecreamIcon>("Prefab/UI/CommonIcecreamIcon", mainPage.tranIceIconContent, new Vector3(localPoint.x, localPoint.y, 0), Vector3.zero, new Vector3(0.28f, 0.28f, 1.0f));
-        tempIcon.SetIcecreamIcon(DrinkColorTemplate.Tem(drinkColorID).coffeedrinkicon);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(mainPage.tranIceIconContent.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
+        CommonIcecreamIcon icon = ResourcesManage.LoadPrefab<CommonIcecreamIcon>("Prefab/UI/CommonIcecreamIcon", mainPage.tranIceIconContent, new Vector3(localPoint.x, localPoint.y, 0), Vector3.zero, new Vector3(0.28f, 0.28f, 1.0f));
+        icon.SetIcecreamIcon(DrinkColorTemplate.Tem(drinkColorID).coffeedrinkicon);
     }
 
     void ShowDrinkTipsIcon(int drinkColorID, Vector3 position)
     {
-        Vector2 tempV2 = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
+        Vector2 screenPoint = RectTransformUtility.WorldToScreenPoint(SceneConstant.SceneCamera, position);
         Vector2 localPoint = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(mainPage.tranIceIconContent.GetComponent<RectTransform>(), tempV2, SceneConstant.MainCamera, out localPoint);
-        DrinkColorTips tempIcon = ResourcesManage.LoadPrefab<DrinkColorTips>("Prefab/UI/DrinkColorTips", mainPage.tranIceIconContent, new Vector3(localPoint.x, localPoint.y, 0), Vector3.zero, Vector3.one);
-        tempIcon.SetColorIcon(drinkColorID);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(mainPage.tranIceIconContent.GetComponent<RectTransform>(), screenPoint, SceneConstant.MainCamera, out localPoint);
+        DrinkColorTips icon = ResourcesManage.LoadPrefab<DrinkColorTips>("Prefab/UI/DrinkColorTips", mainPage.tranIceIconContent, new Vector3(localPoint.x, localPoint.y, 0), Vector3.zero, Vector3.one);
+        icon.SetColorIcon(drinkColorID);
     }
     #endregion
 
@@ -512,8 +512,8 @@ public partial class GameController : SingleMono<GameController>
         // Water lines are throttled by real time, so they keep a steady rate even when
         // Time.timeScale changes; the timer resets only when a line is made.
         if (!isCanCreate) return;
-        float d = Time.realtimeSinceStartup - lastCreateWaterLineTime;
-        if (d >= createWaterLineWaitTime)
+        float elapsed = Time.realtimeSinceStartup - lastCreateWaterLineTime;
+        if (elapsed >= createWaterLineWaitTime)
         {
             CreateWaterLineHandle();
             lastCreateWaterLineTime = Time.realtimeSinceStartup;
