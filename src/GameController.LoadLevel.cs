@@ -32,10 +32,10 @@ public partial class GameController : SingleMono<GameController>
         switch (currentLevelHandleType)
         {
             case LevelHandleType.NormalLevel:
-                LevelTemplate currentLeveLTemplate = LevelTemplate.Tem(currentLevelID);
-                levelDataType = (LevelType)Convert.ToInt32(currentLeveLTemplate.leveltype);
-                levelDataName = currentLeveLTemplate.leveldata;
-                switch (currentLeveLTemplate.isespeciallevel)
+                LevelTemplate currentLevelTemplate = LevelTemplate.Tem(currentLevelID);
+                levelDataType = (LevelType)Convert.ToInt32(currentLevelTemplate.leveltype);
+                levelDataName = currentLevelTemplate.leveldata;
+                switch (currentLevelTemplate.isespeciallevel)
                 {
                     case "0":
                         UT_Helper.SetActive(gameObjMysticalLevelBox_normal, false);
@@ -67,9 +67,9 @@ public partial class GameController : SingleMono<GameController>
                 levelDataName = currentMysticLevelTemplate.leveldata;
                 break;
             case LevelHandleType.VIPLevel:
-                VipLevel currentViPLevelTemplate = VipLevel.Tem(currentVipLevelID);
-                levelDataType = (LevelType)Convert.ToInt32(currentViPLevelTemplate.leveltype);
-                levelDataName = currentViPLevelTemplate.leveldata;
+                VipLevel currentVipLevelTemplate = VipLevel.Tem(currentVipLevelID);
+                levelDataType = (LevelType)Convert.ToInt32(currentVipLevelTemplate.leveltype);
+                levelDataName = currentVipLevelTemplate.leveldata;
                 UT_Helper.SetActive(gameObjMysticalLevelBox_normal, false);
                 UT_Helper.SetActive(gameObjMysticalLevelBox_hight, false);
                 UT_Helper.SetActive(tranLevelShowContent.gameObject, false);
@@ -242,7 +242,7 @@ public partial class GameController : SingleMono<GameController>
         if (!isRestartLevel)
         {
             randomCupID.Clear();
-            List<int> danTongList = GameData.GetUnlockDrinkCup();
+            List<int> unlockCupIDs = GameData.GetUnlockDrinkCup();
             for (int i = 0; i < saveLevel.danTongList.Count; i++)
             {
                 if (saveLevel.danTongList[i] == 0)
@@ -252,7 +252,7 @@ public partial class GameController : SingleMono<GameController>
                         // A pick is kept only if useinleveltype is 1, isinrandom is not 2, and the
                         // ID is not already in the list. The loop retries until an unlocked cup
                         // meets all three.
-                        int randomID = danTongList[UnityEngine.Random.Range(0, danTongList.Count)];
+                        int randomID = unlockCupIDs[UnityEngine.Random.Range(0, unlockCupIDs.Count)];
                         if (TubeTemplate.Tem(randomID).isinrandom == 2)
                         {
                             continue;
@@ -363,14 +363,14 @@ public partial class GameController : SingleMono<GameController>
         {
             randomCreamColorID.Clear();
             creamColorRandomState.Clear();
-            List<int> colorIDTemp = GameData.GetUnlockCreamColor();
+            List<int> unlockColorIDs = GameData.GetUnlockCreamColor();
             for (int i = 0; i < saveLevel.icecreamList.Count; i++)
             {
                 if (saveLevel.icecreamList[i] == 0)
                 {
                     while (true)
                     {
-                        int randomID = colorIDTemp[UnityEngine.Random.Range(0, colorIDTemp.Count)];
+                        int randomID = unlockColorIDs[UnityEngine.Random.Range(0, unlockColorIDs.Count)];
                         if (ColorTemplate.Tem(randomID).isinrandom == 2)
                         {
                             continue;
@@ -495,14 +495,14 @@ public partial class GameController : SingleMono<GameController>
         {
             randomSugarID.Clear();
             sugarRandomState.Clear();
-            List<int> colorIDTemp = GameData.GetUnlockSugar();
+            List<int> unlockSugarIDs = GameData.GetUnlockSugar();
             for (int i = 0; i < saveLevel.tangLiList.Count; i++)
             {
                 if (saveLevel.tangLiList[i] == 0)
                 {
                     while (true)
                     {
-                        int randomID = colorIDTemp[UnityEngine.Random.Range(0, colorIDTemp.Count)];
+                        int randomID = unlockSugarIDs[UnityEngine.Random.Range(0, unlockSugarIDs.Count)];
                         if (SugarTemplate.Tem(randomID).isinrandom == 2)
                         {
                             continue;
@@ -632,7 +632,7 @@ public partial class GameController : SingleMono<GameController>
         iceCreamShowColorInfo.Clear();
         GameObject objShowIceCreamRope = null;
         Material lastUseMaterial = null;
-        float lastUserRadius = 0f;
+        float lastUseRadius = 0f;
         switch ((LevelType)saveLevel.levelType)
         {
             case LevelType.IceCream:
@@ -645,8 +645,8 @@ public partial class GameController : SingleMono<GameController>
                     objShowIceCreamRope.transform.SetParent(tranLevelShowContent, false);
                     objShowIceCreamRope.transform.localPosition = Vector3.zero;
                     objShowIceCreamRope.layer = 8;
-                    lastUserRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
-                    objShowIceCreamRope.GetComponent<RopeRenderer>().Radius = lastUserRadius;
+                    lastUseRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
+                    objShowIceCreamRope.GetComponent<RopeRenderer>().Radius = lastUseRadius;
                     // Ice cream ropes always load from "Materials/" and ignore resourcestype,
                     // while coffee levels pick the folder by type.
                     lastUseMaterial = Resources.Load<Material>("Materials/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).resources);
@@ -679,7 +679,7 @@ public partial class GameController : SingleMono<GameController>
                 shouWeiRope.StrandCount = lastRope.StrandCount;
                 shouWeiRope.StrandOffset = lastRope.StrandOffset;
                 shouWeiRope.StrandTwist = lastRope.StrandTwist;
-                shouWeiRope.Radius = lastUserRadius;
+                shouWeiRope.Radius = lastUseRadius;
                 shouWeiRope.Material = lastUseMaterial;
                 objShowIceCreamRope = objRope;
                 // The tail starts at the last guide point and steps up by 0.2 each time while
@@ -705,8 +705,8 @@ public partial class GameController : SingleMono<GameController>
                     objShowIceCreamRope.transform.localPosition = new Vector3(0, 0, 0);
                     objShowIceCreamRope.layer = 8;
                     objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().currentAllPointCount = currentLevelAllPointInfo.Count;
-                    lastUserRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
-                    objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().Radius = lastUserRadius;
+                    lastUseRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
+                    objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().Radius = lastUseRadius;
                     lastUseMaterial = Resources.Load<Material>("Zb_Ting/Materials/naiyou/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).resources);
                     objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().Material = lastUseMaterial;
                     for (int j = saveLevel.iceCreamColorInfoList[i].startID; j <= saveLevel.iceCreamColorInfoList[i].endID; j++)
@@ -737,8 +737,8 @@ public partial class GameController : SingleMono<GameController>
                         // path index k.
                         objShowIceCreamRope.transform.localPosition = UT_Helper.ParseStringToVector3(saveLevel.allKeyPointList[j]);
                         objShowIceCreamRope.layer = 8;
-                        lastUserRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
-                        objShowIceCreamRope.GetComponent<RopeRendererCake>().Radius = lastUserRadius;
+                        lastUseRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
+                        objShowIceCreamRope.GetComponent<RopeRendererCake>().Radius = lastUseRadius;
                         lastUseMaterial = Resources.Load<Material>("Zb_Ting/Materials/naiyou/" + ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).resources);
                         objShowIceCreamRope.GetComponent<RopeRendererCake>().Material = lastUseMaterial;
                         for (int k = 0; k < saveLevel.allPointList.Count; k++)
@@ -768,8 +768,8 @@ public partial class GameController : SingleMono<GameController>
                     objShowIceCreamRope.transform.localPosition = new Vector3(0, 0, 0);
                     objShowIceCreamRope.layer = 8;
                     objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().currentAllPointCount = currentLevelAllPointInfo.Count;
-                    lastUserRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
-                    objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().Radius = lastUserRadius;
+                    lastUseRadius = ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).renderRadius;
+                    objShowIceCreamRope.GetComponent<RopeRendererZhiBei>().Radius = lastUseRadius;
                     string xuedingMaterialStr = string.Empty;
                     switch (ColorTemplate.Tem(saveLevel.iceCreamColorInfoList[i].materialColorID).resourcestype)
                     {
@@ -867,8 +867,8 @@ public partial class GameController : SingleMono<GameController>
                 for (int i = 0; i < insertTemps.Length; i++)
                 {
                     InsertItemTemplate insertInfo = InsertItemTemplate.Tem(insertTemps[i]);
-                    GameObject goTemp = ResourcesManage.LoadPrefab("Ting/Prefabs/wujian/" + insertInfo.resourcesname, tranLevelShowContent, UT_Helper.ParseStringToVector3(insertInfo.endpos), UT_Helper.ParseStringToVector3(insertInfo.rotation), UT_Helper.ParseStringToVector3(insertInfo.scale));
-                    goTemp.layer = 8;
+                    GameObject insertGo = ResourcesManage.LoadPrefab("Ting/Prefabs/wujian/" + insertInfo.resourcesname, tranLevelShowContent, UT_Helper.ParseStringToVector3(insertInfo.endpos), UT_Helper.ParseStringToVector3(insertInfo.rotation), UT_Helper.ParseStringToVector3(insertInfo.scale));
+                    insertGo.layer = 8;
                 }
             }
         }
@@ -889,8 +889,8 @@ public partial class GameController : SingleMono<GameController>
             {
                 // insertBasePath was set by level type above. For LinePathCake it stays empty, so
                 // the names are loaded from the resources root.
-                GameObject goTemp = ResourcesManage.LoadPrefab(insertBasePath + saveLevel.InsertedIn01[i].insertName, tranLevelShowContent, UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].endPosition), UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].rotation), UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].scale));
-                goTemp.layer = 8;
+                GameObject insertGo = ResourcesManage.LoadPrefab(insertBasePath + saveLevel.InsertedIn01[i].insertName, tranLevelShowContent, UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].endPosition), UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].rotation), UT_Helper.ParseStringToVector3(saveLevel.InsertedIn01[i].scale));
+                insertGo.layer = 8;
             }
         }
         //添加酱汁

@@ -251,9 +251,9 @@ public partial class GameController : SingleMono<GameController> {
         // these returned items are not caught by that loop.
         while (tranAllIceCreamContent.childCount > 0) {
             if (tranAllIceCreamContent.GetChild(0).tag == "SphereItem") {
-                Transform useSphereItmeTran = tranAllIceCreamContent.GetChild(0);
-                useSphereItmeTran.SetParent(tranTangLiContent);
-                AbsSingleBase<PrefabController>.GetInstance().removePrefab(useSphereItmeTran);
+                Transform useSphereItemTran = tranAllIceCreamContent.GetChild(0);
+                useSphereItemTran.SetParent(tranTangLiContent);
+                AbsSingleBase<PrefabController>.GetInstance().removePrefab(useSphereItemTran);
             } else {
                 DestroyImmediate(tranAllIceCreamContent.GetChild(0).gameObject);
             }
@@ -278,9 +278,9 @@ public partial class GameController : SingleMono<GameController> {
             tangLiHandle03.ResetData();
             while (tranLevelShowContent.childCount > 0) {
                 if (tranLevelShowContent.GetChild(0).tag == "SphereItem") {
-                    Transform useSphereItmeTran = tranLevelShowContent.GetChild(0);
-                    useSphereItmeTran.SetParent(tranTangLiContent);
-                    AbsSingleBase<PrefabController>.GetInstance().removePrefab(useSphereItmeTran);
+                    Transform useSphereItemTran = tranLevelShowContent.GetChild(0);
+                    useSphereItemTran.SetParent(tranTangLiContent);
+                    AbsSingleBase<PrefabController>.GetInstance().removePrefab(useSphereItemTran);
                 } else {
                     DestroyImmediate(tranLevelShowContent.GetChild(0).gameObject);
                 }
@@ -334,10 +334,10 @@ public partial class GameController : SingleMono<GameController> {
         // current main level. For example, with slevelstart = 10, CurrentSmallLevelIndex = 2 and
         // slevelend = 14, levels 12 to 14 give three customers.
         for (int i = Convert.ToInt32(mainConfig.slevelstart) + ClientApp.CurrentSmallLevelIndex; i <= Convert.ToInt32(mainConfig.slevelend); i++) {
-            LevelTemplate temp = LevelTemplate.Tem(i);
+            LevelTemplate levelTemplate = LevelTemplate.Tem(i);
             // Stand positions past the sixth slot all reuse the last slot, (-2.4, 0, 3), so
             // customers beyond six stand on the same spot.
-            CustomerController useCustomerController = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + temp.customermodel, tranCustomerContent, tapToStartCustomStandPosition[customerCountIndex >= tapToStartCustomStandPosition.Count ? tapToStartCustomStandPosition.Count - 1 : customerCountIndex], new Vector3(0, 130, 0), Vector3.one);
+            CustomerController useCustomerController = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + levelTemplate.customermodel, tranCustomerContent, tapToStartCustomStandPosition[customerCountIndex >= tapToStartCustomStandPosition.Count ? tapToStartCustomStandPosition.Count - 1 : customerCountIndex], new Vector3(0, 130, 0), Vector3.one);
             if (customerCountIndex == 0) {
                 // The customer at the front of the queue is turned to face the camera at 180
                 // degrees; the others keep the 130 degree rotation they were loaded with.
@@ -364,8 +364,8 @@ public partial class GameController : SingleMono<GameController> {
             MainLevelTemplate mainConfig = MainLevelTemplate.Tem(ClientApp.CurrentMainLevelID);
             int customerCountIndex = 0;
             for (int i = Convert.ToInt32(mainConfig.slevelstart) + ClientApp.CurrentSmallLevelIndex; i <= Convert.ToInt32(mainConfig.slevelend); i++) {
-                LevelTemplate temp = LevelTemplate.Tem(i);
-                CustomerController useCustomerController = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + temp.customermodel, tranCustomerContent, tapToStartCustomStandPosition[customerCountIndex >= tapToStartCustomStandPosition.Count ? tapToStartCustomStandPosition.Count - 1 : customerCountIndex], new Vector3(0, 130, 0), Vector3.one);
+                LevelTemplate levelTemplate = LevelTemplate.Tem(i);
+                CustomerController useCustomerController = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + levelTemplate.customermodel, tranCustomerContent, tapToStartCustomStandPosition[customerCountIndex >= tapToStartCustomStandPosition.Count ? tapToStartCustomStandPosition.Count - 1 : customerCountIndex], new Vector3(0, 130, 0), Vector3.one);
                 if (customerCountIndex == 0) {
                     // From the main page the first customer is placed at the second queue slot and
                     // not at the front slot.
