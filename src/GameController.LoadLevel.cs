@@ -282,18 +282,18 @@ public partial class GameController : SingleMono<GameController>
             saveLevel.danTongList[i] = randomCupID[i];
         }
         //混淆3个手柄蛋桶与液体的加载顺序
-        List<int> randomHandlIndexs = new List<int> { 0, 1, 2 };
+        List<int> randomHandleIndexes = new List<int> { 0, 1, 2 };
         // Only one swap is made: slot 0 trades places with a random slot from 0 to 2, and the
         // other two slots keep their order. The level's own cup is saveLevel.danTongList[0], so
         // wherever index 0 ends up marks the correct handle.
         int handleRandom = UnityEngine.Random.Range(0, 3);
-        int handleTemp = randomHandlIndexs[0];
-        randomHandlIndexs[0] = randomHandlIndexs[handleRandom];
-        randomHandlIndexs[handleRandom] = handleTemp;
+        int handleTemp = randomHandleIndexes[0];
+        randomHandleIndexes[0] = randomHandleIndexes[handleRandom];
+        randomHandleIndexes[handleRandom] = handleTemp;
         //加载第一个蛋筒
-        danTongHandle01.SetCupInfo(saveLevel.danTongList[randomHandlIndexs[0]], 0);
+        danTongHandle01.SetCupInfo(saveLevel.danTongList[randomHandleIndexes[0]], 0);
         //设置正确蛋筒的ID
-        if (randomHandlIndexs[0] == 0)
+        if (randomHandleIndexes[0] == 0)
         {
             // Slot 0 of danTongList is the cup the level actually uses, so whichever handle shows
             // it becomes the right answer.
@@ -302,18 +302,18 @@ public partial class GameController : SingleMono<GameController>
         danTongHandle01.transform.localPosition = new Vector3(danTongHandle01.transform.localPosition.x, 3, danTongHandle01.transform.localPosition.z);
         UT_Helper.SetActive(danTongHandle01.gameObject, false);
         //加载第二个蛋筒
-        danTongHandle02.SetCupInfo(saveLevel.danTongList[randomHandlIndexs[1]], 1);
+        danTongHandle02.SetCupInfo(saveLevel.danTongList[randomHandleIndexes[1]], 1);
         //设置正确蛋筒的ID
-        if (randomHandlIndexs[1] == 0)
+        if (randomHandleIndexes[1] == 0)
         {
             rightCupIndex = 1;
         }
         danTongHandle02.transform.localPosition = new Vector3(danTongHandle02.transform.localPosition.x, 3, danTongHandle02.transform.localPosition.z);
         UT_Helper.SetActive(danTongHandle02.gameObject, false);
         //加载第三个蛋筒
-        danTongHandle03.SetCupInfo(saveLevel.danTongList[randomHandlIndexs[2]], 2);
+        danTongHandle03.SetCupInfo(saveLevel.danTongList[randomHandleIndexes[2]], 2);
         //设置正确蛋筒的ID
-        if (randomHandlIndexs[2] == 0)
+        if (randomHandleIndexes[2] == 0)
         {
             rightCupIndex = 2;
         }
@@ -323,38 +323,38 @@ public partial class GameController : SingleMono<GameController>
         useDrinkColor = new Color[3];
         useDrinkWaterColor = new Color[3];
 
-        randomHandlIndexs = new List<int> { 0, 1, 2 };
+        randomHandleIndexes = new List<int> { 0, 1, 2 };
         // This is a new single swap for the drink handles, separate from the cup order. The drink
         // index that the cup handles used does not carry over.
         handleRandom = UnityEngine.Random.Range(0, 3);
-        handleTemp = randomHandlIndexs[0];
-        randomHandlIndexs[0] = randomHandlIndexs[handleRandom];
-        randomHandlIndexs[handleRandom] = handleTemp;
-        drinkColorHandle01.CreateDanTongModel(saveLevel.drinkColorList[randomHandlIndexs[0]], 0);
+        handleTemp = randomHandleIndexes[0];
+        randomHandleIndexes[0] = randomHandleIndexes[handleRandom];
+        randomHandleIndexes[handleRandom] = handleTemp;
+        drinkColorHandle01.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[0]], 0);
         // useDrinkColor[n] follows the handle order, not the drinkColorList order. The colour at
         // index n belongs to drinkColorHandle0(n+1).
-        string[] colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[0]]).drinkcolor.Split('|');
+        string[] colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[0]]).drinkcolor.Split('|');
         // The template stores the colour as "r|g|b" on a 0–255 scale, and each channel is divided
         // by 255 to get Unity's 0–1 range. For example, "255|128|0" becomes (1, 0.502, 0, 1).
         // Alpha is always 1, and any fourth field in the string is ignored.
         useDrinkColor[0] = new Color(Convert.ToSingle(colorStrs01[0].ToString()) / 255, Convert.ToSingle(colorStrs01[1].ToString()) / 255, Convert.ToSingle(colorStrs01[2].ToString()) / 255, 1);
-        colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[0]]).drinkwatercolor.Split('|');
+        colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[0]]).drinkwatercolor.Split('|');
         useDrinkWaterColor[0] = new Color(Convert.ToSingle(colorStrs01[0].ToString()) / 255, Convert.ToSingle(colorStrs01[1].ToString()) / 255, Convert.ToSingle(colorStrs01[2].ToString()) / 255, 1);
         drinkColorHandle01.transform.localPosition = new Vector3(drinkColorHandle01.transform.localPosition.x, -1, drinkColorHandle01.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle01.gameObject, false);
 
-        drinkColorHandle02.CreateDanTongModel(saveLevel.drinkColorList[randomHandlIndexs[1]], 1);
-        string[] colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[1]]).drinkcolor.Split('|');
+        drinkColorHandle02.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[1]], 1);
+        string[] colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkcolor.Split('|');
         useDrinkColor[1] = new Color(Convert.ToSingle(colorStrs02[0].ToString()) / 255, Convert.ToSingle(colorStrs02[1].ToString()) / 255, Convert.ToSingle(colorStrs02[2].ToString()) / 255, 1);
-        colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[1]]).drinkwatercolor.Split('|');
+        colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkwatercolor.Split('|');
         useDrinkWaterColor[1] = new Color(Convert.ToSingle(colorStrs02[0].ToString()) / 255, Convert.ToSingle(colorStrs02[1].ToString()) / 255, Convert.ToSingle(colorStrs02[2].ToString()) / 255, 1);
         drinkColorHandle02.transform.localPosition = new Vector3(drinkColorHandle02.transform.localPosition.x, -1, drinkColorHandle02.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle02.gameObject, false);
 
-        drinkColorHandle03.CreateDanTongModel(saveLevel.drinkColorList[randomHandlIndexs[2]], 2);
-        string[] colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[2]]).drinkcolor.Split('|');
+        drinkColorHandle03.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[2]], 2);
+        string[] colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkcolor.Split('|');
         useDrinkColor[2] = new Color(Convert.ToSingle(colorStrs03[0].ToString()) / 255, Convert.ToSingle(colorStrs03[1].ToString()) / 255, Convert.ToSingle(colorStrs03[2].ToString()) / 255, 1);
-        colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandlIndexs[2]]).drinkwatercolor.Split('|');
+        colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkwatercolor.Split('|');
         useDrinkWaterColor[2] = new Color(Convert.ToSingle(colorStrs03[0].ToString()) / 255, Convert.ToSingle(colorStrs03[1].ToString()) / 255, Convert.ToSingle(colorStrs03[2].ToString()) / 255, 1);
         drinkColorHandle03.transform.localPosition = new Vector3(drinkColorHandle03.transform.localPosition.x, -1, drinkColorHandle03.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle03.gameObject, false);
@@ -424,14 +424,14 @@ public partial class GameController : SingleMono<GameController>
         //冰淇淋手柄加载
         useMaterial = new Material[3];
         useRopeRender = new GameObject[3];
-        // randomHandlIndexs is not reset here. This swap works on the order left by the drink
+        // randomHandleIndexes is not reset here. This swap works on the order left by the drink
         // shuffle, so the cream handles build on that permutation.
         handleRandom = UnityEngine.Random.Range(0, 3);
-        handleTemp = randomHandlIndexs[0];
-        randomHandlIndexs[0] = randomHandlIndexs[handleRandom];
-        randomHandlIndexs[handleRandom] = handleTemp;
+        handleTemp = randomHandleIndexes[0];
+        randomHandleIndexes[0] = randomHandleIndexes[handleRandom];
+        randomHandleIndexes[handleRandom] = handleTemp;
         string creamMaterialStr01 = string.Empty;
-        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[0]]).resourcestype)
+        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[0]]).resourcestype)
         {
             //主项目（玩家）
             case "1":
@@ -446,11 +446,11 @@ public partial class GameController : SingleMono<GameController>
                 creamMaterialStr01 = "Cf_Ting/Materials/naiyou/";
                 break;
         }
-        useMaterial[0] = Resources.Load<Material>(creamMaterialStr01 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[0]]).resources);
-        useRopeRender[0] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[0]]).renderResources);
-        createIceCreamHandle01.CreateIceCreamButton(saveLevel.icecreamList[randomHandlIndexs[0]], saveLevel.levelType, 0);
+        useMaterial[0] = Resources.Load<Material>(creamMaterialStr01 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[0]]).resources);
+        useRopeRender[0] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[0]]).renderResources);
+        createIceCreamHandle01.CreateIceCreamButton(saveLevel.icecreamList[randomHandleIndexes[0]], saveLevel.levelType, 0);
         string creamMaterialStr02 = string.Empty;
-        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[1]]).resourcestype)
+        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[1]]).resourcestype)
         {
             //主项目（玩家）
             case "1":
@@ -465,11 +465,11 @@ public partial class GameController : SingleMono<GameController>
                 creamMaterialStr02 = "Cf_Ting/Materials/naiyou/";
                 break;
         }
-        useMaterial[1] = Resources.Load<Material>(creamMaterialStr02 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[1]]).resources);
-        useRopeRender[1] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[1]]).renderResources);
-        createIceCreamHandle02.CreateIceCreamButton(saveLevel.icecreamList[randomHandlIndexs[1]], saveLevel.levelType, 1);
+        useMaterial[1] = Resources.Load<Material>(creamMaterialStr02 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[1]]).resources);
+        useRopeRender[1] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[1]]).renderResources);
+        createIceCreamHandle02.CreateIceCreamButton(saveLevel.icecreamList[randomHandleIndexes[1]], saveLevel.levelType, 1);
         string creamMaterialStr03 = string.Empty;
-        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[2]]).resourcestype)
+        switch (ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[2]]).resourcestype)
         {
             //主项目（玩家）
             case "1":
@@ -484,9 +484,9 @@ public partial class GameController : SingleMono<GameController>
                 creamMaterialStr03 = "Cf_Ting/Materials/naiyou/";
                 break;
         }
-        useMaterial[2] = Resources.Load<Material>(creamMaterialStr03 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[2]]).resources);
-        useRopeRender[2] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandlIndexs[2]]).renderResources);
-        createIceCreamHandle03.CreateIceCreamButton(saveLevel.icecreamList[randomHandlIndexs[2]], saveLevel.levelType, 2);
+        useMaterial[2] = Resources.Load<Material>(creamMaterialStr03 + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[2]]).resources);
+        useRopeRender[2] = Resources.Load<GameObject>("Prefab/Common/" + ColorTemplate.Tem(saveLevel.icecreamList[randomHandleIndexes[2]]).renderResources);
+        createIceCreamHandle03.CreateIceCreamButton(saveLevel.icecreamList[randomHandleIndexes[2]], saveLevel.levelType, 2);
         UT_Helper.SetActive(createIceCreamHandle01.gameObject, false);
         UT_Helper.SetActive(createIceCreamHandle02.gameObject, false);
         UT_Helper.SetActive(createIceCreamHandle03.gameObject, false);
@@ -560,12 +560,12 @@ public partial class GameController : SingleMono<GameController>
         }
         //糖粒手柄加载
         handleRandom = UnityEngine.Random.Range(0, 3);
-        handleTemp = randomHandlIndexs[0];
-        randomHandlIndexs[0] = randomHandlIndexs[handleRandom];
-        randomHandlIndexs[handleRandom] = handleTemp;
-        tangLiHandle01.CreateTangLiModel(saveLevel.tangLiList[randomHandlIndexs[0]], 0);
-        tangLiHandle02.CreateTangLiModel(saveLevel.tangLiList[randomHandlIndexs[1]], 1);
-        tangLiHandle03.CreateTangLiModel(saveLevel.tangLiList[randomHandlIndexs[2]], 2);
+        handleTemp = randomHandleIndexes[0];
+        randomHandleIndexes[0] = randomHandleIndexes[handleRandom];
+        randomHandleIndexes[handleRandom] = handleTemp;
+        tangLiHandle01.CreateTangLiModel(saveLevel.tangLiList[randomHandleIndexes[0]], 0);
+        tangLiHandle02.CreateTangLiModel(saveLevel.tangLiList[randomHandleIndexes[1]], 1);
+        tangLiHandle03.CreateTangLiModel(saveLevel.tangLiList[randomHandleIndexes[2]], 2);
         UT_Helper.SetActive(tangLiHandle01.gameObject, false);
         UT_Helper.SetActive(tangLiHandle02.gameObject, false);
         UT_Helper.SetActive(tangLiHandle03.gameObject, false);
