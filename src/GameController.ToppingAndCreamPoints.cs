@@ -441,14 +441,14 @@ public partial class GameController : SingleMono<GameController>
     IEnumerator CreateKeyPointByPointWaitTime(Transform iceCreamParent, Vector3 position, Vector3 rotation, float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        GameObject objTemp = GameObject.Instantiate(pointGo);
-        objTemp.transform.SetParent(iceCreamParent, false);
-        objTemp.layer = 8;
+        GameObject keyPoint = GameObject.Instantiate(pointGo);
+        keyPoint.transform.SetParent(iceCreamParent, false);
+        keyPoint.layer = 8;
         var createPos = new Vector3(position.x, 8, position.z);
-        objTemp.transform.localPosition = createPos;
-        objTemp.transform.localEulerAngles = rotation;
+        keyPoint.transform.localPosition = createPos;
+        keyPoint.transform.localEulerAngles = rotation;
         var moveTime = Mathf.Abs(createPos.y - position.y) / keyPointDropDownSpeed;
-        objTemp.transform.DOLocalMove(position, moveTime).SetEase(Ease.OutCubic);
+        keyPoint.transform.DOLocalMove(position, moveTime).SetEase(Ease.OutCubic);
     }
 
     #region 冰琪淋关卡
