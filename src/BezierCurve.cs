@@ -13,7 +13,7 @@ public static class BezierCurve
 	//根据knots获取到贝塞尔曲线；scale表示曲线上的两点间隔小于scale
 	public static Vector2[] GetBezierCurve(Vector2[] knots, float scale)
 	{
-        List<Vector2> lst = new List<Vector2> ();
+        List<Vector2> points = new List<Vector2> ();
         if (scale < 0.1f)
 		{
            // Any scale below 0.1 is rejected, not just zero or negative values.
@@ -30,29 +30,29 @@ public static class BezierCurve
             // scale 0.25 gives count 4: the knot plus t = 0.25, 0.5 and 0.75. A segment shorter
             // than twice the scale adds only its starting knot.
             int count = (int)(distance / scale);
-            lst.Add(knots[i]);
+            points.Add(knots[i]);
 			for (int j = 1; j < count; j++)
 			{
                 Vector2 P0 = knots[i];
                 Vector2 P3 = knots[i + 1];
                 Vector2 P1 = firstControlPoints[i];
                 Vector2 P2 = secondControlPoints[i];
-                Vector2 vectoer2 = new Vector2();
+                Vector2 point = new Vector2();
 
                 float t = (float)j / count;
                 // Cubic Bezier: (1-t)³P0 + 3(1-t)²tP1 + 3(1-t)t²P2 + t³P3, with the computed
                 // control points.
-                vectoer2.x = (float)Math.Pow(1 - t, 3) * P0.x + 3 * (float)Math.Pow(1 - t, 2) * t * P1.x + 3 * (1 - t) * (float)Math.Pow(t, 2) * P2.x + (float)Math.Pow(t, 3) * P3.x;
-				vectoer2.y = (float)Math.Pow(1 - t, 3) * P0.y + 3 * (float)Math.Pow(1 - t, 2) * t * P1.y + 3 * (1 - t) * (float)Math.Pow(t, 2) * P2.y + (float)Math.Pow(t, 3) * P3.y;
-                lst.Add(vectoer2);
+                point.x = (float)Math.Pow(1 - t, 3) * P0.x + 3 * (float)Math.Pow(1 - t, 2) * t * P1.x + 3 * (1 - t) * (float)Math.Pow(t, 2) * P2.x + (float)Math.Pow(t, 3) * P3.x;
+				point.y = (float)Math.Pow(1 - t, 3) * P0.y + 3 * (float)Math.Pow(1 - t, 2) * t * P1.y + 3 * (1 - t) * (float)Math.Pow(t, 2) * P2.y + (float)Math.Pow(t, 3) * P3.y;
+                points.Add(point);
 
             }
 
         }
         // Requires at least one knot. The last knot is always the final point.
-        lst.Add(knots[knots.Length - 1]);
+        points.Add(knots[knots.Length - 1]);
 
-        return lst.ToArray();
+        return points.ToArray();
 
     }
 }
