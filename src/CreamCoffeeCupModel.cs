@@ -194,9 +194,9 @@ public class CreamCoffeeCupModel : MonoBehaviour
 
                     // Linear blend over 45 rows: at i=0 it is fully the old colour, and at i=44 it
                     // is about 98% the new colour.
-                    Color changeColor = new Color(beforeDrinkColor.r * (addLength - i) / (float)addLength + afterDrinkColor.r * i / (float)addLength,
-                        beforeDrinkColor.g * (addLength - i) / (float)addLength + afterDrinkColor.g * i / (float)addLength
-                        , beforeDrinkColor.b * (addLength - i) / (float)addLength + afterDrinkColor.b * i / (float)addLength);
+                    Color changeColor = new Color(beforeDrinkColor.r * (addLength - i) / addLength + afterDrinkColor.r * i / addLength,
+                        beforeDrinkColor.g * (addLength - i) / addLength + afterDrinkColor.g * i / addLength
+                        , beforeDrinkColor.b * (addLength - i) / addLength + afterDrinkColor.b * i / addLength);
 
                     proceduralTexture.SetPixel(j, item.Key + i, changeColor);
 
@@ -505,9 +505,9 @@ public class CreamCoffeeCupModel : MonoBehaviour
                     {
                         break;
                     }
-                    Color changeColor = new Color(beforeDrinkColor.r * (addLength - i) / (float)addLength + afterDrinkColor.r * i / (float)addLength,
-                        beforeDrinkColor.g * (addLength - i) / (float)addLength + afterDrinkColor.g * i / (float)addLength
-                        , beforeDrinkColor.b * (addLength - i) / (float)addLength + afterDrinkColor.b * i / (float)addLength);
+                    Color changeColor = new Color(beforeDrinkColor.r * (addLength - i) / addLength + afterDrinkColor.r * i / addLength,
+                        beforeDrinkColor.g * (addLength - i) / addLength + afterDrinkColor.g * i / addLength
+                        , beforeDrinkColor.b * (addLength - i) / addLength + afterDrinkColor.b * i / addLength);
 
                     proceduralTexture.SetPixel(j, item.Key + i, changeColor);
 
