@@ -88,7 +88,7 @@ public class CreamCoffeeCupModel : MonoBehaviour
     /// Paints a preset layered drink from startID to endID rows per entry, inclusive; a null or
     /// empty list leaves everything unchanged.
     /// </summary>
-    public void CreateDefultTexture(List<DrinkCupColorInfo> drinkCupColorInfos)
+    public void CreateDefaultTexture(List<DrinkCupColorInfo> drinkCupColorInfos)
     {
         if (drinkCupColorInfos == null || drinkCupColorInfos.Count <= 0)
         {
@@ -148,7 +148,7 @@ public class CreamCoffeeCupModel : MonoBehaviour
             }
         }
         //应该还有渐变色的颜色纹理;
-        DefultTextureAddTransitionColor();
+        DefaultTextureAddTransitionColor();
 
         proceduralTexture.Apply();
 
@@ -163,7 +163,7 @@ public class CreamCoffeeCupModel : MonoBehaviour
     }
 
 
-    void DefultTextureAddTransitionColor()
+    void DefaultTextureAddTransitionColor()
     {
 
         if (colorChangeStateDic == null || colorChangeStateDic.Count <= 0)

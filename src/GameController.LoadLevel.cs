@@ -601,7 +601,7 @@ public partial class GameController : SingleMono<GameController>
             // other preview pieces.
             danTongGoChildren[f].gameObject.layer = 8;
         }
-        danTongShowModel.CreateDefultTexture(saveLevel.drinkCupColorInfoList);
+        danTongShowModel.CreateDefaultTexture(saveLevel.drinkCupColorInfoList);
         //添加融合
         GameObject rongheGo = ResourcesManage.LoadPrefab("Cf_Ting/Prefabs/naiyou/foam_dummy_geo", tranLevelShowContent, new Vector3(0f, -3.4f, 0f), new Vector3(0f, 180f, 0f), new Vector3(drinkRongHeXandYEnd, drinkRongHeXandYEnd, drinkRongHeXandYEnd));
         Transform[] rongheGoChildren = rongheGo.transform.GetComponentsInChildren<Transform>();
