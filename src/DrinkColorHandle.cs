@@ -33,7 +33,7 @@ public class DrinkColorHandle : MonoBehaviour
     /// group 按照唯一ID创建单品模型
     /// </summary>
     /// <param name="id"></param>
-    public void CreateDanTongModel(int id,int index)
+    public void CreateDrinkColorModel(int id,int index)
     {
         drinkColorID = id;
         drinkColorName = DrinkColorTemplate.Tem(id).selectdrinkbtn;

@@ -330,7 +330,7 @@ public partial class GameController : SingleMono<GameController>
         handleTemp = randomHandleIndexes[0];
         randomHandleIndexes[0] = randomHandleIndexes[handleRandom];
         randomHandleIndexes[handleRandom] = handleTemp;
-        drinkColorHandle01.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[0]], 0);
+        drinkColorHandle01.CreateDrinkColorModel(saveLevel.drinkColorList[randomHandleIndexes[0]], 0);
         // useDrinkColor[n] follows the handle order, not the drinkColorList order. The colour at
         // index n belongs to drinkColorHandle0(n+1).
         string[] colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[0]]).drinkcolor.Split('|');
@@ -343,7 +343,7 @@ public partial class GameController : SingleMono<GameController>
         drinkColorHandle01.transform.localPosition = new Vector3(drinkColorHandle01.transform.localPosition.x, -1, drinkColorHandle01.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle01.gameObject, false);
 
-        drinkColorHandle02.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[1]], 1);
+        drinkColorHandle02.CreateDrinkColorModel(saveLevel.drinkColorList[randomHandleIndexes[1]], 1);
         string[] colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkcolor.Split('|');
         useDrinkColor[1] = new Color(Convert.ToSingle(colorStrs02[0].ToString()) / 255, Convert.ToSingle(colorStrs02[1].ToString()) / 255, Convert.ToSingle(colorStrs02[2].ToString()) / 255, 1);
         colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkwatercolor.Split('|');
@@ -351,7 +351,7 @@ public partial class GameController : SingleMono<GameController>
         drinkColorHandle02.transform.localPosition = new Vector3(drinkColorHandle02.transform.localPosition.x, -1, drinkColorHandle02.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle02.gameObject, false);
 
-        drinkColorHandle03.CreateDanTongModel(saveLevel.drinkColorList[randomHandleIndexes[2]], 2);
+        drinkColorHandle03.CreateDrinkColorModel(saveLevel.drinkColorList[randomHandleIndexes[2]], 2);
         string[] colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkcolor.Split('|');
         useDrinkColor[2] = new Color(Convert.ToSingle(colorStrs03[0].ToString()) / 255, Convert.ToSingle(colorStrs03[1].ToString()) / 255, Convert.ToSingle(colorStrs03[2].ToString()) / 255, 1);
         colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkwatercolor.Split('|');
