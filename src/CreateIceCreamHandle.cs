@@ -16,7 +16,7 @@ public class CreateIceCreamHandle : MonoBehaviour
     GameObject buttonUpGo;
     GameObject buttonDownGo;
 
-    string buttomSimpleName;
+    string buttonSimpleName;
 
     int iceCreamIndex;
 
@@ -25,7 +25,7 @@ public class CreateIceCreamHandle : MonoBehaviour
         iceCreamID = id;
         iceCreamIndex = index;
 
-        buttomSimpleName = ColorTemplate.Tem(id).buttonResources;
+        buttonSimpleName = ColorTemplate.Tem(id).buttonResources;
 
         string path = string.Empty;
 
@@ -33,19 +33,19 @@ public class CreateIceCreamHandle : MonoBehaviour
         switch (ColorTemplate.Tem(id).resourcestype)
         {
             case "1":
-                path = "Ting/Prefabs/chuliao/" + buttomSimpleName;
+                path = "Ting/Prefabs/chuliao/" + buttonSimpleName;
 
                 iceCreamMaterial = Resources.Load<Material>("Materials/" + ColorTemplate.Tem(id).resources);
 
                 break;
             case "2":
-                path = "Zb_Ting/Prefabs/chuliao/" + buttomSimpleName;
+                path = "Zb_Ting/Prefabs/chuliao/" + buttonSimpleName;
 
                 iceCreamMaterial = Resources.Load<Material>("Zb_Ting/Materials/naiyou/" + ColorTemplate.Tem(id).resources);
 
                 break;
             case "3":
-                path = "Ting/Prefabs/chuliao/" + buttomSimpleName;
+                path = "Ting/Prefabs/chuliao/" + buttonSimpleName;
 
                 iceCreamMaterial = Resources.Load<Material>("Cf_Ting/Materials/naiyou/" + ColorTemplate.Tem(id).resources);
 
