@@ -25,8 +25,8 @@ public class DanTongHandle : MonoBehaviour
     public void SetCupInfo(int id, int index)
     {
         danTongID = id;
-        TubeTemplate danTongTemplete = TubeTemplate.Tem(danTongID);
-        danTongName = danTongTemplete.resources;
+        TubeTemplate danTongTemplate = TubeTemplate.Tem(danTongID);
+        danTongName = danTongTemplate.resources;
 
         danTongIndex = index;
     }
