@@ -26,19 +26,19 @@ public class TangLiHandle : MonoBehaviour {
         tangLiName = SugarTemplate.Tem(id).tangwanResources;
         tangLiIndex = index;
 
-        string tempResPath = string.Empty;
+        string resPath = string.Empty;
 
         // Any resourcestype other than "1", "2" or "3" leaves the path empty.
         switch (SugarTemplate.Tem(id).resourcestype)
         {
             case "1":
-                tempResPath = "Ting/Prefabs/beizi/" + tangLiName;
+                resPath = "Ting/Prefabs/beizi/" + tangLiName;
                 break;
             case "2":
-                tempResPath = "Zb_Ting/Prefabs/beizi/" + tangLiName;
+                resPath = "Zb_Ting/Prefabs/beizi/" + tangLiName;
                 break;
             case "3":
-                tempResPath = "Cf_Ting/Prefabs/wan/" + tangLiName;
+                resPath = "Cf_Ting/Prefabs/wan/" + tangLiName;
                 break;
         }
 
@@ -47,13 +47,13 @@ public class TangLiHandle : MonoBehaviour {
             DestroyImmediate(transform.GetChild(0).gameObject);
         }
 
-        tangLiGo = ResourcesManage.LoadPrefab(tempResPath, transform, Vector3.zero, Vector3.zero, new Vector3(0.38f, 0.38f, 0.38f));
+        tangLiGo = ResourcesManage.LoadPrefab(resPath, transform, Vector3.zero, Vector3.zero, new Vector3(0.38f, 0.38f, 0.38f));
 
-        var tempArryTransform = tangLiGo.GetComponentsInChildren<Transform>();
+        var modelTransforms = tangLiGo.GetComponentsInChildren<Transform>();
 
-        for (int i = 0; i < tempArryTransform.Length; i++)
+        for (int i = 0; i < modelTransforms.Length; i++)
         {
-            tempArryTransform[i].gameObject.layer = 8;
+            modelTransforms[i].gameObject.layer = 8;
         }
 
         BoxCollider collider = transform.GetComponent<BoxCollider>();
