@@ -92,25 +92,25 @@ public class CustomerController : MonoBehaviour {
     /// </summary>
     public void GetCupInHand(GameObject cupGo)
     {
-        GameObject cupParent = null;
+        GameObject cupCopy = null;
 
         // Clearing first keeps at most one cup under tranCupNode. The copy is placed at offset (0,
         // 0.06, 0) with a uniform scale of 0.029.
         ClearCupInHand();
-        cupParent = GameObject.Instantiate(cupGo.gameObject, tranCupNode);
+        cupCopy = GameObject.Instantiate(cupGo.gameObject, tranCupNode);
 
-        UT_Helper.SetActive(cupParent, true);
+        UT_Helper.SetActive(cupCopy, true);
 
         // Includes the copy's own root. Children that are inactive at this point are not returned
         // and keep their layer.
-        Transform[] allChildren = cupParent.GetComponentsInChildren<Transform>();
+        Transform[] allChildren = cupCopy.GetComponentsInChildren<Transform>();
         for (int i = 0; i < allChildren.Length; i++)
         {
             allChildren[i].gameObject.layer = 8;
         }
 
-        cupParent.transform.localPosition = new Vector3(0, 0.06f, 0);
-        cupParent.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
+        cupCopy.transform.localPosition = new Vector3(0, 0.06f, 0);
+        cupCopy.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
 
         PlayCupIdle();
     }
