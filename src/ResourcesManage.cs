@@ -22,33 +22,33 @@ public class ResourcesManage
 
     public static GameObject LoadPrefab(string prefabPath, Transform parent, Vector3 localPosition, Vector3 rotation, Vector3 localScale)
     {
-        GameObject goKnife = Load<GameObject>(prefabPath);
-        if (goKnife == null)
+        GameObject go = Load<GameObject>(prefabPath);
+        if (go == null)
         {
             Debug.Log("资源加载失败，没有找到对应资源:" + prefabPath);
             return null;
         }
 
-        goKnife = GameObject.Instantiate(goKnife);
+        go = GameObject.Instantiate(go);
         // Passing false keeps the local values set below relative to the parent rather than the
         // world.
-        goKnife.transform.SetParent(parent, false);
-        goKnife.transform.localPosition = localPosition;
-        goKnife.transform.localScale = localScale;
+        go.transform.SetParent(parent, false);
+        go.transform.localPosition = localPosition;
+        go.transform.localScale = localScale;
         // The rotation is given as Euler angles in degrees.
-        goKnife.transform.localRotation = Quaternion.Euler(rotation);
+        go.transform.localRotation = Quaternion.Euler(rotation);
 
-        string[] prefabName = prefabPath.Split(new char[] { '/' });
+        string[] pathSegments = prefabPath.Split(new char[] { '/' });
         // The clone is named after the last path segment, so "UI/Cars/Red" becomes "Red" instead
         // of "Red(Clone)".
-        goKnife.name = prefabName[prefabName.Length - 1];
-        return goKnife;
+        go.name = pathSegments[pathSegments.Length - 1];
+        return go;
     }
 
     public static T LoadPrefab<T>(string prefabPath, Transform parent, Vector3 localPosition, Vector3 rotation, Vector3 localScale) where T : Object
     {
-        GameObject goKnife = LoadPrefab(prefabPath, parent, localPosition, rotation, localScale);
-        return goKnife == null ? null : goKnife.GetComponent<T>();
+        GameObject go = LoadPrefab(prefabPath, parent, localPosition, rotation, localScale);
+        return go == null ? null : go.GetComponent<T>();
     }
 
     //同步加载Audio
@@ -59,13 +59,13 @@ public class ResourcesManage
     //目前只用于读取文本
     public static string LoadText(string prefabPath)
     {
-        TextAsset tmpTextAsset = Resources.Load<TextAsset>(prefabPath);
-        if (tmpTextAsset == null)
+        TextAsset textAsset = Resources.Load<TextAsset>(prefabPath);
+        if (textAsset == null)
         {
             Debug.Log("not find! :" + prefabPath);
             return null;
         }
-        return tmpTextAsset.text;
+        return textAsset.text;
     }
 
     public static Sprite LoadSprite(string spritePath)
