@@ -21,14 +21,14 @@ public class PrefabController : AbsSingleBase<PrefabController>
 
 	public void PreloadPrefab(string path, bool limitFIFO = false)
 	{
-		string[] array = path.Split(new char[]
+		string[] pathSegments = path.Split(new char[]
 		{
 			'/'
 		});
-		string text = array[array.Length - 1];
+		string prefabName = pathSegments[pathSegments.Length - 1];
 		// Only registers the pool, with preloadAmount 0. A key that already exists is left as it
 		// is, whatever limitFIFO is passed.
-		if (!PrefabController.spawnPool.prefabs.ContainsKey(text))
+		if (!PrefabController.spawnPool.prefabs.ContainsKey(prefabName))
 		{
 			Transform prefab = ResourcesManage.Load<Transform>(path);
 			if (prefab == null)
@@ -54,12 +54,12 @@ public class PrefabController : AbsSingleBase<PrefabController>
 
 	public Transform GetPrefab(string path, bool limitFIFO = false)
 	{
-		string[] array = path.Split(new char[]
+		string[] pathSegments = path.Split(new char[]
 		{
 			'/'
 		});
-		string text = array[array.Length - 1];
-		if (!PrefabController.spawnPool.prefabs.ContainsKey(text))
+		string prefabName = pathSegments[pathSegments.Length - 1];
+		if (!PrefabController.spawnPool.prefabs.ContainsKey(prefabName))
 		{
 			Transform prefab = ResourcesManage.Load<Transform>(path);
 			if (prefab == null)
@@ -79,7 +79,7 @@ public class PrefabController : AbsSingleBase<PrefabController>
 			PrefabController.spawnPool._perPrefabPoolOptions.Add(prefabPool);
 			PrefabController.spawnPool.CreatePrefabPool(prefabPool);
 		}
-		return PrefabController.spawnPool.Spawn(text);
+		return PrefabController.spawnPool.Spawn(prefabName);
 	}
 
 	/// <summary>
