@@ -9,8 +9,8 @@ public class InstantiateController : AbsSingleBase<InstantiateController>
 	/// </summary>
 	public T InstantiateGameView<T>(string path, bool limitFIFO = false) where T : MonoBehaviour
 	{
-		UIViewParameter uIParameterByNamePath = UIViewController.GetUIParameterByNamePath(path);
-		GameObject gameObject = this.InstantiateGameObject(path, uIParameterByNamePath, limitFIFO);
+		UIViewParameter uiParameter = UIViewController.GetUIParameterByNamePath(path);
+		GameObject gameObject = this.InstantiateGameObject(path, uiParameter, limitFIFO);
 		if (gameObject == null)
 		{
 			return null;
@@ -40,16 +40,16 @@ public class InstantiateController : AbsSingleBase<InstantiateController>
 		// The instance takes the last path segment as its name; for example, "Prefab/UI/MainPage"
 		// gives "MainPage".
 		prefab.name = this.GetName(path);
-		RectTransform component = prefab.GetComponent<RectTransform>();
-		if (component != null)
+		RectTransform rectTransform = prefab.GetComponent<RectTransform>();
+		if (rectTransform != null)
 		{
 			// Parented with worldPositionStays false. sizeDelta is saved and restored around
 			// SetParent so that the prefab keeps its authored size.
-			Vector2 sizeDelta = component.sizeDelta;
-			component.SetParent(uiParameter.parent, false);
-			component.sizeDelta = sizeDelta;
-			component.localScale = uiParameter.scale;
-			component.anchoredPosition = uiParameter.position;
+			Vector2 sizeDelta = rectTransform.sizeDelta;
+			rectTransform.SetParent(uiParameter.parent, false);
+			rectTransform.sizeDelta = sizeDelta;
+			rectTransform.localScale = uiParameter.scale;
+			rectTransform.anchoredPosition = uiParameter.position;
 		}
 		else
 		{
@@ -62,11 +62,11 @@ public class InstantiateController : AbsSingleBase<InstantiateController>
 
 	private string GetName(string path)
 	{
-		string[] array = path.Split(new char[]
+		string[] pathSegments = path.Split(new char[]
 		{
 			'/'
 		});
-		return array[array.Length - 1];
+		return pathSegments[pathSegments.Length - 1];
 	}
 
 	/// <summary>
