@@ -26,7 +26,7 @@ public class CreateTextureController : MonoBehaviour
     public Button transitionBtn;
 
     private int widthHeight = 1024;
-    private Texture2D generaterdTexture;
+    private Texture2D generatedTexture;
     private Material currentMaterial;
     private Vector2 centerPosition;//中心点
 
@@ -253,26 +253,26 @@ public class CreateTextureController : MonoBehaviour
         int _pointG = Random.Range(30, 80);
         int _pointB = Random.Range(30, 80);
         int _pointA = Random.Range(30, 80);
-        foreach (var t in colorChangeStateDic)
+        foreach (var change in colorChangeStateDic)
         {
             int lineWidth = 45;//渐变长度
             // Colour types are 1-based, hence the minus one.
-            Color lastColor = useColor[t.Value.beforeColorType - 1];
-            Color curColor = useColor[t.Value.afterColorType - 1];
+            Color lastColor = useColor[change.Value.beforeColorType - 1];
+            Color curColor = useColor[change.Value.afterColorType - 1];
             for (int w = 0; w < widthHeight; w++)
             {
                 float deltaColorR = (curColor.r - lastColor.r) / lineWidth;//单步颜色变化值x
                 float deltaColorG = (curColor.g - lastColor.g) / lineWidth;//单步颜色变化值y
                 float deltaColorB = (curColor.b - lastColor.b) / lineWidth;//单步颜色变化值z
-                for (int h = 0; h < lineWidth && t.Key + h < widthHeight; h++)
+                for (int h = 0; h < lineWidth && change.Key + h < widthHeight; h++)
                 {
                     // Row h takes (45-h)/45 of the old colour plus h/45 of the new; at h=0 it is
                     // all old, at h=44 about 98% new.
                     Color executeColor = new Color(lastColor.r * (lineWidth - h) / lineWidth + curColor.r * h / lineWidth,
                          lastColor.g * (lineWidth - h) / lineWidth + curColor.g * h / lineWidth,
                          lastColor.b * (lineWidth - h) / lineWidth + curColor.b * h / lineWidth);
-                    // Rows t.Key to t.Key+44 overwrite the first stripes painted after the switch.
-                    proceduralTexture.SetPixel(w,t.Key + h,executeColor);
+                    // Rows change.Key to change.Key+44 overwrite the first stripes painted after the switch.
+                    proceduralTexture.SetPixel(w,change.Key + h,executeColor);
                 }
             }
         }
