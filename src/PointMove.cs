@@ -35,9 +35,9 @@ public class PointMove : MonoBehaviour
             return;
         }
 
-        float temp = speed * Time.deltaTime;
+        float maxStep = speed * Time.deltaTime;
 
-        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, targetPos, temp);
+        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, targetPos, maxStep);
     }
 
     private void FixedUpdate()
