@@ -23,12 +23,12 @@ public class SceneModelContent : SingleMono<SceneModelContent>
                 DestroyImmediate(tranBgContent.GetChild(0).gameObject);
             }
             SkinInfo model = SkinInfo.Tem(GameData.GetUseCarSkin("103"));
-            GameObject goTmp=ResourcesManage.LoadPrefab(model.skinmodel, tranBgContent, UT_Helper.ParseStringToVector3(model.modelpos), UT_Helper.ParseStringToVector3(model.modelrotation), UT_Helper.ParseStringToVector3(model.modelscale));
+            GameObject bgModel=ResourcesManage.LoadPrefab(model.skinmodel, tranBgContent, UT_Helper.ParseStringToVector3(model.modelpos), UT_Helper.ParseStringToVector3(model.modelrotation), UT_Helper.ParseStringToVector3(model.modelscale));
             // GetComponentsInChildren includes the root, so the whole prefab gets layer 8.
-            Transform[] childs = goTmp.GetComponentsInChildren<Transform>();
-            for (int i = 0; i < childs.Length; i++)
+            Transform[] children = bgModel.GetComponentsInChildren<Transform>();
+            for (int i = 0; i < children.Length; i++)
             {
-                childs[i].gameObject.layer = 8;
+                children[i].gameObject.layer = 8;
             }
         }
 
