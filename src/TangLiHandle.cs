@@ -56,8 +56,7 @@ public class TangLiHandle : MonoBehaviour {
             modelTransforms[i].gameObject.layer = 8;
         }
 
-        BoxCollider collider = transform.GetComponent<BoxCollider>();
-        collider.enabled = true;
+        transform.GetComponent<BoxCollider>().enabled = true;
     }
 
     /// <summary>
@@ -72,8 +71,7 @@ public class TangLiHandle : MonoBehaviour {
             DestroyImmediate(transform.GetChild(0).gameObject);
         }
 
-        BoxCollider collider = transform.GetComponent<BoxCollider>();
-        collider.enabled = false;
+        transform.GetComponent<BoxCollider>().enabled = false;
 
         UT_Helper.SetActive(gameObject, false);
     }
