@@ -57,30 +57,29 @@ public class StringsTemplate
 	/// 
 	public static List<StringsTemplate> Lis( params object[] keys )
 	{
-		// The result is unused, but the call matters: it fills msData on first use, and the loop
-		// below reads msData directly.
-		Dictionary<string,StringsTemplate> v_tmpTemplates = Dic();
+		// The call fills msData on first use, and the loop below reads msData directly.
+		Dic();
 		// Builds the prefix as each key followed by ":". For example, ("@1001") gives "@1001:",
 		// and ("a", "b") gives "a:b:". With no keys the prefix is empty and every entry matches.
-		string v_realKeys = string.Empty;
-		foreach( object v_key in keys )
+		string prefix = string.Empty;
+		foreach( object key in keys )
 		{
 			// A null element in keys throws here, because ToString is called on it.
-			v_realKeys += v_key.ToString() + ":";
+			prefix += key.ToString() + ":";
 		}
-		List<StringsTemplate> v_data = new List<StringsTemplate>();
-		foreach( System.Collections.Generic.KeyValuePair<string,StringsTemplate> _kp in msData )
+		List<StringsTemplate> result = new List<StringsTemplate>();
+		foreach( System.Collections.Generic.KeyValuePair<string,StringsTemplate> pair in msData )
 		{
 			// ":" is added to each stored key so a match must end on a whole segment. The prefix
 			// "@1001:" matches "@1001" but not "@10010", and ("@10") matches neither "@1001" nor
 			// "@1002". The order of the results follows the dictionary's enumeration order, not
 			// key order.
-			if(( _kp.Key.ToString() + ":" ).StartsWith( v_realKeys ) )
+			if(( pair.Key + ":" ).StartsWith( prefix ) )
 			{
-				v_data.Add( _kp.Value );
+				result.Add( pair.Value );
 			}
 		}
-		return v_data;
+		return result;
 	}
 	
 	/// <summary>
@@ -959,27 +958,27 @@ public class StringsTemplate
 	public static StringsTemplate Tem( params object[] keys )
 	{
 		// Ensures the table is filled before lookup.
-		Dictionary<string,StringsTemplate> v_tmpTemplates = Dic();
+		Dictionary<string,StringsTemplate> templates = Dic();
 		
 		// At least one key is required. keys[0] is read unconditionally, so an empty call throws
 		// IndexOutOfRangeException, and a null first key throws on ToString.
-		System.Text.StringBuilder v_tmpF = new System.Text.StringBuilder( keys[0].ToString() );
+		System.Text.StringBuilder key = new System.Text.StringBuilder( keys[0].ToString() );
 		// Later keys are joined with ":", so ("a", "b", 3) looks up "a:b:3". Unlike Lis, there is
 		// no trailing ":" and the match is exact.
 		if( keys.Length > 1 )
 		{
 			for( int i=1; i<keys.Length; i++ )
 			{
-				v_tmpF.Append( ":" ).Append( keys[i].ToString() );
+				key.Append( ":" ).Append( keys[i].ToString() );
 			}
 		}
 		
-		StringsTemplate v_tmpTemplate;
+		StringsTemplate template;
 		// Exact, case-sensitive match on the joined key. A missing key returns null instead of
 		// throwing, so callers must check the result.
-		if( v_tmpTemplates.TryGetValue( v_tmpF.ToString(), out v_tmpTemplate ) )
+		if( templates.TryGetValue( key.ToString(), out template ) )
 		{
-			return v_tmpTemplate;
+			return template;
 		}
 		return null;
 	}
