@@ -78,16 +78,16 @@ public class ColorTemplate {
 		// keys it returns every colour.
 		ColorTemplate.Dic();
 		string keyStr = string.Empty;
-		foreach (System.Object ob in keys) {
-			keyStr += $"{ob.ToString()}:";
+		foreach (System.Object key in keys) {
+			keyStr += $"{key.ToString()}:";
 		}
-		System.Collections.Generic.List<ColorTemplate> rst = new System.Collections.Generic.List<ColorTemplate>();
+		System.Collections.Generic.List<ColorTemplate> result = new System.Collections.Generic.List<ColorTemplate>();
 		foreach (var item in ColorTemplate.msData) {
-			if ($"{item.Key.ToString()}:".StartsWith(keyStr)) {
-				rst.Add(item.Value);
+			if ($"{item.Key}:".StartsWith(keyStr)) {
+				result.Add(item.Value);
 			}
 		}
-		return rst;
+		return result;
 	}
 
 	/// <summary>
@@ -558,9 +558,9 @@ public class ColorTemplate {
 				keyStr.Append(":").Append(keys[i].ToString());
 			}
 		}
-		ColorTemplate rst;
-		if (ColorTemplate.msData.TryGetValue(keyStr.ToString(), out rst)) {
-			return rst;
+		ColorTemplate result;
+		if (ColorTemplate.msData.TryGetValue(keyStr.ToString(), out result)) {
+			return result;
 		}
 		// A missing key yields null, so callers must check the result before reading fields.
 		return null;

@@ -43,7 +43,7 @@ public class DrinkColorTemplate
 		// Each key is turned to text by string concatenation and followed by a colon, so Lis(401)
 		// and Lis("401") both build "401:". Two keys, as in Lis(401, 1), build "401:1:".
 		foreach (var k in keys) key += k + ":";
-		var datas = new List<DrinkColorTemplate>();
+		var result = new List<DrinkColorTemplate>();
 		foreach (var d in msData)
 		{
 			// Appending the colon to the stored key makes a match end on a segment boundary.
@@ -52,11 +52,11 @@ public class DrinkColorTemplate
 			var dkey = d.Key + ":";
 			// No stored key here contains a colon, so a search built from two or more keys matches
 			// nothing and returns an empty list.
-			if (dkey.StartsWith(key)) datas.Add(d.Value);
+			if (dkey.StartsWith(key)) result.Add(d.Value);
 		}
 		// The order follows the dictionary's enumeration, which the language does not promise to
 		// be insertion order. Callers that need an order must sort the list.
-		return datas;
+		return result;
 	}
 
 	/// <summary>

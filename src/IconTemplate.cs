@@ -43,30 +43,30 @@ public class IconTemplate
             Dic();
             // With no arguments this stays empty, and every key starts with the empty string, so
             // Lis() returns the whole table.
-            string strkeys = string.Empty;
+            string prefix = string.Empty;
             foreach( object obj in keys )
             {
                 // Each argument is turned into text with ToString, so Lis(5) and Lis("5") build
                 // the same prefix. A null argument throws here.
-                strkeys += obj.ToString() + ":";
+                prefix += obj.ToString() + ":";
             }
 
-            List<IconTemplate>  tempList = new List<IconTemplate >();
-            foreach( var temppair in msData)
+            List<IconTemplate>  result = new List<IconTemplate >();
+            foreach( var pair in msData)
             {
                 // Both the stored key and the search prefix end in ":", so matching works on whole
                 // key segments and not on raw characters. Lis(1) builds "1:". Key "1" becomes "1:"
                 // and matches, while key "10" becomes "10:" and does not. Without the appended ":"
                 // on the key side, Lis(1) would also collect "10" to "19". None of the keys in
                 // this table contain ":", so a single argument selects at most one entry.
-                if( (temppair.Key .ToString() + ":").StartsWith( strkeys) )
+                if( (pair.Key + ":").StartsWith( prefix) )
                 {
-                    tempList.Add( temppair.Value );
+                    result.Add( pair.Value );
                 }
             }
             // The result is a new list that may be empty, but it is never null. Its order is the
             // dictionary's enumeration order, not the numeric order of the keys.
-            return tempList;
+            return result;
         }
 
         /// <summary>

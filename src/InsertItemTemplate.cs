@@ -23,14 +23,14 @@ public class InsertItemTemplate
 		// This call makes sure the table is filled before the scan. Without it, a Lis call made
 		// before any Dic or Tem call would search an empty dictionary.
 		Dic();
-		string str=string.Empty;
+		string prefix=string.Empty;
 		foreach (object key in keys)
 		{
 			// Each argument is followed by ":". Two arguments 1 and 2 build "1:2:", the same
-			// separator Tem uses between parts of a composite key. Passing no arguments leaves str
+			// separator Tem uses between parts of a composite key. Passing no arguments leaves prefix
 			// empty, and every key starts with the empty string, so the whole table comes back. A
 			// null argument throws at ToString.
-			str = str + key.ToString() + ":";
+			prefix = prefix + key.ToString() + ":";
 		}
 		// A new list is built on every call. Callers can change the list without touching the
 		// table, but the InsertItemTemplate objects in it are the same instances held in msData.
@@ -40,9 +40,9 @@ public class InsertItemTemplate
 		foreach (var keyValuePair in msData)
         {
 			// Both sides end in ":" so a prefix can only match whole key segments. With keys (10),
-			// str is "10:". That matches a stored key "10" and any key of the form "10:...". It
+			// prefix is "10:". That matches a stored key "10" and any key of the form "10:...". It
 			// does not match "101" or "1011", because "101:" does not start with "10:".
-			if((keyValuePair.Key.ToString()+":").StartsWith(str))
+			if((keyValuePair.Key+":").StartsWith(prefix))
             {
 				result.Add(keyValuePair.Value);
 			}

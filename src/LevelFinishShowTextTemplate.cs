@@ -24,14 +24,14 @@ public class LevelFinishShowTextTemplate
 	foreach (var k in keys) {
 		key += k.ToString() + ":";
 	}
-	List<LevelFinishShowTextTemplate> myList = new List<LevelFinishShowTextTemplate>();
+	List<LevelFinishShowTextTemplate> result = new List<LevelFinishShowTextTemplate>();
 	foreach(var kv in msData){
-	 if((kv.Key.ToString()+":").StartsWith(key))
+	 if((kv.Key+":").StartsWith(key))
 	 {
-		 myList.Add(kv.Value);
+		 result.Add(kv.Value);
 	 }
 	}
-	return myList;
+	return result;
 }
 	
 	// load if needed
@@ -118,9 +118,9 @@ public class LevelFinishShowTextTemplate
 				builder.Append(":").Append(keys[i].ToString());
 			}
 		}
-		LevelFinishShowTextTemplate tem = null;
-		if(msData.TryGetValue(builder.ToString(), out tem)) {
-			return tem;
+		LevelFinishShowTextTemplate template = null;
+		if(msData.TryGetValue(builder.ToString(), out template)) {
+			return template;
 		}
 		return null;
 	}

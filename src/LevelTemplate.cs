@@ -115,14 +115,14 @@ public static List<LevelTemplate> Lis(params object[] keys)
 {
     Dic();
 
-    string k = String.Empty;
+    string prefix = String.Empty;
 
-    foreach (object ks in keys)
+    foreach (object key in keys)
     {
         // Every part, including the last, is followed by ':'. So Lis(1) gives "1:" and Lis(1, 2)
         // gives "1:2:". Since no key in this table contains ':', a call with two or more parts
         // matches nothing.
-        k = k + ks.ToString() + ":";
+        prefix = prefix + key.ToString() + ":";
     }
 
     List<LevelTemplate> list = new List<LevelTemplate>();
@@ -134,7 +134,7 @@ public static List<LevelTemplate> Lis(params object[] keys)
         // example, Lis(1) builds "1:", so key "1" matches ("1:") but "10" does not ("10:" does not
         // start with "1:"). Without it, Lis(1) would also return levels 10 to 19. With no
         // arguments the prefix is empty, every key matches, and the whole table is returned.
-        if ((kvp.Key.ToString() + ":").StartsWith(k))
+        if ((kvp.Key + ":").StartsWith(prefix))
         {
             list.Add(kvp.Value);
         }
@@ -2085,12 +2085,12 @@ public static LevelTemplate Tem(params object[] keys)
             sb.Append(":").Append(keys[i].ToString());
         }
     }
-    LevelTemplate temp;
+    LevelTemplate level;
     // This is an exact, case-sensitive match on the joined string. Tem(7) and Tem("7") both find
     // level 7. Tem("07") and Tem(7, 1), which joins to "7:1", find nothing.
-    if (msData.TryGetValue(sb.ToString(), out temp))
+    if (msData.TryGetValue(sb.ToString(), out level))
     {
-        return temp;
+        return level;
     }
     // A missing level is reported as null, not as an exception.
     return null;

@@ -39,7 +39,7 @@ public class SugarTemplate
         // A new list is built on each call, so the caller may change it without touching the
         // table. The entries inside it are the shared template objects, though. Order follows
         // Dictionary enumeration, which the language does not guarantee to be insertion order.
-        List<SugarTemplate> msList = new List<SugarTemplate>();
+        List<SugarTemplate> result = new List<SugarTemplate>();
         foreach (KeyValuePair<string, SugarTemplate> pair in msData)
         {
             // A ":" is added to the stored key so matching stops at whole key segments. With keys
@@ -49,10 +49,10 @@ public class SugarTemplate
             // entry. With two or more arguments, the result is always empty.
             if ((pair.Key + ":").StartsWith(sb.ToString()))
             {
-                msList.Add(pair.Value);
+                result.Add(pair.Value);
             }
         }
-        return msList;
+        return result;
     }
 
     /// <summary>
@@ -1177,14 +1177,14 @@ public class SugarTemplate
                 sb.Append(":").Append(keys[i].ToString());
             }
         }
-        SugarTemplate temp;
+        SugarTemplate template;
         // TryGetValue is used so a missing key returns null instead of throwing
         // KeyNotFoundException. Callers must check for null.
-        if (msData.TryGetValue(sb.ToString(), out temp))
+        if (msData.TryGetValue(sb.ToString(), out template))
         {
             // This is the shared instance held in the table, so changing its fields changes the
             // template for every caller.
-            return temp;
+            return template;
         }
         return null;
     }

@@ -64,12 +64,12 @@ public class TubeTemplate
 		// Builds the table on first use, so a call here never sees an empty dictionary before
 		// initialisation.
 		Dic();
-		string key2 = string.Empty;
+		string prefix = string.Empty;
 		foreach (object key in keys)
 		{
 			// Each key part ends with ":" so that one part cannot match the start of a longer one;
 			// "40" becomes "40:" and does not match "401:".
-			key2 += key.ToString() + ":";
+			prefix += key.ToString() + ":";
 		}
 		
 		List<TubeTemplate> list = new List<TubeTemplate>();
@@ -77,7 +77,7 @@ public class TubeTemplate
 		{
 			// The ":" added to the stored key lets an exact key match the prefix, as in "401:"
 			// starting with "401:".
-			if ((keyValue.Key.ToString() + ":").StartsWith(key2))
+			if ((keyValue.Key + ":").StartsWith(prefix))
             {
 				list.Add(keyValue.Value);
             }
@@ -407,19 +407,19 @@ public class TubeTemplate
 	public static TubeTemplate Tem(params object[] keys)
 	{
 		Dic();
-		System.Text.StringBuilder _tem = new System.Text.StringBuilder(keys[0].ToString());
+		System.Text.StringBuilder key = new System.Text.StringBuilder(keys[0].ToString());
 		// With a single key the key is used as is, so Tem("401") and Tem(401) both look up "401".
 		if(keys.Length > 1)
 		{
 			for(int i=1; i<keys.Length; ++i)
 			{
-				_tem.Append(":").Append(keys[i].ToString());
+				key.Append(":").Append(keys[i].ToString());
 			}
 		}
-		TubeTemplate _data;
-		if (msData.TryGetValue(_tem.ToString(), out _data))
+		TubeTemplate template;
+		if (msData.TryGetValue(key.ToString(), out template))
        	{
-			return _data;
+			return template;
 		}
 
 		return null;
