@@ -35,13 +35,13 @@ public class MainLevelTemplate{
 		List<MainLevelTemplate> res = new List<MainLevelTemplate> ();
 		// Dictionary enumeration order is not guaranteed, so the list is not promised to follow
 		// day order.
-		foreach(KeyValuePair<string, MainLevelTemplate> pairs in msData)
+		foreach(KeyValuePair<string, MainLevelTemplate> pair in msData)
 		{
 			// The appended ':' lets whole keys match exactly, and lets multi-part keys match on a
 			// leading part.
-			string keystr = pairs.Key.ToString () + ":";
+			string keystr = pair.Key + ":";
 			if (keystr.StartsWith (startKey))
-				res.Add (pairs.Value);
+				res.Add (pair.Value);
 		}
 		return res;
 	}
@@ -209,16 +209,16 @@ public class MainLevelTemplate{
 	public static MainLevelTemplate Tem(params object[] keys)
 	{
 		Dic();
-		System.Text.StringBuilder str = new System.Text.StringBuilder (keys[0].ToString());
+		System.Text.StringBuilder key = new System.Text.StringBuilder (keys[0].ToString());
 		// With one part the loop adds nothing. With more parts they join as "a:b:c", the same form
 		// Lis matches on.
 		if (keys.Length > 1) {
 			for (int i = 1; i < keys.Length; i++) {
-				str.Append (":").Append (keys[i].ToString());
+				key.Append (":").Append (keys[i].ToString());
 			}
 		}
 		MainLevelTemplate res;
-		if (msData.TryGetValue (str.ToString(), out res))
+		if (msData.TryGetValue (key.ToString(), out res))
 			return res;
 		else
 			return null;

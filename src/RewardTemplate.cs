@@ -29,12 +29,12 @@ public class RewardTemplate{
 			startKey += key.ToString () + ":";
 		}
 		List<RewardTemplate> res = new List<RewardTemplate> ();
-		foreach(KeyValuePair<string, RewardTemplate> pairs in msData)
+		foreach(KeyValuePair<string, RewardTemplate> pair in msData)
 		{
 			// The trailing ':' is what keeps "5" from matching "51".
-			string keystr = pairs.Key.ToString () + ":";
+			string keystr = pair.Key + ":";
 			if (keystr.StartsWith (startKey))
-				res.Add (pairs.Value);
+				res.Add (pair.Value);
 		}
 		return res;
 	}
@@ -621,14 +621,14 @@ public class RewardTemplate{
 	public static RewardTemplate Tem(params object[] keys)
 	{
 		Dic();
-		System.Text.StringBuilder str = new System.Text.StringBuilder (keys[0].ToString());
+		System.Text.StringBuilder key = new System.Text.StringBuilder (keys[0].ToString());
 		if (keys.Length > 1) {
 			for (int i = 1; i < keys.Length; i++) {
-				str.Append (":").Append (keys[i].ToString());
+				key.Append (":").Append (keys[i].ToString());
 			}
 		}
 		RewardTemplate res;
-		if (msData.TryGetValue (str.ToString(), out res))
+		if (msData.TryGetValue (key.ToString(), out res))
 			return res;
 		else
 			return null;

@@ -49,7 +49,7 @@ public class SoundTemplate
         foreach (var item in msData)
         {
             // The appended ':' keeps "Common:bing" from matching a prefix such as "Common:bin:".
-            var key = item.Key.ToString() + ":";
+            var key = item.Key + ":";
             if (key.StartsWith(inKeyRoot))
             {
                 ret.Add(item.Value);

@@ -41,7 +41,7 @@ public class StoreTemplate
         var ret = new List<StoreTemplate>();
         foreach (var item in msData)
         {
-            var key = item.Key.ToString() + ":";
+            var key = item.Key + ":";
             if (key.StartsWith(inKeyRoot))
             {
                 ret.Add(item.Value);
