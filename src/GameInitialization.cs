@@ -69,18 +69,18 @@ public class GameInitialization : SingleMono<GameInitialization>
         //主场景适配
         if (WJUtils.IsIphoneXSeries() || WJUtils.IsAndroidNotchSupport())
         {
-            SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraFieldOfView = 35f;
+            SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraFieldOfView = ClientApp.mainScene_SceneCameraFieldOfView_iphoneX;
             SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraRotation = Vector3.zero;
 
-            SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraFieldOfView = 54f;
+            SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraFieldOfView = ClientApp.gameScene_SceneCameraFieldOfView_iphoneX;
             SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraRotation = new Vector3(12, 0, 0);
         }
         else
         {
-            SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraFieldOfView = 35f;
+            SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraFieldOfView = ClientApp.mainScene_SceneCameraFieldOfView_normal;
             SingleMono<ClientApp>.GetInstance().mainSceneSceneCameraRotation = Vector3.zero;
 
-            SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraFieldOfView = 48f;
+            SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraFieldOfView = ClientApp.gameScene_SceneCameraFieldOfView_normal;
             SingleMono<ClientApp>.GetInstance().gameSceneSceneCameraRotation = new Vector3(12, 0, 0);
         }
 
