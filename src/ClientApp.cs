@@ -595,12 +595,12 @@ public class ClientApp : SingleMono<ClientApp>
 
         yield return new WaitForSeconds(0.1f);
 
-        string getLastGetSkin = GameData.GetLastlyGetAndUseNotShowSkinID();
-        if (!string.IsNullOrEmpty(getLastGetSkin))
+        string lastSkin = GameData.GetLastlyGetAndUseNotShowSkinID();
+        if (!string.IsNullOrEmpty(lastSkin))
         {
             // The saved value must contain a '|' separating two IDs; otherwise skinIds[1] is out
             // of range. Clearing it afterwards means the skin is applied only once.
-            string[] skinIds = getLastGetSkin.Split('|');
+            string[] skinIds = lastSkin.Split('|');
 
             GameData.SetUseCarSkin(skinIds[0], skinIds[1]);
             GameData.SetLastlyGetAndUseNotShowSkinID(string.Empty, string.Empty);
@@ -682,15 +682,15 @@ public class ClientApp : SingleMono<ClientApp>
         for (int i = 0; i < count; i++)
         {
             bool isUnlock = false;
-            IconTemplate temple = IconTemplate.Lis()[i];
-            if (!temple.percentage.Equals("100"))
+            IconTemplate icon = IconTemplate.Lis()[i];
+            if (!icon.percentage.Equals("100"))
             {
                 continue;
             }
 
             // The comparison is strict: an icon with key 5 unlocks once UnlockedMaxLevel is 6 or
             // more. Keys must parse as integers.
-            if (ClientApp.UnlockedMaxLevel > Convert.ToInt32(temple.key))
+            if (ClientApp.UnlockedMaxLevel > Convert.ToInt32(icon.key))
             {
                 isUnlock = true;
             }
@@ -701,22 +701,22 @@ public class ClientApp : SingleMono<ClientApp>
 
             // unlocktype "1" goes to the icecream dictionary and "2" to the cake dictionary; any
             // other type is skipped. When keys repeat, the first entry wins.
-            if (temple.unlocktype.Equals("1"))
+            if (icon.unlocktype.Equals("1"))
             {
-                if (!m_kUnLockedIcecreamDic.ContainsKey(Convert.ToInt32(temple.key)))
+                if (!m_kUnLockedIcecreamDic.ContainsKey(Convert.ToInt32(icon.key)))
                 {
 
-                    m_kUnLockedIcecreamDic.Add(Convert.ToInt32(temple.key), isUnlock);
+                    m_kUnLockedIcecreamDic.Add(Convert.ToInt32(icon.key), isUnlock);
                 }
 
             }
             else
-            if (temple.unlocktype.Equals("2"))
+            if (icon.unlocktype.Equals("2"))
             {
-                if (!m_kUnLockedCakeDic.ContainsKey(Convert.ToInt32(temple.key)))
+                if (!m_kUnLockedCakeDic.ContainsKey(Convert.ToInt32(icon.key)))
                 {
 
-                    m_kUnLockedCakeDic.Add(Convert.ToInt32(temple.key), isUnlock);
+                    m_kUnLockedCakeDic.Add(Convert.ToInt32(icon.key), isUnlock);
                 }
 
             }
@@ -736,13 +736,13 @@ public class ClientApp : SingleMono<ClientApp>
     {
         // Looks up the icon by the level ID, so icon keys and level IDs must match. The entry is
         // forced to true whether or not it was already present.
-        IconTemplate temple = IconTemplate.Tem(levelID);
-        if (!temple.percentage.Equals("100"))
+        IconTemplate icon = IconTemplate.Tem(levelID);
+        if (!icon.percentage.Equals("100"))
         {
             return;
         }
 
-        if (temple.unlocktype.Equals("1"))
+        if (icon.unlocktype.Equals("1"))
         {
             if (m_kUnLockedIcecreamDic.ContainsKey(levelID))
             {
@@ -755,7 +755,7 @@ public class ClientApp : SingleMono<ClientApp>
 
         }
         else
-       if (temple.unlocktype.Equals("2"))
+       if (icon.unlocktype.Equals("2"))
         {
             if (m_kUnLockedCakeDic.ContainsKey(levelID))
             {
