@@ -25,7 +25,7 @@ public static class BezierCurve
 		BezierSpline.GetCurveControlPoints(knots, out firstControlPoints, out secondControlPoints);
 		for (int i = 0; i <knots.Length - 1; i++)
         {
-            float distance = UT_Helper.CaculateDistance(knots[i], knots[i + 1]);
+            float distance = UT_Helper.CalculateDistance(knots[i], knots[i + 1]);
             // Each segment yields floor(distance / scale) points. For example, distance 1.05 with
             // scale 0.25 gives count 4: the knot plus t = 0.25, 0.5 and 0.75. A segment shorter
             // than twice the scale adds only its starting knot.

@@ -36,10 +36,10 @@ public class UT_Helper {
     }
 
     /// <summary>
-    /// Despite the name, the input is treated as seconds: 90061 gives day 1, hour 1, minute 1, and
+    /// The input is in seconds: 90061 gives day 1, hour 1, minute 1, and
     /// the leftover second is dropped. Zero or negative yields all zeros.
     /// </summary>
-    public static void GetTimeByTotalMinute(int time, out int day, out int hour, out int minute) {
+    public static void GetTimeByTotalSeconds(int time, out int day, out int hour, out int minute) {
         if (time <= 0) {
             day = 0;
             hour = 0;
@@ -136,22 +136,22 @@ public class UT_Helper {
         }
     }
 
-    public static Vector2 GetPreferredSize(RectTransform ContentSizeFitter_Rect) {
+    public static Vector2 GetPreferredSize(RectTransform rect) {
         // The rebuild must come first, or LayoutUtility returns sizes from the previous layout
         // pass.
-        LayoutRebuilder.ForceRebuildLayoutImmediate(ContentSizeFitter_Rect);//强制刷新Rect
-        return new Vector2(HandleSelfFittingAlongAxis(0, ContentSizeFitter_Rect), HandleSelfFittingAlongAxis(1, ContentSizeFitter_Rect));
+        LayoutRebuilder.ForceRebuildLayoutImmediate(rect);//强制刷新Rect
+        return new Vector2(HandleSelfFittingAlongAxis(0, rect), HandleSelfFittingAlongAxis(1, rect));
     }
 
-    static float HandleSelfFittingAlongAxis(int axis, RectTransform ContentSizeFitter_Rect) {
+    static float HandleSelfFittingAlongAxis(int axis, RectTransform rect) {
         // A ContentSizeFitter is required on the rect; without it, fitter is null and the next
         // line throws.
-        ContentSizeFitter fitter = ContentSizeFitter_Rect.GetComponent<ContentSizeFitter>();
+        ContentSizeFitter fitter = rect.GetComponent<ContentSizeFitter>();
         ContentSizeFitter.FitMode fitting = (axis == 0 ? fitter.horizontalFit : fitter.verticalFit);
         if (fitting == ContentSizeFitter.FitMode.MinSize) {//如果是Min模式
-            return LayoutUtility.GetMinSize(ContentSizeFitter_Rect, axis);
+            return LayoutUtility.GetMinSize(rect, axis);
         } else {//如果是Preferred模式
-            return LayoutUtility.GetPreferredSize(ContentSizeFitter_Rect, axis);
+            return LayoutUtility.GetPreferredSize(rect, axis);
         }
     }
 
@@ -159,38 +159,38 @@ public class UT_Helper {
     /// <summary>
     /// 格式转换至客户端（键|数值）
     /// </summary>
-    public static string ParseVector3ToString(Vector3 vector3Str) {
+    public static string ParseVector3ToString(Vector3 vector) {
         // Values are written with three decimals joined by '|', e.g. (1, 2.5, -3) becomes
         // "1.000|2.500|-3.000". ToString uses the current culture, so the decimal mark can be a
         // comma.
-        return (vector3Str.x.ToString("f3") + "|" + vector3Str.y.ToString("f3") + "|" + vector3Str.z.ToString("f3"));
+        return (vector.x.ToString("f3") + "|" + vector.y.ToString("f3") + "|" + vector.z.ToString("f3"));
     }
 
     /// <summary>
     /// 字符串形式（键|数值）转换成Vector3
     /// </summary>
-    public static Vector3 ParseStringToVector3(string stringStr) {
-        if (string.IsNullOrEmpty(stringStr)) {
+    public static Vector3 ParseStringToVector3(string text) {
+        if (string.IsNullOrEmpty(text)) {
             return Vector3.zero;
         }
         // Fewer than three parts throws IndexOutOfRange, and a non-numeric part throws
         // FormatException. float.Parse uses the current culture, matching ParseVector3ToString
         // only when both run under the same culture.
-        string[] array = stringStr.Split('|');
+        string[] array = text.Split('|');
         return new Vector3(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
     }
 
     /// <summary>
-    /// 读本地  FileName代表文件的目录地址，返回读取到的关卡数据
+    /// 读本地  fileName代表文件的目录地址，返回读取到的关卡数据
     /// </summary>
-    public static LevelDataInfo LoadDataFromLevelInfo(string FileName) {
+    public static LevelDataInfo LoadDataFromLevelInfo(string fileName) {
         // A missing file is logged and returns null, so callers must check for null; malformed
         // JSON still throws from JsonMapper.
-        if (!File.Exists(FileName)) {
+        if (!File.Exists(fileName)) {
             Debug.Log("没有找到数据文件");
             return null;
         }
-        string s = File.ReadAllText(FileName);
+        string s = File.ReadAllText(fileName);
         LevelDataInfo info = JsonMapper.ToObject<LevelDataInfo>(s);
         return info;
     }
@@ -198,12 +198,12 @@ public class UT_Helper {
     /// <summary>
     /// 读指定目录下数据
     /// </summary>
-    public static LevelDataInfo GetData(string FileName) {
+    public static LevelDataInfo GetData(string fileName) {
         // Resources.Load takes a path relative to a Resources folder with no extension, not a file
         // system path as LoadDataFromLevelInfo does.
-        TextAsset ta = Resources.Load(FileName) as TextAsset;
+        TextAsset ta = Resources.Load(fileName) as TextAsset;
         if (ta == null) {
-            Debug.Log("Sorry:无此关卡：" + FileName);
+            Debug.Log("Sorry:无此关卡：" + fileName);
             return null;
         }
         string s = ta.text;
@@ -214,7 +214,7 @@ public class UT_Helper {
     /// <summary>
     /// 计算两点距离
     /// </summary>
-    public static float CaculateDistance(Vector2 p1, Vector2 p2) {
+    public static float CalculateDistance(Vector2 p1, Vector2 p2) {
         // Euclidean distance computed in double, then narrowed to float; it equals
         // Vector2.Distance up to rounding.
         float distance = (float)System.Math.Pow((p1.x - p2.x) * (p1.x - p2.x) + (p1.y - p2.y) * (p1.y - p2.y), 0.5f);
@@ -238,7 +238,7 @@ public class UT_Helper {
         // -1 means no candidate found yet; any real price is positive, because non-positive prices
         // are skipped below.
         int minPrice = -1;
-        string minSkinMainKay = string.Empty;
+        string minSkinMainKey = string.Empty;
         string minSkinKey = string.Empty;
         // Only the two listed skin types are searched; any other value returns -1.
         switch (ClientApp.CurrentMainSkinType) {
@@ -255,12 +255,12 @@ public class UT_Helper {
                             }
                             if (minPrice == -1) {
                                 minPrice = SkinInfo.Tem(skinIds[j]).soldgoldcount;
-                                minSkinMainKay = carMainSkinData.key;
+                                minSkinMainKey = carMainSkinData.key;
                                 minSkinKey = skinIds[j];
 
                             } else if (SkinInfo.Tem(skinIds[j]).soldgoldcount < minPrice) {
                                 minPrice = SkinInfo.Tem(skinIds[j]).soldgoldcount;
-                                minSkinMainKay = carMainSkinData.key;
+                                minSkinMainKey = carMainSkinData.key;
                                 minSkinKey = skinIds[j];
                             }
                         }
@@ -278,12 +278,12 @@ public class UT_Helper {
                             }
                             if (minPrice == -1) {
                                 minPrice = SkinInfo.Tem(skinIds[j]).soldgoldcount;
-                                minSkinMainKay = roomMainSkinData.key;
+                                minSkinMainKey = roomMainSkinData.key;
                                 minSkinKey = skinIds[j];
 
                             } else if (SkinInfo.Tem(skinIds[j]).soldgoldcount < minPrice) {
                                 minPrice = SkinInfo.Tem(skinIds[j]).soldgoldcount;
-                                minSkinMainKay = roomMainSkinData.key;
+                                minSkinMainKey = roomMainSkinData.key;
                                 minSkinKey = skinIds[j];
                             }
                         }
@@ -313,8 +313,8 @@ public class UT_Helper {
     /// </summary>
     public static void LoadStaticText(GameObject go) {
         // Passing true includes inactive children, so hidden panels get their text too.
-        Text[] ts = go.GetComponentsInChildren<Text>(true);
-        foreach (Text txt in ts) {
+        Text[] texts = go.GetComponentsInChildren<Text>(true);
+        foreach (Text txt in texts) {
             // Only Text objects whose name starts with '@' are localized, with the whole name, '@'
             // included, used as the lookup key.
             if (txt.name.StartsWith("@")) {
