@@ -191,8 +191,7 @@ public class UT_Helper {
             return null;
         }
         string s = File.ReadAllText(fileName);
-        LevelDataInfo info = JsonMapper.ToObject<LevelDataInfo>(s);
-        return info;
+        return JsonMapper.ToObject<LevelDataInfo>(s);
     }
 
     /// <summary>
@@ -207,8 +206,7 @@ public class UT_Helper {
             return null;
         }
         string s = ta.text;
-        LevelDataInfo info = JsonMapper.ToObject<LevelDataInfo>(s);
-        return info;
+        return JsonMapper.ToObject<LevelDataInfo>(s);
     }
 
     /// <summary>
@@ -217,8 +215,7 @@ public class UT_Helper {
     public static float CalculateDistance(Vector2 p1, Vector2 p2) {
         // Euclidean distance computed in double, then narrowed to float; it equals
         // Vector2.Distance up to rounding.
-        float distance = (float)System.Math.Pow((p1.x - p2.x) * (p1.x - p2.x) + (p1.y - p2.y) * (p1.y - p2.y), 0.5f);
-        return distance;
+        return (float)System.Math.Pow((p1.x - p2.x) * (p1.x - p2.x) + (p1.y - p2.y) * (p1.y - p2.y), 0.5f);
     }
 
     public static string ConvertBigNumber(int number) {
