@@ -62,8 +62,8 @@ public class AdsManager : MonoBehaviour
 
     void Awake()
     {
-        WJUtils.onInterstitialStart += OnInserAdsStart;
-        WJUtils.onInterstitialStop += OnInserAdsClose;
+        WJUtils.onInterstitialStart += OnInsertAdsStart;
+        WJUtils.onInterstitialStop += OnInsertAdsClose;
         WJUtils.OnGetFreeRewardVideoStart += OnRewardAdsStart;
         WJUtils.OnGetFreeRewardVideoClose += OnRewardAdsClose;
         WJUtils.onAdsClick += OnAdsClick;
@@ -71,7 +71,7 @@ public class AdsManager : MonoBehaviour
 
     /// <summary>
     /// Returns true only when the ad was actually requested; onInsertClose runs later, from
-    /// OnInserAdsClose, and only if the ad starts and closes.
+    /// OnInsertAdsClose, and only if the ad starts and closes.
     /// </summary>
     public static bool ShowInterstitialAds(EInserType type, System.Action onInsertClose = null)
     {
@@ -139,10 +139,10 @@ public class AdsManager : MonoBehaviour
         return false;
     }
     /// <summary>
-    /// Pauses game time for the whole ad; OnInserAdsClose restores timeScale to 1, not to any
+    /// Pauses game time for the whole ad; OnInsertAdsClose restores timeScale to 1, not to any
     /// earlier value.
     /// </summary>
-    void OnInserAdsStart()
+    void OnInsertAdsStart()
     {
         Time.timeScale = 0;
         // The cooldown clock is stamped at start and again at close, so the next interstitial
@@ -151,7 +151,7 @@ public class AdsManager : MonoBehaviour
         MagicTavernHelper.TrackADS(false, "interstitial", (int)EActionType.Play, (int)m_InsertType, MagicTavernHelper.ADS_FAILED.None);
         IsPlayingInterstitialVideo = true;
     }
-    void OnInserAdsClose()
+    void OnInsertAdsClose()
     {
         Time.timeScale = 1;
         MagicTavernHelper.TrackADS(false, "interstitial", (int)EActionType.Finish, (int)m_InsertType, MagicTavernHelper.ADS_FAILED.None);
