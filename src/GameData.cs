@@ -124,9 +124,9 @@ public class GameData
     /// <summary>
     /// 是否解锁VIP关卡记录
     /// </summary>
-    public static void SetIsOpenedVipLevel(bool isOpended)
+    public static void SetIsOpenedVipLevel(bool isOpened)
     {
-        PlayerPrefs.SetInt(UserData_IsOpenedVipLevel, (isOpended ? 1 : 0));
+        PlayerPrefs.SetInt(UserData_IsOpenedVipLevel, (isOpened ? 1 : 0));
         PlayerPrefs.Save();
     }
     public static bool GetIsOpenedVipLevel()
@@ -215,16 +215,16 @@ public class GameData
     /// <summary>
     /// 解锁新的杯子
     /// </summary>
-    public static void SetUnlockDrinkCup(int getUnlockCup)
+    public static void SetUnlockDrinkCup(int cupID)
     {
         // Duplicates are skipped, so each id appears at most once and the stored order is the
         // unlock order.
         List<int> hasUnlockCupList = GetUnlockDrinkCup();
-        if (hasUnlockCupList.Contains(getUnlockCup))
+        if (hasUnlockCupList.Contains(cupID))
         {
             return;
         }
-        hasUnlockCupList.Add(getUnlockCup);
+        hasUnlockCupList.Add(cupID);
 
         string unlockCupStr = string.Empty;
         for (int i = 0; i < hasUnlockCupList.Count; i++)
@@ -267,14 +267,14 @@ public class GameData
     /// <summary>
     /// 解锁新的奶油颜色
     /// </summary>
-    public static void SetUnlockCreamColor(int getCreamColor)
+    public static void SetUnlockCreamColor(int creamColorID)
     {
         List<int> hasUnlockCreamColorList = GetUnlockCreamColor();
-        if (hasUnlockCreamColorList.Contains(getCreamColor))
+        if (hasUnlockCreamColorList.Contains(creamColorID))
         {
             return;
         }
-        hasUnlockCreamColorList.Add(getCreamColor);
+        hasUnlockCreamColorList.Add(creamColorID);
 
         string unlockCreamColorStr = string.Empty;
         for (int i = 0; i < hasUnlockCreamColorList.Count; i++)
@@ -315,14 +315,14 @@ public class GameData
     /// <summary>
     /// 解锁新的糖量
     /// </summary>
-    public static void SetUnlockSugar(int getUnlockSuger)
+    public static void SetUnlockSugar(int sugarID)
     {
         List<int> hasUnlockSugarList = GetUnlockSugar();
-        if (hasUnlockSugarList.Contains(getUnlockSuger))
+        if (hasUnlockSugarList.Contains(sugarID))
         {
             return;
         }
-        hasUnlockSugarList.Add(getUnlockSuger);
+        hasUnlockSugarList.Add(sugarID);
 
         string unlockSugarStr = string.Empty;
         for (int i = 0; i < hasUnlockSugarList.Count; i++)
