@@ -5,23 +5,23 @@ using UnityEngine;
 /// </summary>
 public static class SingleClassManager
 {
-    static List<ISingleClass> listObject = new List<ISingleClass>();
+    static List<ISingleClass> singleClasses = new List<ISingleClass>();
 
     public static void AddSingleClass(ISingleClass singleClass)
     {
-        listObject.Add(singleClass);
+        singleClasses.Add(singleClass);
     }
     public static void RemoveSingleClass(ISingleClass singleClass)
     {
-        listObject.Remove(singleClass);
+        singleClasses.Remove(singleClass);
     }
 
     public static void DestroyAll()
     {
-        while(listObject.Count>0)
+        while(singleClasses.Count>0)
         {
             // This ends only if each Destroy() removes its entry through RemoveSingleClass.
-            listObject[0].Destroy();
+            singleClasses[0].Destroy();
         }
     }
 
