@@ -131,9 +131,9 @@ public class AdsManager : MonoBehaviour
             return true;
         }
 
-        TipsInfoPanel tipsPanel1 = ResourcesManage.LoadPrefab<TipsInfoPanel>("Prefab/UI/TipsInfoPanel",
+        TipsInfoPanel notReadyTipsPanel = ResourcesManage.LoadPrefab<TipsInfoPanel>("Prefab/UI/TipsInfoPanel",
         SceneConstant.UIContainer.transform, new Vector3(0, 0, -1600f), Vector3.zero, Vector3.one);
-        tipsPanel1.SetTipsValue(Common.GetString("@1041"));
+        notReadyTipsPanel.SetTipsValue(Common.GetString("@1041"));
         MagicTavernHelper.TrackADS(true, "rewardedVideo", 3, (int)m_RewardVideoType, MagicTavernHelper.ADS_FAILED.NotReady);
 
         return false;
