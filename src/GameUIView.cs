@@ -254,12 +254,12 @@ public class GameUIView : MonoBehaviour
 
 	protected virtual void OnDestroy()
 	{
-		GameUIView gameUIView = null;
+		GameUIView childView = null;
 		// When the parent is destroyed, children are closed from the top of the stack down.
 		while (this.childViewStack.Count > 0)
 		{
-			gameUIView = this.childViewStack.Pop();
-			gameUIView.Close();
+			childView = this.childViewStack.Pop();
+			childView.Close();
 		}
 	}
 

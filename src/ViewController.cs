@@ -41,9 +41,9 @@ public class ViewController : AbsSingleBase<ViewController>
 	private GameUIView PushChildPanel(GameUIView moveInStackView)
 	{
 		GameUIView result = null;
-		GameUIView gameUIView = this.Peek();
+		GameUIView topView = this.Peek();
 		// With no top screen, a child panel is treated as a top-level panel.
-		if (gameUIView == null)
+		if (topView == null)
 		{
 			moveInStackView.isChildPanel = false;
 			result = this.PushParentPanel(moveInStackView);
@@ -51,7 +51,7 @@ public class ViewController : AbsSingleBase<ViewController>
 		}
 		if (moveInStackView.isHideParentPanel)
 		{
-			result = gameUIView.childViewStack.Peek();
+			result = topView.childViewStack.Peek();
 			if (result != null && result.isNoHideByChildPanel)
 			{
 				result = null;
@@ -59,8 +59,8 @@ public class ViewController : AbsSingleBase<ViewController>
 		}
 		// The child is reparented under the top screen, whose Show and Hide also toggle its
 		// children.
-		moveInStackView.transform.parent = gameUIView.transform;
-		gameUIView.childViewStack.Push(moveInStackView);
+		moveInStackView.transform.parent = topView.transform;
+		topView.childViewStack.Push(moveInStackView);
 		return result;
 	}
 
@@ -126,10 +126,10 @@ public class ViewController : AbsSingleBase<ViewController>
 
 	private GameUIView CloseParentPanel()
 	{
-		GameUIView gameUIView = ViewStackController.GetInstance().Pop();
+		GameUIView closedView = ViewStackController.GetInstance().Pop();
 		GameUIView result = null;
 		// The screen below comes back only if the closed screen had hidden it.
-		if (gameUIView.isHideParentPanel)
+		if (closedView.isHideParentPanel)
 		{
 			result = this.Peek();
 			if (result != null && result.isNoHideByChildPanel)
@@ -142,13 +142,13 @@ public class ViewController : AbsSingleBase<ViewController>
 
 	private GameUIView CloseChildPanel()
 	{
-		GameUIView gameUIView = this.Peek();
+		GameUIView topView = this.Peek();
 		GameUIView result = null;
 		// Assumes the closing child is on top of the top screen's child stack.
-		GameUIView gameUIView2 = gameUIView.childViewStack.Pop();
-		if (gameUIView2.isHideParentPanel)
+		GameUIView closedChild = topView.childViewStack.Pop();
+		if (closedChild.isHideParentPanel)
 		{
-			result = gameUIView.childViewStack.Peek();
+			result = topView.childViewStack.Peek();
 			if (result != null && result.isNoHideByChildPanel)
 			{
 				result = null;

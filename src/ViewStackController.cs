@@ -21,8 +21,7 @@ public class ViewStackController : AbsSingleBase<ViewStackController>
 	{
 		if (this.pushStack.Count > 0)
 		{
-			GameUIView result = this.pushStack.Pop();
-			return result;
+			return this.pushStack.Pop();
 		}
 		return null;
 	}
