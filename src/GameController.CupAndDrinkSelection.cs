@@ -87,7 +87,7 @@ public partial class GameController : SingleMono<GameController>
     #region  展示蛋筒杯子
     public void ShowDanTongGo(bool isShow)
     {
-        mainPage.SetCurrentSmallLevle(1);
+        mainPage.SetCurrentSmallLevel(1);
         mainPage.ShowOrHideSelectCupPage(isShow);
         if (isShow)
         {
@@ -195,7 +195,7 @@ public partial class GameController : SingleMono<GameController>
             return;
         }
         mainPage.ShowOrHideSelectCupPage(false);
-        mainPage.SetCurrentSmallLevle(2);
+        mainPage.SetCurrentSmallLevel(2);
         ShowNewTips(false, Vector3.zero);
         switch (index)
         {

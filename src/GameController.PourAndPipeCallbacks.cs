@@ -204,7 +204,7 @@ public partial class GameController : SingleMono<GameController>
     {
         if (isShow)
         {
-            mainPage.SetCurrentSmallLevle(4);
+            mainPage.SetCurrentSmallLevel(4);
             tangLiHandle01.transform.localPosition = new Vector3(tangLiHandle01.transform.localPosition.x,
                 -10,
                 tangLiHandle01.transform.localPosition.z);
@@ -320,7 +320,7 @@ public partial class GameController : SingleMono<GameController>
 
     public void PourDrinkFull()
     {
-        mainPage.SetCurrentSmallLevle(3);
+        mainPage.SetCurrentSmallLevel(3);
         ShowDrinkBtnGo(false);
         ShowNewTips(false, Vector3.zero);
         // The order matters here. After a 0.5 second delay the drink emitter rises in 0.8 seconds,
@@ -451,7 +451,7 @@ public partial class GameController : SingleMono<GameController>
         // The buttons are hidden and the level stage moves to 5 before the ID is read. The
         // slide-out tween does not change the handles' IDs.
         ShowTangLiBtn(false);
-        mainPage.SetCurrentSmallLevle(5);
+        mainPage.SetCurrentSmallLevel(5);
 
         switch (index)
         {

@@ -347,7 +347,7 @@ public partial class GameController : SingleMono<GameController> {
             customerCountIndex += 1;
         }
         mainPage.SetLevel(levelID, levelType);
-        mainPage.SetCurrentSmallLevle(1);
+        mainPage.SetCurrentSmallLevel(1);
         StartCoroutine(LoadLevel(false, false, true));
     }
     public void StartLevel(int levelID, LevelHandleType levelType, bool isMainPageEnter, bool isShopEnter, bool isRestartLevel = false) {
@@ -394,7 +394,7 @@ public partial class GameController : SingleMono<GameController> {
             }
         }
         mainPage.SetLevel(levelID, currentLevelHandleType);
-        mainPage.SetCurrentSmallLevle(1);
+        mainPage.SetCurrentSmallLevel(1);
         // LoadLevel runs as a coroutine, so the level data is still loading when StartLevel
         // returns.
         StartCoroutine(LoadLevel(isMainPageEnter, isShopEnter));

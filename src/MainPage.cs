@@ -100,7 +100,7 @@ public class MainPage : MonoBehaviour
     /// <summary>
     /// Shows the current step of the level, 1 to 5.
     /// </summary>
-    public void SetCurrentSmallLevle(int stage)
+    public void SetCurrentSmallLevel(int stage)
     {
         textSmallLevel.text = stage.ToString();
     }
