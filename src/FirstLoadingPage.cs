@@ -25,7 +25,7 @@ public class FirstLoadingPage : MonoBehaviour
 
     bool isStartProgress;
 
-    private float allLeftTime = 3.2f;
+    private float progressDuration = 3.2f;
     private float progressFillAmount;
     private bool isLoadGameScene;
     private void Awake()
@@ -67,7 +67,7 @@ public class FirstLoadingPage : MonoBehaviour
         }
         // Advances by elapsed time over 3.2 seconds, so the bar fills in about 3.2 s whatever the
         // frame rate.
-        progressFillAmount += Time.deltaTime / allLeftTime;
+        progressFillAmount += Time.deltaTime / progressDuration;
         if (progressFillAmount > 1)
         {
             progressFillAmount = 1;
