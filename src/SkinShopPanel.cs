@@ -19,7 +19,7 @@ public class SkinShopPanel : MonoBehaviour
     private ShopNewTips shopNewTips;
     [HideInInspector]
     public bool isOpenByTapToStartPage;
-    private SkinInfoItem skinInfoItem;
+    private SkinInfoItem guideSkinInfoItem;
 
     private List<SkinInfoItem> createSkinInfoList = new List<SkinInfoItem>();
     private string currentSelectMainSkinID = string.Empty;
@@ -148,18 +148,18 @@ public class SkinShopPanel : MonoBehaviour
                     carSkinInfoItem.transform.GetComponent<Button>().enabled = GameData.GetGuideSkinShopFinish();
 
                     // The guide target is the last skin in list order that the player can afford.
-                    // skinInfoItem is a field and is not cleared here, so a target from an earlier
+                    // guideSkinInfoItem is a field and is not cleared here, so a target from an earlier
                     // set can remain when nothing in this set is affordable.
                     if (GameData.GetGoldCoin() >= carSkinInfo.soldgoldcount) //刚好足以购买，默认的
                     {
-                        skinInfoItem = carSkinInfoItem;
+                        guideSkinInfoItem = carSkinInfoItem;
                     }
                 }
                 // In the guide only the target skin's button is re-enabled, and the pointer tip
                 // appears after 0.5 s so the grid has time to lay out before its position is read.
-                if (!GameData.GetGuideSkinShopFinish() && skinInfoItem != null)
+                if (!GameData.GetGuideSkinShopFinish() && guideSkinInfoItem != null)
                 {
-                    skinInfoItem.transform.GetComponent<Button>().enabled = true;
+                    guideSkinInfoItem.transform.GetComponent<Button>().enabled = true;
                     Invoke("CreateNewTips", 0.5f);
                 }
                 break;
@@ -186,14 +186,14 @@ public class SkinShopPanel : MonoBehaviour
 
                     if (GameData.GetGoldCoin() >= roomSkinInfo.soldgoldcount) //刚好足以购买，默认的
                     {
-                        skinInfoItem = roomSkinInfoItem;
+                        guideSkinInfoItem = roomSkinInfoItem;
                     }
                 }
                 // As in the car branch, only the target button is re-enabled; scrolling is set in
                 // the else branch instead of inside CreateNewTips.
-                if (!GameData.GetGuideSkinShopFinish() && skinInfoItem != null)
+                if (!GameData.GetGuideSkinShopFinish() && guideSkinInfoItem != null)
                 {
-                    skinInfoItem.transform.GetComponent<Button>().enabled = true;
+                    guideSkinInfoItem.transform.GetComponent<Button>().enabled = true;
                     Invoke("CreateNewTips", 0.5f);
                 }
                 else
@@ -218,7 +218,7 @@ public class SkinShopPanel : MonoBehaviour
 
         if (shopNewTips == null)
         {
-            Vector2 tipsPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, skinInfoItem.textCostGlodCoinCount.transform.position);
+            Vector2 tipsPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, guideSkinInfoItem.textCostGlodCoinCount.transform.position);
             Vector2 localPosition = Vector2.zero;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(SceneConstant.UIContainer.GetComponent<RectTransform>(), tipsPosition, SceneConstant.MainCamera, out localPosition);
             shopNewTips = ResourcesManage.LoadPrefab<ShopNewTips>("Prefab/UI/ShopNewTips", transform, new Vector3(localPosition.x, localPosition.y, 0), Vector3.zero, Vector3.one);
@@ -372,7 +372,7 @@ public class SkinShopPanel : MonoBehaviour
 
                 // Shared ending for buying and ad unlocking: it finishes the guide, refreshes the
                 // item and then equips the skin.
-                BuySucessOrShowAdsGet();
+                BuySuccessOrAdsUnlock();
             }
         }
     }
@@ -383,7 +383,7 @@ public class SkinShopPanel : MonoBehaviour
     /// </summary>
     void ShowAds()
     {
-        bool isReady = AdsManager.ShowRewardAds(AdsManager.ERewardVideoType.SkinShopGetFreeSkin, (bool isFinish) =>
+        AdsManager.ShowRewardAds(AdsManager.ERewardVideoType.SkinShopGetFreeSkin, (bool isFinish) =>
         {
             Debug.Log("播放激励视频广告完成");
             if (isFinish)
@@ -409,14 +409,14 @@ public class SkinShopPanel : MonoBehaviour
         RenveVanHelper.GetSkin(Convert.ToInt32(currentSelectSkinInfoID), 2);
         //激励视频埋点
         DeltaDNAEventHelper.TrackRewardedVideoEvent(RenveVanHelper.Level, "get_furniture", "Furniture", 1);
-        BuySucessOrShowAdsGet();
+        BuySuccessOrAdsUnlock();
     }
 
     /// <summary>
     /// Common ending after a purchase or ad unlock; it returns early when no skin item has been
     /// selected.
     /// </summary>
-    void BuySucessOrShowAdsGet()
+    void BuySuccessOrAdsUnlock()
     {
         if (currentSkinInfoItem == null)
         {
@@ -440,8 +440,7 @@ public class SkinShopPanel : MonoBehaviour
             Destroy(shopNewTips.gameObject);
         }
 
-        SkinInfo carSkinInfo = SkinInfo.Tem(currentSelectSkinInfoID);
-        currentSkinInfoItem.SetItemInfo(currentSelectSkinType, currentSelectMainSkinID, carSkinInfo, SkinInfoItemClickCallback);
+        currentSkinInfoItem.SetItemInfo(currentSelectSkinType, currentSelectMainSkinID, SkinInfo.Tem(currentSelectSkinInfoID), SkinInfoItemClickCallback);
 
         //刷新当前金币
         SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.RefreshGoldCoinInfo();
@@ -537,22 +536,22 @@ public class SkinShopPanel : MonoBehaviour
             case ClientApp.MainSkinType.CarSkinType:
                 for (int i = 0; i < CarMainSkin.Lis().Count; i++)
                 {
-                    CarMainSkin tempCarMainSkin = CarMainSkin.Lis()[i];
-                    int tempCarSkinId = GameData.GetUseCarSkin(tempCarMainSkin.key); //正在使用的皮肤
-                    if (tempCarSkinId != -1)
+                    CarMainSkin carMainSkin = CarMainSkin.Lis()[i];
+                    int usedCarSkinId = GameData.GetUseCarSkin(carMainSkin.key); //正在使用的皮肤
+                    if (usedCarSkinId != -1)
                     {
-                        RenveVanHelper.SaveSkin(tempCarSkinId);
+                        RenveVanHelper.SaveSkin(usedCarSkinId);
                     }
                 }
                 break;
             case ClientApp.MainSkinType.RoomSkinType:
                 for (int i = 0; i < RoomMainSkin.Lis().Count; i++)
                 {
-                    RoomMainSkin tempRoomMainSkin = RoomMainSkin.Lis()[i];
-                    int tempRoomSKinId = GameData.GetUseRoomSkin(tempRoomMainSkin.key);//正在使用的皮肤
-                    if (tempRoomSKinId != -1)
+                    RoomMainSkin roomMainSkin = RoomMainSkin.Lis()[i];
+                    int usedRoomSkinId = GameData.GetUseRoomSkin(roomMainSkin.key);//正在使用的皮肤
+                    if (usedRoomSkinId != -1)
                     {
-                        RenveVanHelper.SaveSkin(tempRoomSKinId);
+                        RenveVanHelper.SaveSkin(usedRoomSkinId);
                     }
                 }
                 break;
