@@ -28,25 +28,25 @@ public class BugSkinConfirmPanel : MonoBehaviour
     /// <summary>
     /// 记录购买成功之后要处理的列表更新操作
     /// </summary>
-    private SkinShopPanel.SkinItemBuySucess buySucess;
+    private SkinShopPanel.SkinItemBuySucess buySuccess;
 
     void Start()
     {
         // 绑定相应购买事件
-        buttonCancle.onClick.AddListener(CancleCallback);
+        buttonCancle.onClick.AddListener(CancelCallback);
         buttonConfirm.onClick.AddListener(ConfirmCallback);
     }
 
     /// <summary>
     /// 记录当前需要解锁的皮肤类型，和当前需要解锁的皮肤ID
     /// </summary>
-    public void SetBuyInfo(ClientApp.MainSkinType skinType,string mainSkinID,string skinInfoKey,int cost,SkinShopPanel.SkinItemBuySucess buySucess)
+    public void SetBuyInfo(ClientApp.MainSkinType skinType,string mainSkinID,string skinInfoKey,int cost,SkinShopPanel.SkinItemBuySucess buySuccess)
     {
         this.currentSelectSkinType = skinType;
         this.currentSelectMainSkinID = mainSkinID;
         this.currentSelectSkinInfoID = skinInfoKey;
         this.costGoldCoin = cost;
-        this.buySucess = buySucess;
+        this.buySuccess = buySuccess;
 
         // SetBuyInfo has to be called before a confirm tap; skinInfoKey is used as a SkinInfo key
         // here and converted to int when the purchase is granted.
@@ -57,7 +57,7 @@ public class BugSkinConfirmPanel : MonoBehaviour
     /// <summary>
     /// 取消按钮
     /// </summary>
-    void CancleCallback()
+    void CancelCallback()
     {
         Common.PlaySoundEffect("Common:button");
         Common.PlayVibrator(2);
@@ -102,9 +102,9 @@ public class BugSkinConfirmPanel : MonoBehaviour
             // 通知广告调用者购买成功
             RenveVanHelper.GetSkin(System.Convert.ToInt32(currentSelectSkinInfoID),1);
             
-            if(buySucess != null)
+            if(buySuccess != null)
             {
-                buySucess();
+                buySuccess();
             }
         }
         else
