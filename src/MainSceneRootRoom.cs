@@ -56,10 +56,10 @@ public class MainSceneRootRoom : SingleMono<MainSceneRootRoom>
                 GameObject prefab = ResourcesManage.LoadPrefab(skindata.skinmodel, skinTransformGameobj.transform, UT_Helper.ParseStringToVector3(skindata.modelpos), UT_Helper.ParseStringToVector3(skindata.modelrotation), UT_Helper.ParseStringToVector3(skindata.modelscale));
 
                 //记得改层
-                var transform = prefab.GetComponentsInChildren<Transform>();
-                for(int j=0;j<transform.Length;j++)
+                var childTransforms = prefab.GetComponentsInChildren<Transform>();
+                for(int j=0;j<childTransforms.Length;j++)
                 {
-                    transform[j].gameObject.layer = 8;
+                    childTransforms[j].gameObject.layer = 8;
                 }
             }
         }
@@ -97,10 +97,10 @@ public class MainSceneRootRoom : SingleMono<MainSceneRootRoom>
         var skinModelGo = ResourcesManage.LoadPrefab(skindata.skinmodel, allMainSkinTransformNode[mainSkinID], UT_Helper.ParseStringToVector3(skindata.modelpos), UT_Helper.ParseStringToVector3(skindata.modelrotation), defaultScale);
 
         //记得改层
-        var transform = skinModelGo.GetComponentsInChildren<Transform>();
-        for (int i = 0; i < transform.Length; i++)
+        var childTransforms = skinModelGo.GetComponentsInChildren<Transform>();
+        for (int i = 0; i < childTransforms.Length; i++)
         {
-            transform[i].gameObject.layer = 8;
+            childTransforms[i].gameObject.layer = 8;
         }
 
         if (RoomMainSkin.Tem(mainSkinID).isshowchangeeffect == 1)
@@ -110,15 +110,15 @@ public class MainSceneRootRoom : SingleMono<MainSceneRootRoom>
             skinModelGo.transform.DOScale(new Vector3(defaultScale.x + 0.3f, defaultScale.y + 0.3f, defaultScale.z + 0.3f), 0.3f)
                 .OnComplete(() =>
                 {
-                    skinModelGo.transform.DOScale(new Vector3(defaultScale.x, defaultScale.y, defaultScale.z), 0.3f).SetEase(Ease.OutBack);
+                    skinModelGo.transform.DOScale(defaultScale, 0.3f).SetEase(Ease.OutBack);
                 });
         }
         else
         {
             skinModelGo.transform.localScale = defaultScale;
         }
-        GameObject LightRepeat2 = ResourcesManage.LoadPrefab("Particles/lahua/Confetti", SceneConstant.EffectContainer.transform, new Vector3(0, 3.5f, 0), new Vector3(-90, 0, 0), 2.8f*Vector3.one);
-        LightRepeat2.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
+        GameObject confetti = ResourcesManage.LoadPrefab("Particles/lahua/Confetti", SceneConstant.EffectContainer.transform, new Vector3(0, 3.5f, 0), new Vector3(-90, 0, 0), 2.8f*Vector3.one);
+        confetti.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
     }
 
     /// <summary>
