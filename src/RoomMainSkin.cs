@@ -33,11 +33,11 @@ public class RoomMainSkin{
 			startKey += key.ToString () + ":";
 		}
 		List<RoomMainSkin> res = new List<RoomMainSkin> ();
-		foreach(KeyValuePair<string, RoomMainSkin> pairs in msData)
+		foreach(KeyValuePair<string, RoomMainSkin> pair in msData)
 		{
-			string keystr = pairs.Key.ToString () + ":";
+			string keystr = pair.Key.ToString () + ":";
 			if (keystr.StartsWith (startKey))
-				res.Add (pairs.Value);
+				res.Add (pair.Value);
 		}
 		return res;
 	}
