@@ -5,18 +5,10 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    public abstract class UnityEventBase
+    public class UnityEvent
     {
-        internal readonly List<UnityAction> listeners = new List<UnityAction>();
+        readonly List<UnityAction> listeners = new List<UnityAction>();
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-    }
-
-    public class UnityEvent : UnityEventBase
-    {
         public void AddListener(UnityAction call)
         {
             listeners.Add(call);

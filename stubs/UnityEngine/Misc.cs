@@ -8,20 +8,12 @@ namespace UnityEngine
         /// <summary>Frame step times timeScale (fixedDeltaTime inside FixedUpdate).</summary>
         public static float deltaTime => Runtime.inFixed ? Runtime.fixedDeltaTime : Runtime.deltaTime;
 
-        public static float time => (float)Runtime.time;
-
         public static float realtimeSinceStartup => (float)Runtime.realtime;
 
         public static float timeScale
         {
             get { return Runtime.timeScale; }
             set { Runtime.timeScale = Math.Max(0f, value); }
-        }
-
-        public static float fixedDeltaTime
-        {
-            get { return Runtime.fixedDeltaTime; }
-            set { Runtime.fixedDeltaTime = value; }
         }
     }
 
