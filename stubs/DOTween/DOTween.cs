@@ -21,8 +21,8 @@ namespace DG.Tweening
             }, null, duration);
         }
 
-        /// <summary>Stops the tweens of target; complete jumps them to their end and runs OnComplete.</summary>
-        public static int Kill(object target, bool complete = false)
+        /// <summary>Stops the tweens of target.</summary>
+        public static int Kill(object target)
         {
             List<Tween> hits = tweens.FindAll(t => !t.killed && ReferenceEquals(t.target, target));
             foreach (Tween t in hits)
@@ -30,13 +30,6 @@ namespace DG.Tweening
                 t.killed = true;
             }
             tweens.RemoveAll(t => t.killed);
-            if (complete)
-            {
-                foreach (Tween t in hits)
-                {
-                    t.Finish();
-                }
-            }
             return hits.Count;
         }
 

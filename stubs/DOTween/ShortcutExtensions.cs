@@ -52,9 +52,9 @@ namespace DG.Tweening
             return Make(target, () => new Vector3(target.fieldOfView, 0, 0), v => target.fieldOfView = v.x, new Vector3(endValue, 0, 0), duration);
         }
 
-        public static int DOKill(this Component target, bool complete = false)
+        public static int DOKill(this Component target)
         {
-            return DOTween.Kill(target, complete);
+            return DOTween.Kill(target);
         }
 
         static VectorTweener Make(object target, System.Func<Vector3> getter, System.Action<Vector3> setter, Vector3 end, float duration)
