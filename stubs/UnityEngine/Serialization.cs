@@ -278,7 +278,7 @@ namespace UnityEngine
                     GameObject child = new GameObject(f.Name, c.go.isAsset);
                     child.placeholder = true;
                     child.transform.Attach(c.transform);
-                    f.SetValue(c, ft == typeof(GameObject) ? child : (object)child.AddComponent(ft));
+                    f.SetValue(c, ft == typeof(GameObject) ? child : child.AddComponent(ft));
                 }
             }
             finally
