@@ -93,7 +93,7 @@ public class AllIngiedientCollect: MonoBehaviour
     /// <summary>
     /// 记录打开图集的方式
     /// </summary>
-    private OpenCollectType clollectType = OpenCollectType.TasteCollect;
+    private OpenCollectType collectType = OpenCollectType.TasteCollect;
     /// <summary>
     /// 关卡类型图标UI
     /// </summary>
@@ -152,17 +152,17 @@ public class AllIngiedientCollect: MonoBehaviour
         tranTasteProgressIcon.localScale = new Vector3(unlockCount / (float)totalCount,1,1);
 
         // 如果口味解锁数量大于12个，根据解锁行数重新计算位置
-        int totalTasteCount = SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count % 4 == 0 ? SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count / 4 : SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count / 4 + 1;
+        int totalTasteRows = SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count % 4 == 0 ? SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count / 4 : SingleMono<ClientApp>.GetInstance().m_kUnLockedIcecreamDic.Count / 4 + 1;
         // Rows are the ceiling of count / 4 because the grid is four items wide, e.g. 13 unlocked
         // gives 4 rows. Past three rows the grid is shifted up 345 units per extra row, so 13
         // unlocked moves it 345.
-        int currentTasteCount = unlockCount % 4 == 0 ? unlockCount / 4 : unlockCount / 4 + 1;
-        if(currentTasteCount > 3)
+        int unlockedTasteRows = unlockCount % 4 == 0 ? unlockCount / 4 : unlockCount / 4 + 1;
+        if(unlockedTasteRows > 3)
         {
-            tranTasteCollectGrid.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0,(currentTasteCount - 3) * 345);
+            tranTasteCollectGrid.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0,(unlockedTasteRows - 3) * 345);
         }
 
-        int unLockCreamNum = 0;
+        int lockedCreamNum = 0;
         // 根据进度初始化奶油界面
         List<int> creamUnlockList = GameData.GetUnlockCreamColor();
         // Unlocked creams are spawned first, so they always sit ahead of the locked ones in the
@@ -188,14 +188,14 @@ public class AllIngiedientCollect: MonoBehaviour
 
             var itemScript = ResourcesManage.LoadPrefab<CollectCreamItem>("Prefab/UI/CollectCreamItem",tranCreamGrid,Vector3.zero,Vector3.zero,Vector3.one);
             itemScript.SetDate(System.Convert.ToInt32(ColorTemplate.Lis()[j].key),false,false);
-            unLockCreamNum +=1;
+            lockedCreamNum +=1;
         }
         // The displayed total is unlocked plus the shown locked ones, and the bar below divides by
         // the same total.
-        textCreamProgressValue.text = creamUnlockList.Count + "/" + (creamUnlockList.Count + unLockCreamNum);
-        tranCreamProgressIcon.localScale = new Vector3(creamUnlockList.Count / (float)(creamUnlockList.Count + unLockCreamNum),1,1);
+        textCreamProgressValue.text = creamUnlockList.Count + "/" + (creamUnlockList.Count + lockedCreamNum);
+        tranCreamProgressIcon.localScale = new Vector3(creamUnlockList.Count / (float)(creamUnlockList.Count + lockedCreamNum),1,1);
 
-        int unLockOrnamentNum = 0;
+        int lockedOrnamentNum = 0;
         // 根据进度初始化装饰物界面
         List<int> ornamentUnlockList = GameData.GetUnlockSugar();
         for(int i = 0; i < ornamentUnlockList.Count; i++)
@@ -217,13 +217,13 @@ public class AllIngiedientCollect: MonoBehaviour
 
             var itemScript = ResourcesManage.LoadPrefab<CollectOrnamentItem>("Prefab/UI/CollectOrnamentItem",tranOrnamentGrid,Vector3.zero,Vector3.zero,Vector3.one);
             itemScript.SetDate(System.Convert.ToInt32(SugarTemplate.Lis()[j].key),false,false);
-            unLockOrnamentNum +=1;
+            lockedOrnamentNum +=1;
         }
         // Same as creams: the text and the bar share the total of shown entries.
-        textOrnamentProgressValue.text = ornamentUnlockList.Count + "/" + (ornamentUnlockList.Count + unLockOrnamentNum);
-        tranOrnamentProgressIcon.localScale = new Vector3(ornamentUnlockList.Count / (float)(ornamentUnlockList.Count + unLockOrnamentNum),1,1);
+        textOrnamentProgressValue.text = ornamentUnlockList.Count + "/" + (ornamentUnlockList.Count + lockedOrnamentNum);
+        tranOrnamentProgressIcon.localScale = new Vector3(ornamentUnlockList.Count / (float)(ornamentUnlockList.Count + lockedOrnamentNum),1,1);
 
-        int unLockCupNum = 0;
+        int lockedCupNum = 0;
         // 根据进度初始化杯子界面
         List<int> cupUnlockList = GameData.GetUnlockDrinkCup();
         for(int i = 0; i < cupUnlockList.Count; i++)
@@ -245,22 +245,22 @@ public class AllIngiedientCollect: MonoBehaviour
 
             var itemScript = ResourcesManage.LoadPrefab<CollectCupItem>("Prefab/UI/CollectCupItem",tranCupGrid,Vector3.zero,Vector3.zero,Vector3.one);
             itemScript.SetDate(System.Convert.ToInt32(TubeTemplate.Lis()[j].key),false,false);
-            unLockCupNum +=1;
+            lockedCupNum +=1;
         }
         // Same as creams: the text and the bar share the total of shown entries.
-        textCupProgressValue.text = cupUnlockList.Count + "/" + (cupUnlockList.Count + unLockCupNum);
-        tranCupProgressIcon.localScale = new Vector3(cupUnlockList.Count / (float)(cupUnlockList.Count + unLockCupNum),1,1);
+        textCupProgressValue.text = cupUnlockList.Count + "/" + (cupUnlockList.Count + lockedCupNum);
+        tranCupProgressIcon.localScale = new Vector3(cupUnlockList.Count / (float)(cupUnlockList.Count + lockedCupNum),1,1);
     }
 
     /// <summary>
     /// 自定义打开方式
     /// </summary>
-    public void SetPanelOpenType(bool isEnterMainPage,OpenCollectType clollectType, int currentCollectID = 0)
+    public void SetPanelOpenType(bool isEnterMainPage,OpenCollectType collectType, int currentCollectID = 0)
     {
         // 设置是否是进入主界面打开图集
         this.isEnterMainPage = isEnterMainPage;
         // 设置打开方式
-        this.clollectType = clollectType;
+        this.collectType = collectType;
         // 设置特殊变成时间检测对应铜鼓事件id
         this.currentCollectLevelID = currentCollectID;
 
