@@ -29,8 +29,8 @@ public class CustomRewardBox : MonoBehaviour
     /// <summary>
     /// 设置初始显示数据
     /// </summary>
-    /// <param name="isHightQuality">是否高品质宝箱</param>
-    public void SetData(int boxIndex, bool isHightQuality, EspecialCustomFinish esCustomFinish,
+    /// <param name="isHighQuality">是否高品质宝箱</param>
+    public void SetData(int boxIndex, bool isHighQuality, EspecialCustomFinish esCustomFinish,
         EspecialCustomFinish.OpenBoxItem boxOpen)
     {
         this.boxIndex = boxIndex;
@@ -39,7 +39,7 @@ public class CustomRewardBox : MonoBehaviour
 
         UT_Helper.SetActive(imageGetIcon.gameObject, false);
         imageBoxIcon.sprite = UGUIAtlas.GetSprite(
-            UGUIAtlas.AtlasType.Game, isHightQuality ? "icon_libao" : "icon_libao_02");
+            UGUIAtlas.AtlasType.Game, isHighQuality ? "icon_libao" : "icon_libao_02");
         imageBoxIcon.SetNativeSize();
         UT_Helper.SetActive(gameObjMoney, false);
         ShowWatchAdsIcon(false);
@@ -189,9 +189,9 @@ public class CustomRewardBox : MonoBehaviour
                 DeltaDNAEventHelper.TrackRewardedVideoEvent(MagicTavernHelper.Level, "mysticalLvEnd_extraGift", "Cream", 1);
                 break;
             case EspecialCustomFinish.RewardType.Suger:
-                SugarTemplate suragrInfo = SugarTemplate.Tem(showArray[2]);
+                SugarTemplate sugarInfo = SugarTemplate.Tem(showArray[2]);
                 imageGetIcon.sprite = UGUIAtlas.GetSprite(
-                    UGUIAtlas.AtlasType.Icon, suragrInfo.picture);
+                    UGUIAtlas.AtlasType.Icon, sugarInfo.picture);
                 UT_Helper.SetActive(imageGetIcon.transform.GetChild(0).gameObject, true);
                 UT_Helper.SetActive(gameObjMoney, false);
                 GameData.SetUnlockSugar(System.Convert.ToInt32(showArray[2]));

@@ -48,21 +48,21 @@ public class EspecialCustomFinish : MonoBehaviour
         SingleMono<ClientApp>.GetInstance().m_kGameControler.allCustomers[0].PlaySpecialShow();
 
         //冰淇淋模型
-        GameObject tmpIngedientTray = null;
+        GameObject iceCreamCopy = null;
         // The ice cream copy is parented to the first customer's cup node and placed on layer 8 so
         // that layer's camera draws it.
-        tmpIngedientTray = GameObject.Instantiate(SingleMono<ClientApp>.GetInstance().m_kGameControler.tranAllIceCreamContent.gameObject
+        iceCreamCopy = GameObject.Instantiate(SingleMono<ClientApp>.GetInstance().m_kGameControler.tranAllIceCreamContent.gameObject
             , SingleMono<ClientApp>.GetInstance().m_kGameControler.allCustomers[0].tranCupNode);
-        UT_Helper.SetActive(tmpIngedientTray, true);
+        UT_Helper.SetActive(iceCreamCopy, true);
 
-        Transform[] transforms = tmpIngedientTray.GetComponentsInChildren<Transform>();
+        Transform[] transforms = iceCreamCopy.GetComponentsInChildren<Transform>();
         for (int i = 0; i < transforms.Length; i++)
         {
             transforms[i].gameObject.layer = 8;
         }
 
-        tmpIngedientTray.transform.localPosition = new Vector3(0, 0.066f, 0);
-        tmpIngedientTray.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
+        iceCreamCopy.transform.localPosition = new Vector3(0, 0.066f, 0);
+        iceCreamCopy.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
     }
 
     /// <summary>
@@ -75,21 +75,21 @@ public class EspecialCustomFinish : MonoBehaviour
             SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID.ToString());
         textGoldCoinValue.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
         LevelTemplate levelInfo = LevelTemplate.Tem(SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID);
-        bool isFlagQuality = false;
+        bool isHighQuality = false;
         if (levelInfo.isespeciallevel.Equals("1"))
         {
-            isFlagQuality = false;
+            isHighQuality = false;
             isCustomA = true;
         }
         else if (levelInfo.isespeciallevel.Equals("2"))
         {
-            isFlagQuality = true;
+            isHighQuality = true;
             isCustomA = false;
         }
         string[] rewardID = levelInfo.especiallevelreward.Split('|');
         for (int i = 0; i < rewardID.Length; i++)
         {
-            rewardBoxs[i].SetData(i, isFlagQuality, this, OpenBoxItemCallback);
+            rewardBoxs[i].SetData(i, isHighQuality, this, OpenBoxItemCallback);
             RewardTemplate rewardInfo = RewardTemplate.Tem(rewardID[i]);
             switch ((RewardType)System.Convert.ToInt32(rewardInfo.rewardtype))
             {
@@ -127,26 +127,26 @@ public class EspecialCustomFinish : MonoBehaviour
             }
         }
         // 按品质选出最佳奖励
-        int bastIndex = 0;
+        int bestIndex = 0;
         // Highest quality wins; at equal quality the larger third field wins, and the first box
         // wins a full tie.
         for (int i = 1; i < boxInfos.Length; i++)
         {
-            if (System.Convert.ToInt32(boxInfos[i].Split('|')[1]) > System.Convert.ToInt32(boxInfos[bastIndex].Split('|')[1]))
+            if (System.Convert.ToInt32(boxInfos[i].Split('|')[1]) > System.Convert.ToInt32(boxInfos[bestIndex].Split('|')[1]))
             {
-                bastIndex = i;
+                bestIndex = i;
             }
-            else if (System.Convert.ToInt32(boxInfos[i].Split('|')[1]) == System.Convert.ToInt32(boxInfos[bastIndex].Split('|')[1]))
+            else if (System.Convert.ToInt32(boxInfos[i].Split('|')[1]) == System.Convert.ToInt32(boxInfos[bestIndex].Split('|')[1]))
             {
-                if (System.Convert.ToInt32(boxInfos[i].Split('|')[2]) > System.Convert.ToInt32(boxInfos[bastIndex].Split('|')[2]))
+                if (System.Convert.ToInt32(boxInfos[i].Split('|')[2]) > System.Convert.ToInt32(boxInfos[bestIndex].Split('|')[2]))
                 {
-                    bastIndex = i;
+                    bestIndex = i;
                 }
             }
         }
         // 显示最佳奖励图标
-        string[] imageShow = boxInfos[bastIndex].Split('|');
-        switch ((RewardType)System.Convert.ToInt32(imageShow[0]))
+        string[] bestRewardParts = boxInfos[bestIndex].Split('|');
+        switch ((RewardType)System.Convert.ToInt32(bestRewardParts[0]))
         {
             case RewardType.Money:
                 imageBastPrize.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon, "icon_qian");
@@ -154,12 +154,12 @@ public class EspecialCustomFinish : MonoBehaviour
                 break;
             case RewardType.CreamColor:
                 imageBastPrize.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon,
-                    ColorTemplate.Tem(imageShow[2]).picture);
+                    ColorTemplate.Tem(bestRewardParts[2]).picture);
                 UT_Helper.SetActive(imageBastPrize.transform.GetChild(0).gameObject, true);
                 break;
             case RewardType.Suger:
                 imageBastPrize.sprite = UGUIAtlas.GetSprite(UGUIAtlas.AtlasType.Icon,
-                    SugarTemplate.Tem(imageShow[2]).picture);
+                    SugarTemplate.Tem(bestRewardParts[2]).picture);
                 UT_Helper.SetActive(imageBastPrize.transform.GetChild(0).gameObject, true);
                 break;
         }
@@ -167,8 +167,8 @@ public class EspecialCustomFinish : MonoBehaviour
         // bastrewardindex counts from 1; the best reward is swapped into that slot so that it
         // comes out at that point in the open order.
         string strInfo = boxInfos[levelInfo.bastrewardindex - 1];
-        boxInfos[levelInfo.bastrewardindex - 1] = boxInfos[bastIndex];
-        boxInfos[bastIndex] = strInfo;
+        boxInfos[levelInfo.bastrewardindex - 1] = boxInfos[bestIndex];
+        boxInfos[bestIndex] = strInfo;
     }
 
     /// <summary>
