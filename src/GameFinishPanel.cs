@@ -323,10 +323,10 @@ public class GameFinishPanel : MonoBehaviour
         {
             case GameController.LevelHandleType.NormalLevel:
                 ClientApp.CurrentLevelID ++;
-                MainLevelTemplate curMainLevenTemplate = MainLevelTemplate.Tem(ClientApp.CurrentMainLevelID);
+                MainLevelTemplate curMainLevelTemplate = MainLevelTemplate.Tem(ClientApp.CurrentMainLevelID);
                 // When the small-level index reaches the span of the current main level (slevelend
                 // minus slevelstart), play moves to the next main level at index 0.
-                if (ClientApp.CurrentSmallLevelIndex >= Convert.ToInt32(curMainLevenTemplate.slevelend) - Convert.ToInt32(curMainLevenTemplate.slevelstart))
+                if (ClientApp.CurrentSmallLevelIndex >= Convert.ToInt32(curMainLevelTemplate.slevelend) - Convert.ToInt32(curMainLevelTemplate.slevelstart))
                 {
                     ClientApp.CurrentMainLevelID ++;
                     ClientApp.CurrentSmallLevelIndex = 0;
@@ -395,10 +395,10 @@ public class GameFinishPanel : MonoBehaviour
         yield return new WaitForSeconds(0.8f);
         // Each score shows its row only when positive, with a 0.4 s gap before the next. Rows call
         // back to OneGetItem to award stars.
-        int getFalvorScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateFlavorScore();
-        if (getFalvorScore > 0)
+        int getFlavorScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateFlavorScore();
+        if (getFlavorScore > 0)
         {
-            useSkinGetItems[0].SetData(getFalvorScore, OneGetItem);
+            useSkinGetItems[0].SetData(getFlavorScore, OneGetItem);
             yield return new WaitForSeconds(0.4f);
         }
         int getSkillScore = SingleMono<ClientApp>.GetInstance().m_kGameControler.CalculateSkillScore();
@@ -416,7 +416,7 @@ public class GameFinishPanel : MonoBehaviour
 
         // When no score reaches 100 no item calls back, so one star is awarded here to keep the
         // count of shown stars from staying at zero.
-        if ((getFalvorScore < 100 && getSkillScore < 100 && getDecorationScore < 100))
+        if ((getFlavorScore < 100 && getSkillScore < 100 && getDecorationScore < 100))
         {
             OneGetItem(true);
         }
@@ -489,9 +489,9 @@ public class GameFinishPanel : MonoBehaviour
                 currentGoldCoin.text = UT_Helper.ConvertBigNumber(endShowMoney);
             });
 
-        Vector2 getTargetPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, tranGoldCoinIcon.position);
+        Vector2 targetScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, tranGoldCoinIcon.position);
         Vector2 targetPosition = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(gameObject.transform.GetComponent<RectTransform>(), getTargetPosition, SceneConstant.MainCamera, out targetPosition);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(gameObject.transform.GetComponent<RectTransform>(), targetScreenPosition, SceneConstant.MainCamera, out targetPosition);
 
         // Stars are shown in order; currentGetStars must stay between 1 and starGos.Length.
         UT_Helper.SetActive(starGos[currentGetStars - 1], true);
@@ -499,9 +499,9 @@ public class GameFinishPanel : MonoBehaviour
         Common.PlayVibrator(2);
 
 
-        Vector2 getInitPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, starGos[currentGetStars - 1].transform.position);
+        Vector2 initScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, starGos[currentGetStars - 1].transform.position);
         Vector2 initPosition = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(gameObject.transform.GetComponent<RectTransform>(), getInitPosition, SceneConstant.MainCamera, out initPosition);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(gameObject.transform.GetComponent<RectTransform>(), initScreenPosition, SceneConstant.MainCamera, out initPosition);
         GameObject effectCollectGo = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(initPosition.x, initPosition.y, 0), Vector3.zero, Vector3.one);
 
         effectCollectGo.transform.DOLocalMove(new Vector3(targetPosition.x, targetPosition.y, 0), 0.8f).OnComplete(() =>
@@ -729,8 +729,8 @@ public class GameFinishPanel : MonoBehaviour
                 if (ClientApp.CurrentSmallLevelIndex == 0)
                 {
                     ClientApp.CurrentMainLevelID--;
-                    MainLevelTemplate curMainLevenTemplate = MainLevelTemplate.Tem(ClientApp.CurrentMainLevelID);
-                    ClientApp.CurrentSmallLevelIndex = Convert.ToInt32(curMainLevenTemplate.slevelend) - Convert.ToInt32(curMainLevenTemplate.slevelstart);
+                    MainLevelTemplate curMainLevelTemplate = MainLevelTemplate.Tem(ClientApp.CurrentMainLevelID);
+                    ClientApp.CurrentSmallLevelIndex = Convert.ToInt32(curMainLevelTemplate.slevelend) - Convert.ToInt32(curMainLevelTemplate.slevelstart);
                 }
                 else
                 {
