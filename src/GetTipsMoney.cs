@@ -94,17 +94,17 @@ public class GetTipsMoney : MonoBehaviour
     private int GetRewardCupID()
     {
         List<int> unlockCupList = GameData.GetUnlockDrinkCup();
-        int starSelectIndex = GameData.GetTipsCupRewardIndex();
+        int rewardIndex = GameData.GetTipsCupRewardIndex();
 
         // Walks the cup list at most once, starting from the saved 1-based index and wrapping,
         // e.g. with 5 cups an index of 5 goes to 1.
         for(int i=0; i<TubeTemplate.Lis().Count; i++)
         {
-            TubeTemplate data = TubeTemplate.Lis()[starSelectIndex - 1];
-            starSelectIndex = (starSelectIndex == TubeTemplate.Lis().Count) ? 1 : starSelectIndex + 1;
+            TubeTemplate data = TubeTemplate.Lis()[rewardIndex - 1];
+            rewardIndex = (rewardIndex == TubeTemplate.Lis().Count) ? 1 : rewardIndex + 1;
             // The index is saved on every step, so the next search starts after the cup returned
             // here, or back at the start point after a full fruitless pass.
-            GameData.SetTipsCupRewardIndex(starSelectIndex);
+            GameData.SetTipsCupRewardIndex(rewardIndex);
             // Only cups with useinleveltype 1 that are not yet unlocked qualify; 0 means none and
             // hides the cup row.
             if (data.useinleveltype == 1 && !unlockCupList.Contains(Convert.ToInt32(data.key)))
@@ -176,12 +176,12 @@ public class GetTipsMoney : MonoBehaviour
         // continues at once instead of waiting for its callback.
         if (ClientApp.IsCanPlayAds() && ClientApp.ABTestData_Confversion == 1041)
         {
-            bool isVideoFinish = AdsManager.ShowInterstitialAds(AdsManager.EInserType.SkipGetTips, () =>
+            bool isShow = AdsManager.ShowInterstitialAds(AdsManager.EInserType.SkipGetTips, () =>
             {
                 Debug.Log("播放插屏广告完成");
                 AdsFinish();
             });
-            if (!isVideoFinish)
+            if (!isShow)
             {
                 AdsFinish();
             }

@@ -56,33 +56,33 @@ public class GotGoldCoinPanel : MonoBehaviour
             SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.textGoldCoinCount.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
         });
 
-        GameObject effectClick2 = ResourcesManage.LoadPrefab("Particles/dianji/dianji", SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.tranGoldCoin, new Vector3(-53f, 7f, 0f), Vector3.zero, Vector3.one);
-        effectClick2.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
+        GameObject clickEffect = ResourcesManage.LoadPrefab("Particles/dianji/dianji", SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.tranGoldCoin, new Vector3(-53f, 7f, 0f), Vector3.zero, Vector3.one);
+        clickEffect.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
 
 
-        Vector3 addgoldcoinlocation = SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.tranGoldCoin.position;
+        Vector3 goldCoinPosition = SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.tranGoldCoin.position;
         // Converts the coin icon's world position into this panel's local space so trails fly
         // toward it.
-        Vector2 position1 = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, addgoldcoinlocation);
-        Vector2 wordtolocal = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), position1, SceneConstant.MainCamera, out wordtolocal);
+        Vector2 goldCoinScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, goldCoinPosition);
+        Vector2 goldCoinLocalPosition = Vector2.zero;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), goldCoinScreenPosition, SceneConstant.MainCamera, out goldCoinLocalPosition);
 
 
         GameObject flyEffectCollectGo1 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.transform, new Vector3(0f, 0f, 0f), Vector3.zero, Vector3.one);
         // Three trails leave 0.3 s apart, each taking 1 s and destroyed on arrival.
-        flyEffectCollectGo1.transform.DOLocalMove(new Vector3(wordtolocal.x, wordtolocal.y, -500), 1f).OnComplete(delegate
+        flyEffectCollectGo1.transform.DOLocalMove(new Vector3(goldCoinLocalPosition.x, goldCoinLocalPosition.y, -500), 1f).OnComplete(delegate
         {
             Destroy(flyEffectCollectGo1);
         });
 
         GameObject flyEffectCollectGo2 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.transform, new Vector3(0f, 0f, 0f), Vector3.zero, Vector3.one);
-        flyEffectCollectGo2.transform.DOLocalMove(new Vector3(wordtolocal.x, wordtolocal.y, -500), 1f).SetDelay(0.3f).OnComplete(delegate
+        flyEffectCollectGo2.transform.DOLocalMove(new Vector3(goldCoinLocalPosition.x, goldCoinLocalPosition.y, -500), 1f).SetDelay(0.3f).OnComplete(delegate
         {
             Destroy(flyEffectCollectGo2);
         });
 
         GameObject flyEffectCollectGo3 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", SingleMono<ClientApp>.GetInstance().m_kGameControler.mainPage.transform, new Vector3(0f, 0f, 0f), Vector3.zero, Vector3.one);
-        flyEffectCollectGo3.transform.DOLocalMove(new Vector3(wordtolocal.x, wordtolocal.y, -500), 1f).SetDelay(0.6f).OnComplete(delegate
+        flyEffectCollectGo3.transform.DOLocalMove(new Vector3(goldCoinLocalPosition.x, goldCoinLocalPosition.y, -500), 1f).SetDelay(0.6f).OnComplete(delegate
         {
             Destroy(flyEffectCollectGo3);
         });

@@ -51,9 +51,9 @@ public class IceCreamCollect : MonoBehaviour
 
         //UI 特效
         tranShanGuangBg.DOLocalRotate(new Vector3(0, 0, 360f), 2f, RotateMode.FastBeyond360).SetLoops(-1).SetEase(Ease.Linear);
-        GameObject bing = ResourcesManage.LoadPrefab("Particles/lahua/Confetti", SceneConstant.EffectContainer.transform, new Vector3(0, 3.5f, 0), new Vector3(-90, 0, 0), new Vector3(2.8f, 2.8f, 2.8f));
+        GameObject confetti = ResourcesManage.LoadPrefab("Particles/lahua/Confetti", SceneConstant.EffectContainer.transform, new Vector3(0, 3.5f, 0), new Vector3(-90, 0, 0), new Vector3(2.8f, 2.8f, 2.8f));
 
-        ParticleSystem[] particles = bing.GetComponentsInChildren<ParticleSystem>();
+        ParticleSystem[] particles = confetti.GetComponentsInChildren<ParticleSystem>();
         if (particles != null && particles.Length > 0)
         {
             for (int i = 0; i < particles.Length; i++)
@@ -62,16 +62,16 @@ public class IceCreamCollect : MonoBehaviour
                 particles[i].GetComponent<Renderer>().sortingOrder = 4;
             }
         }
-        bing.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
+        confetti.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
         Common.PlaySoundEffect("Common:unlock");
     }
 
 
 
-    public void SetCupInfo(OpenPageType pageType, int cupID, ClosePageCallback closePageCallback)
+    public void SetCupInfo(OpenPageType pageType, int collectID, ClosePageCallback closePageCallback)
     {
         this.pageType = pageType;
-        this.collectID = cupID;
+        this.collectID = collectID;
         this.closePageCallback = closePageCallback;
     }
 

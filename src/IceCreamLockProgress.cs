@@ -88,8 +88,8 @@ public class IceCreamLockProgress : MonoBehaviour
                 // The burst plays only when the fill reaches 100 percent.
                 if(endAmount >= 1)
                 {
-                    GameObject effectClick2 = ResourcesManage.LoadPrefab("Particles/baokai/xx", tranIconContent, new Vector3(0f, 70f, 0f), Vector3.zero, new Vector3(250f, 250f, 250f));
-                    ParticleSystem[] particles = effectClick2.GetComponentsInChildren<ParticleSystem>();
+                    GameObject burstEffect = ResourcesManage.LoadPrefab("Particles/baokai/xx", tranIconContent, new Vector3(0f, 70f, 0f), Vector3.zero, new Vector3(250f, 250f, 250f));
+                    ParticleSystem[] particles = burstEffect.GetComponentsInChildren<ParticleSystem>();
                     if (particles != null && particles.Length > 0)
                     {
                         for (int i = 0; i < particles.Length; i++)
@@ -97,7 +97,7 @@ public class IceCreamLockProgress : MonoBehaviour
                             particles[i].GetComponent<Renderer>().sortingOrder = 4;
                         }
                     }
-                    effectClick2.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
+                    burstEffect.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
                     Common.PlaySoundEffect("Common:bing");
                 }
             });
