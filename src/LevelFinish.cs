@@ -59,10 +59,10 @@ public class LevelFinish : MonoBehaviour
             {
                 mainLevelID = ClientApp.CurrentMainLevelID - 1;
             }
-            MainLevelTemplate tempMLTem = MainLevelTemplate.Tem(mainLevelID);
+            MainLevelTemplate previousMainLevel = MainLevelTemplate.Tem(mainLevelID);
             // The count is end minus start, which is the zero-based index of the stage's last
             // level; a stage from 11 to 15 gives 4.
-            int smallLevelCount = System.Convert.ToInt32(tempMLTem.slevelend) - System.Convert.ToInt32(tempMLTem.slevelstart);
+            int smallLevelCount = System.Convert.ToInt32(previousMainLevel.slevelend) - System.Convert.ToInt32(previousMainLevel.slevelstart);
             startSmallLevelIndex = smallLevelCount;
         }
         else
@@ -73,28 +73,28 @@ public class LevelFinish : MonoBehaviour
 
         // The strip always shows the stage that holds the level just finished, not the one now
         // current.
-        MainLevelTemplate temMLT = MainLevelTemplate.Tem(mainLevelID);
+        MainLevelTemplate mainLevelInfo = MainLevelTemplate.Tem(mainLevelID);
         for (int i = 0; i < smallLevelItems.Length; i++)
         {
             // Only items that fall within the stage's level range are shown; surplus items are
             // hidden, so the array must be at least as long as the largest stage.
-            if (System.Convert.ToInt32(temMLT.slevelstart) + i <= System.Convert.ToInt32(temMLT.slevelend))
+            if (System.Convert.ToInt32(mainLevelInfo.slevelstart) + i <= System.Convert.ToInt32(mainLevelInfo.slevelend))
             {
                 UT_Helper.SetActive(smallLevelItems[i].gameObject, true);
                 bool isBossLevelShow = false;
-                LevelTemplate tempELT = LevelTemplate.Tem(System.Convert.ToInt32(temMLT.slevelstart) + i);
+                LevelTemplate levelInfo = LevelTemplate.Tem(System.Convert.ToInt32(mainLevelInfo.slevelstart) + i);
                 // A level counts as special when either flag is anything but "0".
-                if (!tempELT.isespeciallevel.Equals("0"))
+                if (!levelInfo.isespeciallevel.Equals("0"))
                 {
                     isBossLevelShow = true;
                 }
-                if (!tempELT.isshowviplevel.Equals("0"))
+                if (!levelInfo.isshowviplevel.Equals("0"))
                 {
                     isBossLevelShow = true;
                 }
                 // Levels up to the current level ID show as reached, and the item at the start
                 // index is the one highlighted.
-                smallLevelItems[i].SetDate(SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID >= System.Convert.ToInt32(temMLT.slevelstart) + i, isBossLevelShow, i == startSmallLevelIndex);
+                smallLevelItems[i].SetDate(SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID >= System.Convert.ToInt32(mainLevelInfo.slevelstart) + i, isBossLevelShow, i == startSmallLevelIndex);
             }
             else
             {
@@ -151,9 +151,9 @@ public class LevelFinish : MonoBehaviour
                 // tips offer or the normal next level.
                 if (GameData.GetGuideSkinShopFinish())
                 {
-                    LevelTemplate tempELT = LevelTemplate.Tem(SingleMono<ClientApp>.GetInstance()
+                    LevelTemplate levelInfo = LevelTemplate.Tem(SingleMono<ClientApp>.GetInstance()
                         .m_kGameControler.currentLevelID);
-                    if (tempELT.isshowfinaltips.Equals("1"))
+                    if (levelInfo.isshowfinaltips.Equals("1"))
                     {
                         GetTipsMoney getTips = ResourcesManage.LoadPrefab<GetTipsMoney>("Prefab/UI/GetTipsMoney",
                             SceneConstant.UIContainer.transform, Vector3.zero, Vector3.zero, Vector3.zero);

@@ -67,36 +67,36 @@ public class VipLevelFinish : MonoBehaviour
     public void SetDate()
     {
         LevelTemplate tempLevel = LevelTemplate.Tem(ClientApp.GetInstance().m_kGameControler.currentLevelID);
-        VipLevel tempVipLevel = VipLevel.Tem(ClientApp.GetInstance().m_kGameControler.currentVipLevelID);
+        VipLevel vipLevelInfo = VipLevel.Tem(ClientApp.GetInstance().m_kGameControler.currentVipLevelID);
 
-        customer = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + tempVipLevel.customermodel, tranVIPCustomContent, new Vector3(0f, -950f, 0), new Vector3(0, 180, 0), new Vector3(1700, 1700, 1700));
+        customer = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + vipLevelInfo.customermodel, tranVIPCustomContent, new Vector3(0f, -950f, 0), new Vector3(0, 180, 0), new Vector3(1700, 1700, 1700));
         customer.PlaySpecialShow();
-        Transform[] tt = customer.transform.GetComponentsInChildren<Transform>();
-        for (int i = 0; i < tt.Length; i++)
+        Transform[] customerTransforms = customer.transform.GetComponentsInChildren<Transform>();
+        for (int i = 0; i < customerTransforms.Length; i++)
         {
             // Layer 5 is Unity's built-in UI layer. Every child of the customer is moved onto it
             // so the 3D model renders with the UI camera.
-            tt[i].gameObject.layer = 5;
+            customerTransforms[i].gameObject.layer = 5;
         }
 
-        GameObject icecat = null;
+        GameObject iceCreamCopy = null;
         //复制一个一样的struct预制件
-        icecat = UnityEngine.Object.Instantiate(ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.gameObject, customer.tranCupNode);
-        UT_Helper.SetActive(icecat, true);
-        Transform[] tt2 = icecat.GetComponentsInChildren<Transform>();
-        for (int i = 0; i < tt2.Length; i++)
+        iceCreamCopy = UnityEngine.Object.Instantiate(ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.gameObject, customer.tranCupNode);
+        UT_Helper.SetActive(iceCreamCopy, true);
+        Transform[] iceCreamTransforms = iceCreamCopy.GetComponentsInChildren<Transform>();
+        for (int i = 0; i < iceCreamTransforms.Length; i++)
         {
-            tt2[i].gameObject.layer = 5;
+            iceCreamTransforms[i].gameObject.layer = 5;
         }
-        icecat.transform.localPosition = new Vector3(0f, 0.06f, 0);
-        icecat.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
+        iceCreamCopy.transform.localPosition = new Vector3(0f, 0.06f, 0);
+        iceCreamCopy.transform.localScale = new Vector3(0.029f, 0.029f, 0.029f);
 
         // The label shows the balance before the reward is added. CollectCallback counts it up
         // from there to the new total.
         textCurrentOwnGoldCoin.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
-        textGetGoldCoinCount.text = tempVipLevel.getgoldcount.ToString();
-        GameData.SetGoldCoin(GameData.GetGoldCoin() + tempVipLevel.getgoldcount);
-        currentGetGoldCount = tempVipLevel.getgoldcount;
+        textGetGoldCoinCount.text = vipLevelInfo.getgoldcount.ToString();
+        GameData.SetGoldCoin(GameData.GetGoldCoin() + vipLevelInfo.getgoldcount);
+        currentGetGoldCount = vipLevelInfo.getgoldcount;
 
         if (GetLevelEndBoxRewardByStorage())
         {
@@ -111,13 +111,13 @@ public class VipLevelFinish : MonoBehaviour
                     // applied, and then the new one is remembered the same way.
                     GameData.SetOwnCarSkin(boxMainSkinID, System.Convert.ToInt32(boxSkinInfoID));
                     //获得皮肤后，适用之前设置为适用但还没有被拥有的皮肤
-                    string tempNotShowSkinID = GameData.GetLastlyGetAndUseNotShowSkinID();
-                    if (!string.IsNullOrEmpty(tempNotShowSkinID))
+                    string notShowSkinID = GameData.GetLastlyGetAndUseNotShowSkinID();
+                    if (!string.IsNullOrEmpty(notShowSkinID))
                     {
                         // The stored value is expected to be "mainID|skinID". Without a '|', index
                         // 1 throws.
-                        string[] tempNotShowSkinIDArr = tempNotShowSkinID.Split('|');
-                        GameData.SetUseCarSkin(tempNotShowSkinIDArr[0], tempNotShowSkinIDArr[1]);
+                        string[] notShowSkinIDParts = notShowSkinID.Split('|');
+                        GameData.SetUseCarSkin(notShowSkinIDParts[0], notShowSkinIDParts[1]);
                     }
                     GameData.SetLastlyGetAndUseNotShowSkinID(boxMainSkinID, boxSkinInfoID);
                     break;
@@ -174,44 +174,44 @@ public class VipLevelFinish : MonoBehaviour
             case ClientApp.MainSkinType.CarSkinType:
                 for (int i = 0; i < CarMainSkin.Lis().Count; i++)
                 {
-                    List<int> tempCarMainSkin = GameData.GetOwnCarSkin(CarMainSkin.Lis()[i].key);
-                    if (tempCarMainSkin != null && tempCarMainSkin.Count > 0)
+                    List<int> ownedCarSkins = GameData.GetOwnCarSkin(CarMainSkin.Lis()[i].key);
+                    if (ownedCarSkins != null && ownedCarSkins.Count > 0)
                     {
-                        currentOwnSkin.AddRange(tempCarMainSkin);
+                        currentOwnSkin.AddRange(ownedCarSkins);
                     }
                 }
                 break;
             case ClientApp.MainSkinType.RoomSkinType:
                 for (int i = 0; i < RoomMainSkin.Lis().Count; i++)
                 {
-                    List<int> tempRoomMainSkin = GameData.GetOwnRoomSkin(RoomMainSkin.Lis()[i].key);
-                    if (tempRoomMainSkin != null && tempRoomMainSkin.Count > 0)
+                    List<int> ownedRoomSkins = GameData.GetOwnRoomSkin(RoomMainSkin.Lis()[i].key);
+                    if (ownedRoomSkins != null && ownedRoomSkins.Count > 0)
                     {
-                        currentOwnSkin.AddRange(tempRoomMainSkin);
+                        currentOwnSkin.AddRange(ownedRoomSkins);
                     }
                 }
                 break;
         }
 
         //为当前连续过关记录添加1，从“连过一关”到“连过二关”，以此类推。
-        int currentValue = GameData.GetLevelEndBoxRewardIndex();
+        int rewardIndex = GameData.GetLevelEndBoxRewardIndex();
         for (int i = 0; i < LevelEndBoxReward.Lis().Count; i++)
         {
-            LevelEndBoxReward tempLevelEndBoxReward = LevelEndBoxReward.Tem(currentValue);
+            LevelEndBoxReward levelEndBoxReward = LevelEndBoxReward.Tem(rewardIndex);
 
             // The index is 1-based and wraps from the table count back to 1. With 5 entries, 5
             // becomes 1 and 3 becomes 4.
-            currentValue = currentValue == LevelEndBoxReward.Lis().Count ? 1 : currentValue + 1;
-            GameData.SetLevelEndBoxRewardIndex(currentValue);
+            rewardIndex = rewardIndex == LevelEndBoxReward.Lis().Count ? 1 : rewardIndex + 1;
+            GameData.SetLevelEndBoxRewardIndex(rewardIndex);
 
-            string tempMainSkinID = ClientApp.CurrentMainSkinType == ClientApp.MainSkinType.CarSkinType ? tempLevelEndBoxReward.carmainskinid : tempLevelEndBoxReward.roommainskinid;
-            string skinID = ClientApp.CurrentMainSkinType == ClientApp.MainSkinType.CarSkinType ? tempLevelEndBoxReward.carskinid : tempLevelEndBoxReward.roomskinid;
+            string mainSkinID = ClientApp.CurrentMainSkinType == ClientApp.MainSkinType.CarSkinType ? levelEndBoxReward.carmainskinid : levelEndBoxReward.roommainskinid;
+            string skinID = ClientApp.CurrentMainSkinType == ClientApp.MainSkinType.CarSkinType ? levelEndBoxReward.carskinid : levelEndBoxReward.roomskinid;
 
             // Owned skins from every main skin share one list, so this check assumes skin IDs are
             // unique across main skins.
             if (!currentOwnSkin.Contains(System.Convert.ToInt32(skinID)))
             {
-                boxMainSkinID = tempMainSkinID;
+                boxMainSkinID = mainSkinID;
                 boxSkinInfoID = skinID;
                 return true;
             }
@@ -262,38 +262,37 @@ public class VipLevelFinish : MonoBehaviour
             textCurrentOwnGoldCoin.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
         });
 
-        GameObject tempGe = ResourcesManage.LoadPrefab("Particles/dianji/dianji", tranGoldCoinContent, new Vector3(-53f, 7f, 0), Vector3.zero, Vector3.one);
-        EffectDestroyByTime effectDestroy = tempGe.AddComponent<EffectDestroyByTime>();
-        effectDestroy.AutoDestroyEffect();
+        GameObject clickEffect = ResourcesManage.LoadPrefab("Particles/dianji/dianji", tranGoldCoinContent, new Vector3(-53f, 7f, 0), Vector3.zero, Vector3.one);
+        clickEffect.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
 
         //粒子集合效果
-        Vector2 tempV = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, textGetGoldCoinCount.transform.position);
-        Vector2 tempOutV = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), tempV, SceneConstant.MainCamera, out tempOutV);
+        Vector2 startScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, textGetGoldCoinCount.transform.position);
+        Vector2 startLocalPosition = Vector2.zero;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), startScreenPosition, SceneConstant.MainCamera, out startLocalPosition);
 
-        Vector2 v = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, tranGoldCoinIcon.position);
-        Vector2 endV = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), v, SceneConstant.MainCamera, out endV);
-        GameObject flyEffectCollectGo1 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(tempOutV.x, tempOutV.y, -1200f), Vector3.zero, Vector3.one);
-        flyEffectCollectGo1.transform.DOLocalMove(new Vector3(endV.x, endV.y, -1200f), 1.2f, false).OnComplete(delegate ()
+        Vector2 endScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, tranGoldCoinIcon.position);
+        Vector2 endLocalPosition = Vector2.zero;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform.GetComponent<RectTransform>(), endScreenPosition, SceneConstant.MainCamera, out endLocalPosition);
+        GameObject flyEffectCollectGo1 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(startLocalPosition.x, startLocalPosition.y, -1200f), Vector3.zero, Vector3.one);
+        flyEffectCollectGo1.transform.DOLocalMove(new Vector3(endLocalPosition.x, endLocalPosition.y, -1200f), 1.2f, false).OnComplete(delegate ()
         {
             GameObject.Destroy(flyEffectCollectGo1);
         });
 
-        GameObject flyEffectCollectGo2 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(tempOutV.x, tempOutV.y, -1200f), Vector3.zero, Vector3.one);
-        flyEffectCollectGo2.transform.DOLocalMove(new Vector3(endV.x, endV.y, -1200f), 1.2f, false).SetDelay(0.4f).OnComplete(delegate ()
+        GameObject flyEffectCollectGo2 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(startLocalPosition.x, startLocalPosition.y, -1200f), Vector3.zero, Vector3.one);
+        flyEffectCollectGo2.transform.DOLocalMove(new Vector3(endLocalPosition.x, endLocalPosition.y, -1200f), 1.2f, false).SetDelay(0.4f).OnComplete(delegate ()
         {
             GameObject.Destroy(flyEffectCollectGo2);
         });
 
         // The third trail is the last to finish (0.8 s delay plus 1.2 s), so the customer leaves
         // from its callback.
-        GameObject flyEffectCollectGo3 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(tempOutV.x, tempOutV.y, -1200f), Vector3.zero, Vector3.one);
-        flyEffectCollectGo3.transform.DOLocalMove(new Vector3(endV.x, endV.y, -1200f), 1.2f, false).SetDelay(0.8f).OnComplete(delegate ()
+        GameObject flyEffectCollectGo3 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", transform, new Vector3(startLocalPosition.x, startLocalPosition.y, -1200f), Vector3.zero, Vector3.one);
+        flyEffectCollectGo3.transform.DOLocalMove(new Vector3(endLocalPosition.x, endLocalPosition.y, -1200f), 1.2f, false).SetDelay(0.8f).OnComplete(delegate ()
         {
             GameObject.Destroy(flyEffectCollectGo3);
 
-            CustomLeavel();
+            CustomerLeave();
         });
     }
 
@@ -301,7 +300,7 @@ public class VipLevelFinish : MonoBehaviour
     /// Walks the VIP customer off screen, opens the next level screen, then clears the level's
     /// leftover objects and this panel.
     /// </summary>
-    void CustomLeavel()
+    void CustomerLeave()
     {
         //VIP角色的表现
         customer.transform.DOLocalRotate(new Vector3(0f, 90f, 0f), 0.25f).OnComplete(delegate ()
@@ -337,9 +336,9 @@ public class VipLevelFinish : MonoBehaviour
                     // forever on the same child.
                     if (ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.GetChild(0).tag == "SphereItem")
                     {
-                        Transform temp = ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.GetChild(0);
-                        temp.SetParent(ClientApp.GetInstance().m_kGameControler.tranTangLiContent);
-                        PrefabController.GetInstance().removePrefab(temp);
+                        Transform sphereItem = ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.GetChild(0);
+                        sphereItem.SetParent(ClientApp.GetInstance().m_kGameControler.tranTangLiContent);
+                        PrefabController.GetInstance().removePrefab(sphereItem);
                         continue;
                     }
                     GameObject.DestroyImmediate(ClientApp.GetInstance().m_kGameControler.tranAllIceCreamContent.GetChild(0).gameObject);

@@ -80,10 +80,10 @@ public class VipLevelStart : MonoBehaviour
     {
         textGoldCoinValue.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
 
-        LevelTemplate tempLevel = LevelTemplate.Tem(ClientApp.GetInstance().m_kGameControler.currentLevelID);
+        LevelTemplate levelInfo = LevelTemplate.Tem(ClientApp.GetInstance().m_kGameControler.currentLevelID);
         // The VIP level comes from the current normal level's isshowviplevel field, not from the
         // game controller's VIP ID.
-        vipLevelInfo = VipLevel.Tem(tempLevel.isshowviplevel);
+        vipLevelInfo = VipLevel.Tem(levelInfo.isshowviplevel);
 
         CustomerController customer = ResourcesManage.LoadPrefab<CustomerController>("Ting/Prefabs/role/" + vipLevelInfo.customermodel, tranVIPCustomContent, new Vector3(-1150, -950, 0), new Vector3(0, 90, 0), new Vector3(1700, 1700, 1700));
         customer.PlayNormalWalk();
@@ -97,10 +97,10 @@ public class VipLevelStart : MonoBehaviour
             });
         });
 
-        Transform[] tt = customer.transform.GetComponentsInChildren<Transform>();
-        for (int i = 0; i < tt.Length; i++)
+        Transform[] customerTransforms = customer.transform.GetComponentsInChildren<Transform>();
+        for (int i = 0; i < customerTransforms.Length; i++)
         {
-            tt[i].gameObject.layer = 5;
+            customerTransforms[i].gameObject.layer = 5;
         }
     }
 
