@@ -76,17 +76,17 @@ public class VipLevel
 	public static List<VipLevel> Lis(params object[] keys)
 	{
 		Dic();
-		string key2 = string.Empty;
+		string startKey = string.Empty;
 		foreach (object key in keys)
 		{
 			// The trailing ":" stops "200" from matching "2001".
-			key2 += key.ToString() + ":";
+			startKey += key.ToString() + ":";
 		}
 		
 		List<VipLevel> list = new List<VipLevel>();
 		foreach (KeyValuePair<string, VipLevel> keyValue in msData)
 		{
-			if ((keyValue.Key.ToString() + ":").StartsWith(key2))
+			if ((keyValue.Key.ToString() + ":").StartsWith(startKey))
             {
 				list.Add(keyValue.Value);
             }
@@ -391,18 +391,18 @@ public class VipLevel
 	public static VipLevel Tem(params object[] keys)
 	{
 		Dic();
-		System.Text.StringBuilder _tem = new System.Text.StringBuilder(keys[0].ToString());
+		System.Text.StringBuilder builder = new System.Text.StringBuilder(keys[0].ToString());
 		if(keys.Length > 1)
 		{
 			for(int i=1; i<keys.Length; ++i)
 			{
-				_tem.Append(":").Append(keys[i].ToString());
+				builder.Append(":").Append(keys[i].ToString());
 			}
 		}
-		VipLevel _data;
-		if (msData.TryGetValue(_tem.ToString(), out _data))
+		VipLevel level;
+		if (msData.TryGetValue(builder.ToString(), out level))
        	{
-			return _data;
+			return level;
 		}
 
 		return null;
