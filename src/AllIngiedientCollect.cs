@@ -170,7 +170,7 @@ public class AllIngiedientCollect: MonoBehaviour
         for(int i = 0; i < creamUnlockList.Count; i++)
         {
             var itemScript = ResourcesManage.LoadPrefab<CollectCreamItem>("Prefab/UI/CollectCreamItem",tranCreamGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(creamUnlockList[i],true,false);
+            itemScript.SetData(creamUnlockList[i],true,false);
         }
         for(int j = 0; j < ColorTemplate.Lis().Count; j++)
         {
@@ -187,7 +187,7 @@ public class AllIngiedientCollect: MonoBehaviour
             }
 
             var itemScript = ResourcesManage.LoadPrefab<CollectCreamItem>("Prefab/UI/CollectCreamItem",tranCreamGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(System.Convert.ToInt32(ColorTemplate.Lis()[j].key),false,false);
+            itemScript.SetData(System.Convert.ToInt32(ColorTemplate.Lis()[j].key),false,false);
             lockedCreamNum +=1;
         }
         // The displayed total is unlocked plus the shown locked ones, and the bar below divides by
@@ -201,7 +201,7 @@ public class AllIngiedientCollect: MonoBehaviour
         for(int i = 0; i < ornamentUnlockList.Count; i++)
         {
             var itemScript = ResourcesManage.LoadPrefab<CollectOrnamentItem>("Prefab/UI/CollectOrnamentItem",tranOrnamentGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(ornamentUnlockList[i],true,false);
+            itemScript.SetData(ornamentUnlockList[i],true,false);
         }
         for(int j = 0; j < SugarTemplate.Lis().Count; j++)
         {
@@ -216,7 +216,7 @@ public class AllIngiedientCollect: MonoBehaviour
             }
 
             var itemScript = ResourcesManage.LoadPrefab<CollectOrnamentItem>("Prefab/UI/CollectOrnamentItem",tranOrnamentGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(System.Convert.ToInt32(SugarTemplate.Lis()[j].key),false,false);
+            itemScript.SetData(System.Convert.ToInt32(SugarTemplate.Lis()[j].key),false,false);
             lockedOrnamentNum +=1;
         }
         // Same as creams: the text and the bar share the total of shown entries.
@@ -229,7 +229,7 @@ public class AllIngiedientCollect: MonoBehaviour
         for(int i = 0; i < cupUnlockList.Count; i++)
         {
             var itemScript = ResourcesManage.LoadPrefab<CollectCupItem>("Prefab/UI/CollectCupItem",tranCupGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(cupUnlockList[i],true,false);
+            itemScript.SetData(cupUnlockList[i],true,false);
         }
         for(int j = 0; j < TubeTemplate.Lis().Count; j++)
         {
@@ -244,7 +244,7 @@ public class AllIngiedientCollect: MonoBehaviour
             }
 
             var itemScript = ResourcesManage.LoadPrefab<CollectCupItem>("Prefab/UI/CollectCupItem",tranCupGrid,Vector3.zero,Vector3.zero,Vector3.one);
-            itemScript.SetDate(System.Convert.ToInt32(TubeTemplate.Lis()[j].key),false,false);
+            itemScript.SetData(System.Convert.ToInt32(TubeTemplate.Lis()[j].key),false,false);
             lockedCupNum +=1;
         }
         // Same as creams: the text and the bar share the total of shown entries.

@@ -111,7 +111,7 @@ public class BugSkinConfirmPanel : MonoBehaviour
         {
             // 弹出广告购买界面
             var watchAds = ResourcesManage.LoadPrefab<WatchAdsToGetGoldCoin>("Prefab/UI/WatchAdsToGetGoldCoin",SceneConstant.UIContainer.transform,Vector3.zero,Vector3.zero,Vector3.zero);
-            watchAds.SetDate(300);
+            watchAds.SetData(300);
             watchAds.transform.DOScale(1,0.25f).SetEase(Ease.Linear);
 
             Destroy(gameObject);

@@ -25,7 +25,7 @@ public class CollectCupItem : MonoBehaviour
     /// <summary>
     /// 已解锁或未解锁的图标可以点到测试，已解锁和未解锁图标放的地方不一致
     /// </summary>
-    public void SetDate(int iconTemplateKey,bool isUnlocked,bool isDelayedShowCollect)
+    public void SetData(int iconTemplateKey,bool isUnlocked,bool isDelayedShowCollect)
     {
         this.iconTemplateKey = iconTemplateKey;
         this.isUnlocked = isUnlocked;

@@ -69,7 +69,7 @@ public class EspecialCustomFinish : MonoBehaviour
     /// The level template must list no more rewards than rewardBoxs has entries, and boxInfos holds
     /// three.
     /// </summary>
-    public void SetDate()
+    public void SetData()
     {
         textLevelValue.text = string.Format((Common.GetString("@1023")),
             SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID.ToString());
@@ -292,7 +292,7 @@ public class EspecialCustomFinish : MonoBehaviour
         SingleMono<ClientApp>.GetInstance().m_kGameControler.allCustomers[0].ChangeSpecialShow();
         LevelFinish levelFinish = ResourcesManage.LoadPrefab<LevelFinish>("Prefab/UI/LevelFinish",
             SceneConstant.UIContainer.transform, new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
-        levelFinish.SetDate();
+        levelFinish.SetData();
         levelFinish.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
         // The level-end screen is built before this panel is destroyed.
         Destroy(gameObject);

@@ -626,19 +626,19 @@ public partial class GameController : SingleMono<GameController> {
             UT_Helper.SetActive(SingleMono<ClientApp>.GetInstance().m_kGameControler.tranCustomerContent.gameObject, false);
 
             VipLevelStart vipLevelStart = ResourcesManage.LoadPrefab<VipLevelStart>("Prefab/UI/VipLevelStart", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
-            vipLevelStart.SetDate();
+            vipLevelStart.SetData();
             vipLevelStart.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
         else if (!levelTemplate.isespeciallevel.Equals("0"))
         {
             EspecialCustomFinish finish = ResourcesManage.LoadPrefab<EspecialCustomFinish>("Prefab/UI/EspecialCustomFinish", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
-            finish.SetDate();
+            finish.SetData();
             finish.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
         else
         {
             LevelFinish finish = ResourcesManage.LoadPrefab<LevelFinish>("Prefab/UI/LevelFinish", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500f), Vector3.zero, Vector3.zero);
-            finish.SetDate();
+            finish.SetData();
             finish.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
     }

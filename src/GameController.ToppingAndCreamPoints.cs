@@ -295,7 +295,7 @@ public partial class GameController : SingleMono<GameController>
             VipLevelFinish vipLevelFinish = ResourcesManage.LoadPrefab<VipLevelFinish>("Prefab/UI/VipLevelFinish",
                SceneConstant.UIContainer.transform,
                  new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
-            vipLevelFinish.SetDate();
+            vipLevelFinish.SetData();
             vipLevelFinish.transform.DOScale(1f, 0.25f).SetEase(Ease.Linear);
         }
         else

@@ -68,7 +68,7 @@ public class GetTipsMoney : MonoBehaviour
     /// Picks the reward cup and fills the panel; call it before a video can finish, since
     /// ShowAdsFinish reads getCupID.
     /// </summary>
-    public void SetDate()
+    public void SetData()
     {
         getCupID = GetRewardCupID();
         if(getCupID != 0)

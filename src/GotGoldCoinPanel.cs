@@ -29,7 +29,7 @@ public class GotGoldCoinPanel : MonoBehaviour
     /// Expects the coins already added to the saved total; the counter animates up from total minus
     /// this amount.
     /// </summary>
-    public void SetDate(int getCoinCount)
+    public void SetData(int getCoinCount)
     {
         this.getCoinCount = getCoinCount;
         textTips.text = string.Format(Common.GetString("@1048"), getCoinCount.ToString());

@@ -41,7 +41,7 @@ public class LevelFinish : MonoBehaviour
         });
     }
 
-    public void SetDate()
+    public void SetData()
     {
         textLevelValue.text = string.Format(Common.GetString("@1023"), SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID);
         textGoldCoinValue.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
@@ -94,7 +94,7 @@ public class LevelFinish : MonoBehaviour
                 }
                 // Levels up to the current level ID show as reached, and the item at the start
                 // index is the one highlighted.
-                smallLevelItems[i].SetDate(SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID >= System.Convert.ToInt32(mainLevelInfo.slevelstart) + i, isBossLevelShow, i == startSmallLevelIndex);
+                smallLevelItems[i].SetData(SingleMono<ClientApp>.GetInstance().m_kGameControler.currentLevelID >= System.Convert.ToInt32(mainLevelInfo.slevelstart) + i, isBossLevelShow, i == startSmallLevelIndex);
             }
             else
             {
@@ -157,7 +157,7 @@ public class LevelFinish : MonoBehaviour
                     {
                         GetTipsMoney getTips = ResourcesManage.LoadPrefab<GetTipsMoney>("Prefab/UI/GetTipsMoney",
                             SceneConstant.UIContainer.transform, Vector3.zero, Vector3.zero, Vector3.zero);
-                        getTips.SetDate();
+                        getTips.SetData();
                         getTips.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
                     }
                     else

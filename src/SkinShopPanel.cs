@@ -345,7 +345,7 @@ public class SkinShopPanel : MonoBehaviour
             {
                 // Loaded at scale zero and then tweened to 1 so the dialog pops in.
                 var watchAdsToGetGoldCoin = ResourcesManage.LoadPrefab<WatchAdsToGetGoldCoin>("Prefab/UI/WatchAdsToGetGoldCoin", SceneConstant.UIContainer.transform, Vector3.zero, Vector3.zero, Vector3.zero);
-                watchAdsToGetGoldCoin.SetDate(300);
+                watchAdsToGetGoldCoin.SetData(300);
 
                 watchAdsToGetGoldCoin.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
             }

@@ -24,7 +24,7 @@ public class SmallLevelItem : MonoBehaviour
     /// With isWaitForShow the marker plays a 1.5 s fill, a ding and a bounce, and only then shows
     /// the check mark, and only if isUnlock.
     /// </summary>
-    public void SetDate(bool isUnlock, bool isShowIcon, bool isWaitForShow = false)
+    public void SetData(bool isUnlock, bool isShowIcon, bool isWaitForShow = false)
     {
         this.isUnlock = isUnlock;
         this.isShowIcon = isShowIcon;

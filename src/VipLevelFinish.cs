@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Bonus-level payout screen. Coins are added to the saved total in SetDate, before any animation,
+/// Bonus-level payout screen. Coins are added to the saved total in SetData, before any animation,
 /// so the reward is kept even if the screen is closed early.
 /// </summary>
 public class VipLevelFinish : MonoBehaviour
@@ -56,7 +56,7 @@ public class VipLevelFinish : MonoBehaviour
         // Reports the VIP level end with the ID still set; the ID is cleared on the next line, so
         // these two must stay in this order.
         RenveVanHelper.LevelEnd(1, 0, 0, "", "", ClientApp.GetInstance().m_kGameControler.currentVipLevelID);
-        // Start runs after SetDate when both are called in the same frame, so SetDate still reads
+        // Start runs after SetData when both are called in the same frame, so SetData still reads
         // the VIP level ID before it is reset here.
         ClientApp.GetInstance().m_kGameControler.currentVipLevelID = 0;
     }
@@ -64,7 +64,7 @@ public class VipLevelFinish : MonoBehaviour
     /// <summary>
     /// 设置数据
     /// </summary>
-    public void SetDate()
+    public void SetData()
     {
         LevelTemplate tempLevel = LevelTemplate.Tem(ClientApp.GetInstance().m_kGameControler.currentLevelID);
         VipLevel vipLevelInfo = VipLevel.Tem(ClientApp.GetInstance().m_kGameControler.currentVipLevelID);
@@ -312,7 +312,7 @@ public class VipLevelFinish : MonoBehaviour
                 UT_Helper.SetActive(ClientApp.GetInstance().m_kGameControler.tranCustomerContent.gameObject, true);
                 //进入下一关
                 LevelFinish levelFinish = ResourcesManage.LoadPrefab<LevelFinish>("Prefab/UI/LevelFinish", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
-                levelFinish.SetDate();
+                levelFinish.SetData();
                 levelFinish.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
 
                 //销毁特效

@@ -76,7 +76,7 @@ public class VipLevelStart : MonoBehaviour
         });
     }
 
-    public void SetDate()
+    public void SetData()
     {
         textGoldCoinValue.text = UT_Helper.ConvertBigNumber(GameData.GetGoldCoin());
 
@@ -141,7 +141,7 @@ public class VipLevelStart : MonoBehaviour
 
     void ShowAdsFinish()
     {
-        // Sets the ID that VipLevelFinish reads later in SetDate and then clears.
+        // Sets the ID that VipLevelFinish reads later in SetData and then clears.
         ClientApp.GetInstance().m_kGameControler.currentVipLevelID = System.Convert.ToInt32(vipLevelInfo.key);
         // Runs on a shared coroutine host because this object is destroyed on the next line.
         SceneConstant.Coroutine.StartCoroutine(ClientApp.GetInstance().m_kGameControler.EnterVipLevel());
@@ -180,7 +180,7 @@ public class VipLevelStart : MonoBehaviour
         UT_Helper.SetActive(ClientApp.GetInstance().m_kGameControler.tranCustomerContent.gameObject, true);
         //进入下一关
         LevelFinish levelFinish = ResourcesManage.LoadPrefab<LevelFinish>("Prefab/UI/LevelFinish", SceneConstant.UIContainer.transform, new Vector3(0, 0, -500), Vector3.zero, Vector3.zero);
-        levelFinish.SetDate();
+        levelFinish.SetData();
         levelFinish.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
 
         //销毁自己

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Offers coins for a rewarded ad. The amount is set by the caller through SetDate before any
+/// Offers coins for a rewarded ad. The amount is set by the caller through SetData before any
 /// button is pressed.
 /// </summary>
 public class WatchAdsToGetGoldCoin : MonoBehaviour
@@ -26,7 +26,7 @@ public class WatchAdsToGetGoldCoin : MonoBehaviour
         buttonClose.onClick.AddListener(CloseCallback);
     }
 
-    public void SetDate(int willGetCoinCount)
+    public void SetData(int willGetCoinCount)
     {
         this.willGetCoinCount = willGetCoinCount;
         textGetGoldCount.text = this.willGetCoinCount.ToString();
@@ -62,7 +62,7 @@ public class WatchAdsToGetGoldCoin : MonoBehaviour
         DeltaDNAEventHelper.TrackRewardedVideoEvent(RenveVanHelper.Level, "earn_cash", "Cash", willGetCoinCount);
 
         GotGoldCoinPanel gotGoldCoinPanel = ResourcesManage.LoadPrefab<GotGoldCoinPanel>("Prefab/UI/GotGoldCoinPanel", SceneConstant.UIContainer.transform, Vector3.zero, Vector3.zero, Vector3.zero);
-        gotGoldCoinPanel.SetDate(willGetCoinCount);
+        gotGoldCoinPanel.SetData(willGetCoinCount);
         gotGoldCoinPanel.transform.DOScale(1, 0.25f).SetEase(Ease.Linear);
 
         GameObject.Destroy(this.gameObject);
