@@ -558,9 +558,9 @@ public class GameFinishPanel : MonoBehaviour
 
                 for (int i = 0; i < CarMainSkin.Lis().Count; i++)
                 {
-                    CarMainSkin sc = CarMainSkin.Lis()[i];
+                    CarMainSkin mainSkin = CarMainSkin.Lis()[i];
 
-                    string[] canUseValueStrs = sc.canuseskins.Split('|');
+                    string[] canUseValueStrs = mainSkin.canuseskins.Split('|');
 
                     for (int j = 0; j < canUseValueStrs.Length; j++)
                     {
@@ -571,7 +571,7 @@ public class GameFinishPanel : MonoBehaviour
                             if (minSaleCountNeed == -1)
                             {
                                 minSaleCountNeed = SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount;
-                                skinMainID = sc.key;
+                                skinMainID = mainSkin.key;
                                 skinInfoID = canUseValueStrs[j];
                             }
                             else
@@ -579,7 +579,7 @@ public class GameFinishPanel : MonoBehaviour
                                 if (SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount < minSaleCountNeed)
                                 {
                                     minSaleCountNeed = SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount;
-                                    skinMainID = sc.key;
+                                    skinMainID = mainSkin.key;
                                     skinInfoID = canUseValueStrs[j];
                                 }
                             }
@@ -593,9 +593,9 @@ public class GameFinishPanel : MonoBehaviour
 
                 for (int i = 0; i < RoomMainSkin.Lis().Count; i++)
                 {
-                    RoomMainSkin sc = RoomMainSkin.Lis()[i];
+                    RoomMainSkin mainSkin = RoomMainSkin.Lis()[i];
 
-                    string[] canUseValueStrs = sc.canuseskins.Split('|');
+                    string[] canUseValueStrs = mainSkin.canuseskins.Split('|');
 
                     for (int j = 0; j < canUseValueStrs.Length; j++)
                     {
@@ -604,7 +604,7 @@ public class GameFinishPanel : MonoBehaviour
                             if (minSaleCountNeed == -1)
                             {
                                 minSaleCountNeed = SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount;
-                                skinMainID = sc.key;
+                                skinMainID = mainSkin.key;
                                 skinInfoID = canUseValueStrs[j];
                             }
                             else
@@ -612,7 +612,7 @@ public class GameFinishPanel : MonoBehaviour
                                 if (SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount < minSaleCountNeed)
                                 {
                                     minSaleCountNeed = SkinInfo.Tem(canUseValueStrs[j]).soldgoldcount;
-                                    skinMainID = sc.key;
+                                    skinMainID = mainSkin.key;
                                     skinInfoID = canUseValueStrs[j];
                                 }
                             }
@@ -646,10 +646,10 @@ public class GameFinishPanel : MonoBehaviour
 
                 for (int i = 0; i < CarMainSkin.Lis().Count; i++)
                 {
-                    List<int> singleListInts = GameData.GetOwnCarSkin(CarMainSkin.Lis()[i].key);
-                    if (singleListInts != null && singleListInts.Count > 0)
+                    List<int> ownedCarSkins = GameData.GetOwnCarSkin(CarMainSkin.Lis()[i].key);
+                    if (ownedCarSkins != null && ownedCarSkins.Count > 0)
                     {
-                        ownSkins.AddRange(singleListInts);
+                        ownSkins.AddRange(ownedCarSkins);
                     }
                 }
 
@@ -659,10 +659,10 @@ public class GameFinishPanel : MonoBehaviour
 
                 for (int i = 0; i < RoomMainSkin.Lis().Count; i++)
                 {
-                    List<int> singleListInts = GameData.GetOwnRoomSkin(RoomMainSkin.Lis()[i].key);
-                    if (singleListInts != null && singleListInts.Count > 0)
+                    List<int> ownedRoomSkins = GameData.GetOwnRoomSkin(RoomMainSkin.Lis()[i].key);
+                    if (ownedRoomSkins != null && ownedRoomSkins.Count > 0)
                     {
-                        ownSkins.AddRange(singleListInts);
+                        ownSkins.AddRange(ownedRoomSkins);
                     }
                 }
 
