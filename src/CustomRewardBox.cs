@@ -145,32 +145,32 @@ public class CustomRewardBox : MonoBehaviour
                     new Vector3(-53, 7, 0), Vector3.zero, Vector3.one);
                 goldCoinEffect.AddComponent<EffectDestroyByTime>().AutoDestroyEffect();
                 // 从金额文本向金币节点飞出
-                Vector2 originG = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, textMoneyValue.transform.position);
-                Vector2 originLocalG = Vector2.zero;
+                Vector2 originScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, textMoneyValue.transform.position);
+                Vector2 originLocalPosition = Vector2.zero;
                 RectTransformUtility.ScreenPointToLocalPointInRectangle(esCustomFinish.transform.GetComponent<RectTransform>(),
-                    originG, SceneConstant.MainCamera, out originLocalG);
-                Vector2 targetG = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, esCustomFinish.tranGoldCoinIcon.position);
-                Vector2 targetLocalG = Vector2.zero;
+                    originScreenPosition, SceneConstant.MainCamera, out originLocalPosition);
+                Vector2 targetScreenPosition = RectTransformUtility.WorldToScreenPoint(SceneConstant.MainCamera, esCustomFinish.tranGoldCoinIcon.position);
+                Vector2 targetLocalPosition = Vector2.zero;
                 RectTransformUtility.ScreenPointToLocalPointInRectangle(esCustomFinish.transform.GetComponent<RectTransform>(),
-                    targetG, SceneConstant.MainCamera, out targetLocalG);
+                    targetScreenPosition, SceneConstant.MainCamera, out targetLocalPosition);
                 // 拖尾特效
                 GameObject flyEffectCollectGo1 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", esCustomFinish.transform,
-                    new Vector3(originLocalG.x, originLocalG.y, -1200), Vector3.zero, Vector3.one);
-                flyEffectCollectGo1.transform.DOLocalMove(new Vector3(targetLocalG.x, targetLocalG.y, -1200), 1.2f)
+                    new Vector3(originLocalPosition.x, originLocalPosition.y, -1200), Vector3.zero, Vector3.one);
+                flyEffectCollectGo1.transform.DOLocalMove(new Vector3(targetLocalPosition.x, targetLocalPosition.y, -1200), 1.2f)
                     .OnComplete(()=>
                     {
                         Destroy(flyEffectCollectGo1);
                     });
                 GameObject flyEffectCollectGo2 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", esCustomFinish.transform,
-                    new Vector3(originLocalG.x, originLocalG.y, -1200), Vector3.zero, Vector3.one);
-                flyEffectCollectGo2.transform.DOLocalMove(new Vector3(targetLocalG.x, targetLocalG.y, -1200), 1.2f)
+                    new Vector3(originLocalPosition.x, originLocalPosition.y, -1200), Vector3.zero, Vector3.one);
+                flyEffectCollectGo2.transform.DOLocalMove(new Vector3(targetLocalPosition.x, targetLocalPosition.y, -1200), 1.2f)
                     .SetDelay(0.4f).OnComplete(()=>
                     {
                         Destroy(flyEffectCollectGo2);
                     });
                 GameObject flyEffectCollectGo3 = ResourcesManage.LoadPrefab("Particles/tuowei/tuowei", esCustomFinish.transform,
-                    new Vector3(originLocalG.x, originLocalG.y, -1200), Vector3.zero, Vector3.one);
-                flyEffectCollectGo3.transform.DOLocalMove(new Vector3(targetLocalG.x, targetLocalG.y, -1200), 1.2f)
+                    new Vector3(originLocalPosition.x, originLocalPosition.y, -1200), Vector3.zero, Vector3.one);
+                flyEffectCollectGo3.transform.DOLocalMove(new Vector3(targetLocalPosition.x, targetLocalPosition.y, -1200), 1.2f)
                     .SetDelay(0.8f).OnComplete(()=>
                     {
                         Destroy(flyEffectCollectGo3);
