@@ -337,25 +337,25 @@ public partial class GameController : SingleMono<GameController>
         // The template stores the colour as "r|g|b" on a 0–255 scale, and each channel is divided
         // by 255 to get Unity's 0–1 range. For example, "255|128|0" becomes (1, 0.502, 0, 1).
         // Alpha is always 1, and any fourth field in the string is ignored.
-        useDrinkColor[0] = new Color(Convert.ToSingle(colorStrs01[0].ToString()) / 255, Convert.ToSingle(colorStrs01[1].ToString()) / 255, Convert.ToSingle(colorStrs01[2].ToString()) / 255, 1);
+        useDrinkColor[0] = new Color(Convert.ToSingle(colorStrs01[0]) / 255, Convert.ToSingle(colorStrs01[1]) / 255, Convert.ToSingle(colorStrs01[2]) / 255, 1);
         colorStrs01 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[0]]).drinkwatercolor.Split('|');
-        useDrinkWaterColor[0] = new Color(Convert.ToSingle(colorStrs01[0].ToString()) / 255, Convert.ToSingle(colorStrs01[1].ToString()) / 255, Convert.ToSingle(colorStrs01[2].ToString()) / 255, 1);
+        useDrinkWaterColor[0] = new Color(Convert.ToSingle(colorStrs01[0]) / 255, Convert.ToSingle(colorStrs01[1]) / 255, Convert.ToSingle(colorStrs01[2]) / 255, 1);
         drinkColorHandle01.transform.localPosition = new Vector3(drinkColorHandle01.transform.localPosition.x, -1, drinkColorHandle01.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle01.gameObject, false);
 
         drinkColorHandle02.CreateDrinkColorModel(saveLevel.drinkColorList[randomHandleIndexes[1]], 1);
         string[] colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkcolor.Split('|');
-        useDrinkColor[1] = new Color(Convert.ToSingle(colorStrs02[0].ToString()) / 255, Convert.ToSingle(colorStrs02[1].ToString()) / 255, Convert.ToSingle(colorStrs02[2].ToString()) / 255, 1);
+        useDrinkColor[1] = new Color(Convert.ToSingle(colorStrs02[0]) / 255, Convert.ToSingle(colorStrs02[1]) / 255, Convert.ToSingle(colorStrs02[2]) / 255, 1);
         colorStrs02 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[1]]).drinkwatercolor.Split('|');
-        useDrinkWaterColor[1] = new Color(Convert.ToSingle(colorStrs02[0].ToString()) / 255, Convert.ToSingle(colorStrs02[1].ToString()) / 255, Convert.ToSingle(colorStrs02[2].ToString()) / 255, 1);
+        useDrinkWaterColor[1] = new Color(Convert.ToSingle(colorStrs02[0]) / 255, Convert.ToSingle(colorStrs02[1]) / 255, Convert.ToSingle(colorStrs02[2]) / 255, 1);
         drinkColorHandle02.transform.localPosition = new Vector3(drinkColorHandle02.transform.localPosition.x, -1, drinkColorHandle02.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle02.gameObject, false);
 
         drinkColorHandle03.CreateDrinkColorModel(saveLevel.drinkColorList[randomHandleIndexes[2]], 2);
         string[] colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkcolor.Split('|');
-        useDrinkColor[2] = new Color(Convert.ToSingle(colorStrs03[0].ToString()) / 255, Convert.ToSingle(colorStrs03[1].ToString()) / 255, Convert.ToSingle(colorStrs03[2].ToString()) / 255, 1);
+        useDrinkColor[2] = new Color(Convert.ToSingle(colorStrs03[0]) / 255, Convert.ToSingle(colorStrs03[1]) / 255, Convert.ToSingle(colorStrs03[2]) / 255, 1);
         colorStrs03 = DrinkColorTemplate.Tem(saveLevel.drinkColorList[randomHandleIndexes[2]]).drinkwatercolor.Split('|');
-        useDrinkWaterColor[2] = new Color(Convert.ToSingle(colorStrs03[0].ToString()) / 255, Convert.ToSingle(colorStrs03[1].ToString()) / 255, Convert.ToSingle(colorStrs03[2].ToString()) / 255, 1);
+        useDrinkWaterColor[2] = new Color(Convert.ToSingle(colorStrs03[0]) / 255, Convert.ToSingle(colorStrs03[1]) / 255, Convert.ToSingle(colorStrs03[2]) / 255, 1);
         drinkColorHandle03.transform.localPosition = new Vector3(drinkColorHandle03.transform.localPosition.x, -1, drinkColorHandle03.transform.localPosition.z);
         UT_Helper.SetActive(drinkColorHandle03.gameObject, false);
         //奶油随机
